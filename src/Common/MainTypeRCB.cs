@@ -1,0 +1,24 @@
+using Valdeto.Anketa.Model;
+using MCommon = Valdeto.Anketa.Common;
+using System.Windows;
+
+namespace Valdeto.Anketa.Common
+{
+    public class MainTypeRCB
+    {
+        private static TypeRCB _mainTypeRCB;
+        public static TypeRCB _MainTypeRCB
+        {
+            get
+            {
+                // Requires the main window to be a MainWindow. Otherwise the cast gives null and
+                // this access throws.
+                return (Application.Current.MainWindow as MCommon.MainWindow)._MainTypeRCB;
+            }
+            set
+            {
+                _mainTypeRCB = value;
+            }
+        }
+    }
+}
