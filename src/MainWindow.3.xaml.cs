@@ -19,7 +19,6 @@ using System.Windows.Markup;
 using System.Resources;
 using System.Runtime.InteropServices;
 
-using Excel = Microsoft.Office.Interop.Excel;
 using Xceed.Wpf.DataGrid;
 
 using System.Printing;
@@ -154,6 +153,7 @@ namespace Valdeto.Anketa
                 return;
             _contentLoaded = true;
 
+            Title = "Анкета участника Базы данных";
             Loaded += Window_Loaded;
             Closing += Window_Closing;
 
@@ -163,25 +163,25 @@ namespace Valdeto.Anketa
             menuMain = new Menu { Name = "menuMain" };
             DockPanel.SetDock(menuMain, Dock.Top);
 
-            menuFile = new MenuItem { Name = "menuFile" };
-            menuImportDBF = new MenuItem { Name = "menuImportDBF" };
+            menuFile = new MenuItem { Name = "menuFile", Header = "Файл" };
+            menuImportDBF = new MenuItem { Name = "menuImportDBF", Header = "Импорт из DBF..." };
             menuImportDBF.Click += menuImportDBF_Click;
-            menuSelectXTDD = new MenuItem { Name = "menuSelectXTDD" };
+            menuSelectXTDD = new MenuItem { Name = "menuSelectXTDD", Header = "Пакет отчетности XTDD..." };
             menuSelectXTDD.Click += menuSelectXTDD_Click;
-            menuSaveAs = new MenuItem { Name = "menuSaveAs" };
+            menuSaveAs = new MenuItem { Name = "menuSaveAs", Header = "Сохранить как..." };
             menuSaveAs.Click += menuSaveAs_Click;
             menuFile.Items.Add(menuImportDBF);
             menuFile.Items.Add(menuSelectXTDD);
             menuFile.Items.Add(menuSaveAs);
             menuMain.Items.Add(menuFile);
 
-            menuService = new MenuItem { Name = "menuService" };
-            menuSetting = new MenuItem { Name = "menuSetting" };
-            _isRecover = new CheckBox { Name = "_isRecover" };
+            menuService = new MenuItem { Name = "menuService", Header = "Сервис" };
+            menuSetting = new MenuItem { Name = "menuSetting", Header = "Настройки" };
+            _isRecover = new CheckBox { Name = "_isRecover", Content = "Резервная копия" };
             _isRecover.Click += _isRecover_Click;
-            _timeRecover = new IntegerUpDown { Name = "_timeRecover" };
+            _timeRecover = new IntegerUpDown { Name = "_timeRecover", ToolTip = "Интервал резервной копии, мин." };
             _timeRecover.ValueChanged += _timeRecover_ValueChanged;
-            _fontSize = new IntegerUpDown { Name = "_fontSize" };
+            _fontSize = new IntegerUpDown { Name = "_fontSize", ToolTip = "Размер шрифта" };
             _fontSize.ValueChanged += _fontSize_ValueChanged;
             menuSetting.Items.Add(_isRecover);
             menuSetting.Items.Add(_timeRecover);
@@ -189,16 +189,16 @@ namespace Valdeto.Anketa
             menuService.Items.Add(menuSetting);
             menuMain.Items.Add(menuService);
 
-            menuHelp = new MenuItem { Name = "menuHelp" };
-            menuHelpImportExcel = new MenuItem { Name = "menuHelpImportExcel" };
+            menuHelp = new MenuItem { Name = "menuHelp", Header = "Справка" };
+            menuHelpImportExcel = new MenuItem { Name = "menuHelpImportExcel", Header = "Импорт из Excel" };
             menuHelpImportExcel.Click += menuHelpImportExcel_Click;
-            menuAbout = new MenuItem { Name = "menuAbout" };
+            menuAbout = new MenuItem { Name = "menuAbout", Header = "О программе" };
             menuAbout.Click += menuAbout_Click;
             menuHelp.Items.Add(menuHelpImportExcel);
             menuHelp.Items.Add(menuAbout);
             menuMain.Items.Add(menuHelp);
 
-            menuExit = new MenuItem { Name = "menuExit" };
+            menuExit = new MenuItem { Name = "menuExit", Header = "Выход" };
             menuExit.Click += menuExit_Click;
             menuMain.Items.Add(menuExit);
             _root.Children.Add(menuMain);
@@ -206,15 +206,15 @@ namespace Valdeto.Anketa
             // Панель инструментов
             toolMain = new ToolBar { Name = "toolMain" };
             DockPanel.SetDock(toolMain, Dock.Top);
-            toolNew = new Button { Name = "toolNew" };
+            toolNew = new Button { Name = "toolNew", Content = "Создать" };
             toolNew.Click += toolNew_Click;
-            toolOpen = new Button { Name = "toolOpen" };
+            toolOpen = new Button { Name = "toolOpen", Content = "Открыть" };
             toolOpen.Click += toolOpen_Click;
-            toolSave = new Button { Name = "toolSave" };
+            toolSave = new Button { Name = "toolSave", Content = "Сохранить" };
             toolSave.Click += toolSave_Click;
-            toolPrint = new Button { Name = "toolPrint" };
+            toolPrint = new Button { Name = "toolPrint", Content = "Печать" };
             toolPrint.Click += toolPrint_Click;
-            toolRTF = new Button { Name = "toolRTF" };
+            toolRTF = new Button { Name = "toolRTF", Content = "RTF" };
             toolRTF.Click += toolRTF_Click;
             toolMain.Items.Add(toolNew);
             toolMain.Items.Add(toolOpen);
@@ -592,7 +592,7 @@ namespace Valdeto.Anketa
                 else if (_UIElem is ContentPresenter || _UIElem is Border || _UIElem is StackPanel || _UIElem is Grid
                     || _UIElem is Popup || _UIElem is Rectangle || _UIElem is BulletDecorator || _UIElem is ToolBar
                     || _UIElem is ButtonSpinner || _UIElem is RowDefinition
-                    || _UIElem is ColumnDefinition || _UIElem is TabControl || _UIElem is LineBreak || _UIElem is AdornerLayer
+                    || _UIElem is ColumnDefinition || _UIElem is TabControl || _UIElem is DockPanel || _UIElem is LineBreak || _UIElem is AdornerLayer
                     || _UIElem is ScrollBar || _UIElem is ContentControl || _UIElem is RepeatButton
                     || _UIElem is Xceed.Wpf.Toolkit.Chromes.ButtonChrome || _UIElem is System.Windows.Shapes.Path
                     || _UIElem.GetType().ToString().Equals("System.Windows.Controls.TextBoxView")

@@ -10,6 +10,7 @@ using Valdeto.Anketa.Utilites;
 using Valdeto.Anketa.Model;
 using Xceed.Wpf.DataGrid;
 using Microsoft.Win32;
+using License = Valdeto.Anketa.Model.License;
 
 namespace Valdeto.Anketa;
 
@@ -211,7 +212,7 @@ public partial class MainWindow : Window, INotifyPropertyChanged
                                     rw40.Cells.Add(CreateCell(Regions.GetRegionOnID(emi4.AddressPost.RegionID) + ", " + emi4.AddressPost.Index + ", " + emi4.AddressPost.City + ", " + emi4.AddressPost.Address));
                                     rw40.Cells.Add(CreateCell(Regions.GetRegionOnID(emi4.AddressLegal.RegionID) + ", " + emi4.AddressLegal.Index + ", " + emi4.AddressLegal.City + ", " + emi4.AddressLegal.Address));
                                     rw40.Cells.Add(CreateCell("Тел.: " + emi4.Contact.Phone + ", Факс: " + emi4.Contact.Fax + ", Email: " + emi4.Contact.Email + ", Интернет: " + emi4.Contact.Internet));
-                                    rw40.Cells.Add(CreateCell("ОКПО: " + emi4.okpo + "; КФС: " + emi4.kfs + "; КОПФ: " + emi4.okpo + "; ОКОНХ: " + emi4.okonh + "; Отрасль: " + emi4.sector + "; Вид деят.: " + emi4.act + "; РТС: " + emi4.rts));
+                                    rw40.Cells.Add(CreateCell("ОКПО: " + emi4.okpo + "; КФС: " + emi4.kfs + "; КОПФ: " + emi4.kopf + "; ОКОНХ: " + emi4.okonh + "; Отрасль: " + emi4.sector + "; Вид деят.: " + emi4.act + "; РТС: " + emi4.rts));
                                     rw40.Cells.Add(CreateCell("Договор: " + emi4.pactnum + " от " + emi4.pactdate + "; Акт: " + emi4.actnum + " от " + emi4.actdate));
                                     _groupMain.Rows.Add(rw40); }
                                 CreateTableTwoColumn(); break;
@@ -241,7 +242,7 @@ public partial class MainWindow : Window, INotifyPropertyChanged
                                     rw50.Cells.Add(CreateCell(Regions.GetRegionOnID(emi5.AddressPost.RegionID) + ", " + emi5.AddressPost.Index + ", " + emi5.AddressPost.City + ", " + emi5.AddressPost.Address));
                                     rw50.Cells.Add(CreateCell(Regions.GetRegionOnID(emi5.AddressLegal.RegionID) + ", " + emi5.AddressLegal.Index + ", " + emi5.AddressLegal.City + ", " + emi5.AddressLegal.Address));
                                     rw50.Cells.Add(CreateCell("Тел.: " + emi5.Contact.Phone + ", Факс: " + emi5.Contact.Fax + ", Email: " + emi5.Contact.Email + ", Интернет: " + emi5.Contact.Internet));
-                                    rw50.Cells.Add(CreateCell("ОКПО: " + emi5.okpo + "; КФС: " + emi5.kfs + "; КОПФ: " + emi5.okpo + "; ОКОНХ: " + emi5.okonh + "; Отрасль: " + emi5.sector + "; Вид деят.: " + emi5.act + "; РТС: " + emi5.rts));
+                                    rw50.Cells.Add(CreateCell("ОКПО: " + emi5.okpo + "; КФС: " + emi5.kfs + "; КОПФ: " + emi5.kopf + "; ОКОНХ: " + emi5.okonh + "; Отрасль: " + emi5.sector + "; Вид деят.: " + emi5.act + "; РТС: " + emi5.rts));
                                     rw50.Cells.Add(CreateCell("Договор: " + emi5.pactnum + " от " + emi5.pactdate + "; Акт: " + emi5.actnum + " от " + emi5.actdate));
                                     _groupMain.Rows.Add(rw50); }
                                 CreateTableTwoColumn(); break;
@@ -271,7 +272,7 @@ public partial class MainWindow : Window, INotifyPropertyChanged
                                     rw60.Cells.Add(CreateCell(Regions.GetRegionOnID(emi6.AddressPost.RegionID) + ", " + emi6.AddressPost.Index + ", " + emi6.AddressPost.City + ", " + emi6.AddressPost.Address));
                                     rw60.Cells.Add(CreateCell(Regions.GetRegionOnID(emi6.AddressLegal.RegionID) + ", " + emi6.AddressLegal.Index + ", " + emi6.AddressLegal.City + ", " + emi6.AddressLegal.Address));
                                     rw60.Cells.Add(CreateCell("Тел.: " + emi6.Contact.Phone + ", Факс: " + emi6.Contact.Fax + ", Email: " + emi6.Contact.Email + ", Интернет: " + emi6.Contact.Internet));
-                                    rw60.Cells.Add(CreateCell("ОКПО: " + emi6.okpo + "; КФС: " + emi6.kfs + "; КОПФ: " + emi6.okpo + "; ОКОНХ: " + emi6.okonh + "; Отрасль: " + emi6.sector + "; Вид деят.: " + emi6.act + "; РТС: " + emi6.rts));
+                                    rw60.Cells.Add(CreateCell("ОКПО: " + emi6.okpo + "; КФС: " + emi6.kfs + "; КОПФ: " + emi6.kopf + "; ОКОНХ: " + emi6.okonh + "; Отрасль: " + emi6.sector + "; Вид деят.: " + emi6.act + "; РТС: " + emi6.rts));
                                     rw60.Cells.Add(CreateCell("Договор: " + emi6.pactnum + " от " + emi6.pactdate + "; Акт: " + emi6.actnum + " от " + emi6.actdate));
                                     _groupMain.Rows.Add(rw60); }
                                 CreateTableTwoColumn(); break;
@@ -398,7 +399,7 @@ public partial class MainWindow : Window, INotifyPropertyChanged
                                 _tableMain.Columns[6].Width = new GridLength(6, GridUnitType.Star);
                                 _tableMain.Columns[7].Width = new GridLength(6, GridUnitType.Star);
                                 var row13_ = 0; if (_partitionRTF == 0) { _partitionRTF++; }
-                                foreach (Nominal tag13 in _Anketa.Nominal)
+                                foreach (Tagent tag13 in _Anketa.Tagent)
                                 {
                                     TableRow rw130 = new TableRow();
                                     rw130.Cells.Add(CreateCell(_sectionRTF.ToString() + "." + _partitionRTF.ToString() + "." + (++row13_).ToString()));

@@ -17,208 +17,16 @@ namespace Valdeto.Anketa
     using Valdeto.Anketa.Model;
     using Valdeto.Anketa.Utilites;
     using Valdeto.Anketa.ViewModel;
+    using Valdeto.Anketa.Properties;
     
     
     /// <summary>
     /// MainWindow
     /// </summary>
-    public partial class MainWindow : Window, System.ComponentModel.INotifyPropertyChanged, System.Windows.Markup.IComponentConnector {
+    public partial class MainWindow : Window, System.ComponentModel.INotifyPropertyChanged {
         
         private const int PIXELS_PER_INCH = 96;
         
-        internal System.Windows.Controls.Menu menuMain;
-        
-        internal System.Windows.Controls.MenuItem menuFile;
-        
-        internal System.Windows.Controls.MenuItem menuImportDBF;
-        
-        internal System.Windows.Controls.MenuItem menuSelectXTDD;
-        
-        internal System.Windows.Controls.MenuItem menuSaveAs;
-        
-        internal System.Windows.Controls.MenuItem menuService;
-        
-        internal System.Windows.Controls.MenuItem menuSetting;
-        
-        internal System.Windows.Controls.CheckBox _isRecover;
-        
-        internal Xceed.Wpf.Toolkit.IntegerUpDown _timeRecover;
-        
-        internal Xceed.Wpf.Toolkit.IntegerUpDown _fontSize;
-        
-        internal System.Windows.Controls.MenuItem menuHelp;
-        
-        internal System.Windows.Controls.MenuItem menuHelpImportExcel;
-        
-        internal System.Windows.Controls.MenuItem menuAbout;
-        
-        internal System.Windows.Controls.MenuItem menuExit;
-        
-        internal System.Windows.Controls.ToolBar toolMain;
-        
-        internal System.Windows.Controls.Button toolNew;
-        
-        internal System.Windows.Controls.Button toolOpen;
-        
-        internal System.Windows.Controls.Button toolSave;
-        
-        internal System.Windows.Controls.Button toolPrint;
-        
-        internal System.Windows.Controls.Button toolRTF;
-        
-        internal System.Windows.Controls.Grid grdMain;
-        
-        internal System.Windows.Controls.TreeView _treeMain;
-        
-        internal System.Windows.Controls.TabControl tabMain;
-        
-        internal System.Windows.Controls.TabItem tabEmpty;
-        
-        internal System.Windows.Controls.TabItem tabRTF;
-        
-        internal System.Windows.Controls.RichTextBox _mainRTF;
-        
-        internal System.Windows.Controls.TreeView _treeRTF;
-        
-        internal System.Windows.Controls.TextBox _txtRTF;
-        
-        internal System.Windows.Controls.TabItem tabPeriod;
-        
-        internal Valdeto.Anketa.View.Period ctrlPeriod;
-        
-        internal System.Windows.Controls.TabItem tabInfo;
-        
-        internal Valdeto.Anketa.View.Info ctrlInfo;
-        
-        internal System.Windows.Controls.TabItem tabLicense;
-        
-        internal Valdeto.Anketa.View.License ctrlLicense;
-        
-        internal System.Windows.Controls.TabItem tabDirector;
-        
-        internal Valdeto.Anketa.View.Director ctrlDirector;
-        
-        internal System.Windows.Controls.TabItem tabContact;
-        
-        internal Valdeto.Anketa.View.Contact ctrlContact;
-        
-        internal System.Windows.Controls.TabItem tabFilial;
-        
-        internal Valdeto.Anketa.View.Filial ctrlFilial;
-        
-        internal System.Windows.Controls.TabItem tabFinance;
-        
-        internal Valdeto.Anketa.View.Finance ctrlFinance;
-        
-        internal System.Windows.Controls.TabItem tabEmitent;
-        
-        internal Valdeto.Anketa.View.Emitent ctrlEmitent;
-        
-        internal System.Windows.Controls.TabItem tabReestr;
-        
-        internal Valdeto.Anketa.View.Reestr ctrlReestr;
-        
-        internal System.Windows.Controls.TabItem tabOperVolume;
-        
-        internal Valdeto.Anketa.View.OperVolume ctrlOperVolume;
-        
-        internal System.Windows.Controls.TabItem tabFilialEmitent;
-        
-        internal Valdeto.Anketa.View.FilialEmitent ctrlFilialEmitent;
-        
-        internal System.Windows.Controls.TabItem tabEmitentPif;
-        
-        internal Valdeto.Anketa.View.EmitentPif ctrlEmitentPif;
-        
-        internal System.Windows.Controls.TabItem tabReestrPif;
-        
-        internal Valdeto.Anketa.View.ReestrPif ctrlReestrPif;
-        
-        internal System.Windows.Controls.TabItem tabEmitentIcu;
-        
-        internal Valdeto.Anketa.View.EmitentIcu ctrlEmitentIcu;
-        
-        internal System.Windows.Controls.TabItem tabReestrIcu;
-        
-        internal Valdeto.Anketa.View.ReestrIcu ctrlReestrIcu;
-        
-        internal System.Windows.Controls.TabItem tabTagent;
-        
-        internal Valdeto.Anketa.View.Tagent ctrlTagent;
-        
-        internal System.Windows.Controls.TabItem tabTagentEmitent;
-        
-        internal Valdeto.Anketa.View.TagentEmitent ctrlTagentEmitent;
-        
-        internal System.Windows.Controls.TabItem tabNominal;
-        
-        internal Valdeto.Anketa.View.Nominal ctrlNominal;
-        
-        internal System.Windows.Controls.TabItem tabNominalEmitent;
-        
-        internal Valdeto.Anketa.View.NominalEmitent ctrlNominalEmitent;
-        
-        internal System.Windows.Controls.TabItem tabService;
-        
-        internal Valdeto.Anketa.View.Service ctrlService;
-        
-        internal System.Windows.Controls.TabItem tabServiceSecurities;
-        
-        internal Valdeto.Anketa.View.ServiceSecurities ctrlServiceSecurities;
-        
-        internal System.Windows.Controls.TabItem tabServiceQuantity;
-        
-        internal Valdeto.Anketa.View.ServiceQuantity ctrlServiceQuantity;
-        
-        internal System.Windows.Controls.TabItem tabServiceSpecdep;
-        
-        internal Valdeto.Anketa.View.ServiceSpecdep ctrlServiceSpecdep;
-        
-        internal System.Windows.Controls.TabItem tabServiceSpecdepOther;
-        
-        internal Valdeto.Anketa.View.ServiceSpecdepOther ctrlServiceSpecdepOther;
-        
-        internal System.Windows.Controls.TabItem tabTechPersonReg;
-        
-        internal Valdeto.Anketa.View.TechPersonReg ctrlTechPersonReg;
-        
-        internal System.Windows.Controls.TabItem tabTechPersonDepo;
-        
-        internal Valdeto.Anketa.View.TechPersonDepo ctrlTechPersonDepo;
-        
-        internal System.Windows.Controls.TabItem tabInsur;
-        
-        internal Valdeto.Anketa.View.Insur ctrlInsur;
-        
-        internal System.Windows.Controls.TabItem tabRatingReg;
-        
-        internal Valdeto.Anketa.View.RatingReg ctrlRatingReg;
-        
-        internal System.Windows.Controls.TabItem tabRatingRegEmitent;
-        
-        internal Valdeto.Anketa.View.RatingRegEmitent ctrlRatingRegEmitent;
-        
-        internal System.Windows.Controls.TabItem tabRatingRegEmitentOther;
-        
-        internal Valdeto.Anketa.View.RatingRegEmitentOther ctrlRatingRegEmitentOther;
-        
-        internal System.Windows.Controls.TabItem tabRatingDepo;
-        
-        internal Valdeto.Anketa.View.RatingDepo ctrlRatingDepo;
-        
-        internal System.Windows.Controls.TabItem tabRatingSpecdep;
-        
-        internal Valdeto.Anketa.View.RatingSpecdep ctrlRatingSpecdep;
-        
-        internal System.Windows.Controls.TabItem tabFinanceResults;
-        
-        internal Valdeto.Anketa.View.FinanceResults ctrlFinanceResults;
-        
-        internal System.Windows.Controls.Primitives.StatusBar statusMain;
-        
-        internal System.Windows.Controls.Label labStatus;
-        
-        private bool _contentLoaded;
 
 
         public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
@@ -485,6 +293,7 @@ namespace Valdeto.Anketa
                 this.labStatus.Content = "Анкета восстановлена из резервной копии ...";
                 tabMain.DataContext = _AnketaViewModel;
                 grdMain.Visibility = Visibility.Visible;
+                SetMaxID();
             }
             // This runs even when the tree stayed empty after a rejected copy.
             TreeHelper.SetTreeItemEnabled(_treeMain.Items);
@@ -869,52 +678,7 @@ namespace Valdeto.Anketa
             grdMain.Visibility = Visibility.Visible;
             // _Anketa reads through tabMain.DataContext, so this is the questionnaire bound just
             // above. That holds even when no tables were found or the importer returned null.
-            foreach (Filial _child in _Anketa.Filial)
-            {
-                // These counters are never reset here. They only rise, keeping the highest id seen
-                // since the window opened.
-                if (_child.id > _maxFilialID)
-                {
-                    _maxFilialID = _child.id;
-                }
-            }
-            // Emitent, EmitentPif and EmitentIcu share one counter, which ends at the highest id
-            // across all three lists. For ids 3, 7 and 5 it becomes 7.
-            foreach (Emitent _child in _Anketa.Emitent)
-            {
-                if (_child.id > _maxEmitentID)
-                {
-                    _maxEmitentID = _child.id;
-                }
-            }
-            foreach (Emitent _child in _Anketa.EmitentPif)
-            {
-                if (_child.id > _maxEmitentID)
-                {
-                    _maxEmitentID = _child.id;
-                }
-            }
-            foreach (Emitent _child in _Anketa.EmitentIcu)
-            {
-                if (_child.id > _maxEmitentID)
-                {
-                    _maxEmitentID = _child.id;
-                }
-            }
-            foreach (Tagent _child in _Anketa.Tagent)
-            {
-                if (_child.id > _maxTagentID)
-                {
-                    _maxTagentID = _child.id;
-                }
-            }
-            foreach (Nominal _child in _Anketa.Nominal)
-            {
-                if (_child.id > _maxNominalID)
-                {
-                    _maxNominalID = _child.id;
-                }
-            }
+            SetMaxID();
             TreeHelper.SetTreeItemEnabled(_treeMain.Items);
             MemoryManagement.FlushMemory();
             SaveAnketa();
@@ -968,6 +732,7 @@ namespace Valdeto.Anketa
                 this.labStatus.Content = "Открыт файл " + this._mainFileName;
                 tabMain.DataContext = _AnketaViewModel;
                 grdMain.Visibility = Visibility.Visible;
+                SetMaxID();
             }
             TreeHelper.SetTreeItemEnabled(_treeMain.Items);
             MemoryManagement.FlushMemory();
@@ -1021,7 +786,7 @@ namespace Valdeto.Anketa
                     // before serialising so it goes into the file. It stays set even if nothing is
                     // written.
                     this._Anketa.Period.savedate = System.DateTime.Now.ToString("dd.MM.yyyy");
-                    string _text = CreateXML(this._Anketa);
+                    string _text = XTDDHelper.CreateXML(this._Anketa);
                     // Empty XML means there is nothing to save. No file is written and the window
                     // forgets its file name.
                     if (_text.Length > 0)
@@ -1049,6 +814,158 @@ namespace Valdeto.Anketa
                 }
             }
             MemoryManagement.FlushMemory();
+        }
+
+        /// <summary>
+        /// The id counters continue from the highest ids of the open questionnaire, so that new
+        /// filials, issuers, agents and nominees get ids of their own; building its model reset them.
+        /// </summary>
+        private void SetMaxID()
+        {
+            foreach (Filial _child in _Anketa.Filial)
+            {
+                // These counters are never reset here. They only rise, to the highest id of the
+                // questionnaire.
+                if (_child.id > _maxFilialID)
+                {
+                    _maxFilialID = _child.id;
+                }
+            }
+            // Emitent, EmitentPif and EmitentIcu share one counter, which ends at the highest id
+            // across all three lists. For ids 3, 7 and 5 it becomes 7.
+            foreach (Emitent _child in _Anketa.Emitent)
+            {
+                if (_child.id > _maxEmitentID)
+                {
+                    _maxEmitentID = _child.id;
+                }
+            }
+            foreach (Emitent _child in _Anketa.EmitentPif)
+            {
+                if (_child.id > _maxEmitentID)
+                {
+                    _maxEmitentID = _child.id;
+                }
+            }
+            foreach (Emitent _child in _Anketa.EmitentIcu)
+            {
+                if (_child.id > _maxEmitentID)
+                {
+                    _maxEmitentID = _child.id;
+                }
+            }
+            foreach (Tagent _child in _Anketa.Tagent)
+            {
+                if (_child.id > _maxTagentID)
+                {
+                    _maxTagentID = _child.id;
+                }
+            }
+            foreach (Nominal _child in _Anketa.Nominal)
+            {
+                if (_child.id > _maxNominalID)
+                {
+                    _maxNominalID = _child.id;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Открываем файл анкеты: the questionnaire is read from the chosen XML file, the format
+        /// that SaveXML writes.
+        /// </summary>
+        private void OpenXML()
+        {
+            using (System.Windows.Forms.OpenFileDialog _openFileDialog = new System.Windows.Forms.OpenFileDialog())
+            {
+                _openFileDialog.RestoreDirectory = true;
+                _openFileDialog.InitialDirectory = _settings.PathXML;
+                _openFileDialog.Filter = "Анкета участника (*.xml)|*.xml";
+                if (_openFileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                {
+                    _settings.PathXML = System.IO.Path.GetDirectoryName(_openFileDialog.FileName);
+                    _Anketa = XTDDHelper.ReadXML(_openFileDialog.FileName, new AnketaRCB()) as AnketaRCB;
+                    if (_Anketa != null)
+                    {
+                        this._mainFileName = _openFileDialog.FileName;
+                        this.Title = _mainTitle + " - " + this._mainFileName;
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// The open questionnaire becomes the recovery copy.
+        /// </summary>
+        private void SaveAnketa()
+        {
+            _settings._tempAnketa = _Anketa;
+        }
+
+        /// <summary>
+        /// Every table of the questionnaire shows its first row again.
+        /// </summary>
+        private void SetAllCurrentItemToFirst()
+        {
+            if (_AnketaModel == null)
+            {
+                return;
+            }
+            foreach (System.Reflection.PropertyInfo _property in typeof(AnketaModel).GetProperties())
+            {
+                if (_property.Name.StartsWith("DataContext"))
+                {
+                    object _dataContext = _property.GetValue(_AnketaModel);
+                    System.ComponentModel.ICollectionView _view = _property.PropertyType.GetProperty("ItemsSource").GetValue(_dataContext) as System.ComponentModel.ICollectionView;
+                    if (_view != null)
+                    {
+                        _view.MoveCurrentToFirst();
+                    }
+                }
+            }
+        }
+
+        private void toolSave_Click(object sender, RoutedEventArgs e)
+        {
+            // Nothing is saved while no questionnaire is open.
+            if (_Anketa != null)
+            {
+                SaveXML(_mainFileName);
+            }
+        }
+
+        private void menuSaveAs_Click(object sender, RoutedEventArgs e)
+        {
+            if (_Anketa != null)
+            {
+                SaveXML("");
+            }
+        }
+
+        /// <summary>
+        /// Turns the periodic recovery copy on or off.
+        /// </summary>
+        private void _isRecover_Click(object sender, RoutedEventArgs e)
+        {
+            _settings._isRecoveryPoint = _isRecover.IsChecked == true;
+            _dispatcherTimer.Stop();
+            if (_settings._isRecoveryPoint)
+            {
+                _dispatcherTimer.Interval = new TimeSpan(0, _settings._timeRecoveryPoint, 0);
+                _dispatcherTimer.Start();
+            }
+        }
+
+        /// <summary>
+        /// The interval of the recovery copy; as at start, only 1 to 60 minutes is taken.
+        /// </summary>
+        private void _timeRecover_ValueChanged(object sender, RoutedPropertyChangedEventArgs<object> e)
+        {
+            if (_timeRecover.Value > 0 && _timeRecover.Value <= 60)
+            {
+                _settings._timeRecoveryPoint = _timeRecover.Value.Value;
+                _dispatcherTimer.Interval = new TimeSpan(0, _settings._timeRecoveryPoint, 0);
+            }
         }
     }
 }

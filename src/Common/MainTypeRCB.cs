@@ -13,7 +13,7 @@ namespace Valdeto.Anketa.Common
             {
                 // Requires the main window to be a MainWindow. Otherwise the cast gives null and
                 // this access throws.
-                return (Application.Current.MainWindow as MCommon.MainWindow)._MainTypeRCB;
+                return (Application.Current.MainWindow as MainWindow)._MainTypeRCB;
             }
             set
             {

@@ -1,4 +1,3 @@
-using Xceed.Wpf.DataGrid.Views;
 using System.Windows;
 using Xceed.Wpf.DataGrid;
 using Xceed.Wpf.Toolkit;

@@ -6,7 +6,8 @@ using System.Windows;
 namespace Valdeto.Anketa.Converter
 {
     /// <summary>
-    /// Turns an int flag into a bool: values above 0 are true, 0 and negatives false.
+    /// Turns an int flag into a bool: values above 0 are true, 0 and negatives false. A checked
+    /// box writes 1 back, a cleared one 0.
     /// </summary>
     public class PositiveToBooleanConverter : IValueConverter
     {
@@ -27,7 +28,7 @@ namespace Valdeto.Anketa.Converter
         public object ConvertBack(object value, Type targetType, object parameter,
             System.Globalization.CultureInfo culture)
         {
-            throw new NotSupportedException();
+            return (value is bool && (bool)value) ? 1 : 0;
         }
 
     }

@@ -12,6 +12,7 @@ using Valdeto.Anketa.Model;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using Xceed.Wpf.DataGrid;
+using License = Valdeto.Anketa.Model.License;
 namespace Valdeto.Anketa.DataContext
 {
     /// <summary>

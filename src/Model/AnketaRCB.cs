@@ -75,7 +75,7 @@ namespace Valdeto.Anketa.Model
             newAnketa.Version = "1.0";
 
             // Period defaults to the first quarter of the current calendar year, matching the
-            // DateStart and Date pair set below.
+            // DateStart and DateEnd pair set below.
             newAnketa.Period.year = DateTime.Now.Year;
             newAnketa.Period.quarter = 1;
 
@@ -86,7 +86,7 @@ namespace Valdeto.Anketa.Model
             // Dates are plain strings in day.month.year form, e.g. 01.01.2024 to 31.03.2024 for a
             // run in 2024; they are not parsed or tied to the culture.
             newAnketa.FinanceResults.DateStart = "01.01." + DateTime.Now.Year;
-            newAnketa.FinanceResults.Date = "31.03." + DateTime.Now.Year;
+            newAnketa.FinanceResults.DateEnd = "31.03." + DateTime.Now.Year;
 
             // The preloaded financial rows come from a resource named FinanceResultDB on the main
             // window; the cast fails if that resource holds anything but a FinanceResult array,

@@ -1,5 +1,4 @@
 using Valdeto.Anketa.Common;
-using TF = Valdeto.Anketa.Common.TFuncs;
 using System.ComponentModel;
 
 namespace Valdeto.Anketa.Model

@@ -26,6 +26,32 @@ namespace Valdeto.Anketa.Model
         public typeXTDD Type { get; set; }
     }
 
+    /// <summary>
+    /// Report form, named as the root element of its file (XTDDHelper._XTDD).
+    /// </summary>
+    public enum typeXTDD
+    {
+        None,
+        ОКУД0420401,
+        ОКУД0420404,
+        ОКУД0420405,
+        ОКУД0420407,
+        ОКУД0420411,
+        ОКУД0420415,
+        ОКУД0420418,
+        ОКУД0420420
+    }
+
+    /// <summary>
+    /// Schema version of a report file, oldest first; each names its folder under Xsd\2.16.3.
+    /// </summary>
+    public enum versionXTDD
+    {
+        v_2015_05_06__1_2_89_0,
+        v_2015_07_07__1_2_90_8,
+        v_2015_09_02__1_2_91_2
+    }
+
     #endregion
 
     #region BasicInfoXTDD

@@ -13,9 +13,9 @@ namespace Valdeto.Anketa.Utilites {
     /// Static helpers that turn raw questionnaire text into cleaned values. Each one returns a
     /// neutral fallback (0, "" or the input unchanged) rather than throwing.
     /// </summary>
-    public class ConverterHelper {
+    public static class ConverterHelper {
         // Конвертирует строку в целое число
-        public static long ToInt64(string _value) {
+        public static long ToInt64(this string _value) {
             try {
                 // Int64.Parse uses the current culture and accepts no spaces inside the digits.
                 // Any bad, empty or overflowing text falls to the catch and returns 0, so 0 also
@@ -27,7 +27,7 @@ namespace Valdeto.Anketa.Utilites {
             }
         }
         // Конвертирует строку в десятичное число
-        public static decimal ToDecimal(string _value) {
+        public static decimal ToDecimal(this string _value) {
             try {
                 if (_value != null) {
                     // Spaces are dropped and a comma becomes a dot before an invariant-culture
@@ -53,7 +53,7 @@ namespace Valdeto.Anketa.Utilites {
             }
         }
         // Конвертирует строку в дату
-        public static string ToDateTime2(string _value) {
+        public static string ToDateTime2(this string _value) {
             try {
                 if (_value != null) {
                     // Only checks a dd.MM.yyyy string and returns it in the same form, so
@@ -145,7 +145,7 @@ namespace Valdeto.Anketa.Utilites {
             } else return "";
         }
         // Код региона
-        public static int ToRegionID(int _value) {
+        public static int ToRegionID(this int _value) {
             try {
                 // Zero and negative codes collapse to 0.
                 if (_value > 0) {
@@ -166,16 +166,16 @@ namespace Valdeto.Anketa.Utilites {
                 if (ret.Length > 4) ret = ret.Replace("     ", " ").Replace("   ", " ").Replace("  ", " ").Replace("  ", " ").Trim();
                 if (ret.Length > 4) {
                     ret = ret.Replace(System.Environment.NewLine, " ");
-                    // Line breaks become spaces. Char 150 becomes a hyphen, and chars 39, 96, 132,
-                    // 145–148, 171 and 187 all become char 34, so every quote style is unified.
-                    ret = ret.Replace(Convert.ToChar(13), ' ').Replace(Convert.ToChar(10), ' ').Replace(Convert.ToChar(150), '-');
+                    // Line breaks become spaces. The en dash becomes a hyphen, and ' ` „ ‘ ’ “ ” « »
+                    // all become char 34, so every quote style is unified.
+                    ret = ret.Replace(Convert.ToChar(13), ' ').Replace(Convert.ToChar(10), ' ').Replace('\u2013', '-');
                     ret = ret.Replace(Convert.ToChar(39), Convert.ToChar(34)).
                         Replace(Convert.ToChar(96), Convert.ToChar(34)).
-                        Replace(Convert.ToChar(132), Convert.ToChar(34));
-                    ret = ret.Replace(Convert.ToChar(145), Convert.ToChar(34)).
-                        Replace(Convert.ToChar(146), Convert.ToChar(34)).
-                        Replace(Convert.ToChar(147), Convert.ToChar(34));
-                    ret = ret.Replace(Convert.ToChar(148), Convert.ToChar(34)).
+                        Replace('\u201E', Convert.ToChar(34));
+                    ret = ret.Replace('\u2018', Convert.ToChar(34)).
+                        Replace('\u2019', Convert.ToChar(34)).
+                        Replace('\u201C', Convert.ToChar(34));
+                    ret = ret.Replace('\u201D', Convert.ToChar(34)).
                         Replace(Convert.ToChar(171), Convert.ToChar(34)).
                         Replace(Convert.ToChar(187), Convert.ToChar(34));
                     // Each pass only halves runs of doubled quotes, so three passes shrink runs of

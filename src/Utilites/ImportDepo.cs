@@ -3,6 +3,7 @@ using System.Data;
 using Valdeto.Anketa.Model;
 using System.Windows;
 using System.ComponentModel;
+using License = Valdeto.Anketa.Model.License;
 
 namespace Valdeto.Anketa.Utilites
 {
@@ -12,9 +13,8 @@ namespace Valdeto.Anketa.Utilites
         public DataSet _dsMain;
 
         /// <summary>
-        /// The type argument is not read. The type is set to Depozitory only when a "depo" table
-        /// exists. Without that table, the fresh empty questionnaire from NewAnketa is returned
-        /// unchanged.
+        /// The given type (Depozitory or Specdep) is recorded only when a "depo" table exists.
+        /// Without that table, the fresh empty questionnaire from NewAnketa is returned unchanged.
         /// </summary>
         public AnketaRCB Import(TypeRCB _type, DataSet _ds)
         {
@@ -25,7 +25,7 @@ namespace Valdeto.Anketa.Utilites
             // missing. Each detail table is optional and is read only if present.
             if (_dsMain.Tables.Contains("depo"))
             {
-                _Anketa.Type = TypeRCB.Depozitory;
+                _Anketa.Type = _type;
                 SetDepo();
                 // SetPeriod and SetGeneralInfo read the same "depo" row. Each one shows its own
                 // error box, so one import can raise up to three message boxes.

@@ -6,6 +6,7 @@ using System.Data;
 using System.ComponentModel;
 
 using Valdeto.Anketa.Model;
+using License = Valdeto.Anketa.Model.License;
 
 namespace Valdeto.Anketa.Utilites
 {
@@ -136,8 +137,9 @@ namespace Valdeto.Anketa.Utilites
             if (_Message.Length > 0) { MessageBox.Show(_Message); }
         }
         /// <summary>
-        /// This fills RatingReg from the same first "registr" row. Counts and shares are converted
-        /// to decimal and flags to bool, and a failed conversion is reported per property.
+        /// This fills RatingReg from the same first "registr" row. Counts and shares are read as
+        /// decimal and flags as bool, then converted to the property's type, and a failed
+        /// conversion is reported per property.
         /// </summary>
         private void SetRatingReg()
         {
@@ -153,17 +155,17 @@ namespace Valdeto.Anketa.Utilites
                         {
                             // Convert.ToDecimal turns DBNull into 0, but it throws on text that
                             // does not parse.
-                            case "NumEmitent": descriptor.SetValue(_Anketa.RatingReg, Convert.ToDecimal(_dt.Rows[0][descriptor.DisplayName])); break;
-                            case "NumNominal": descriptor.SetValue(_Anketa.RatingReg, Convert.ToDecimal(_dt.Rows[0][descriptor.DisplayName])); break;
-                            case "NumOperNominal": descriptor.SetValue(_Anketa.RatingReg, Convert.ToDecimal(_dt.Rows[0][descriptor.DisplayName])); break;
-                            case "NumRereg": descriptor.SetValue(_Anketa.RatingReg, Convert.ToDecimal(_dt.Rows[0][descriptor.DisplayName])); break;
-                            case "NumReregOther": descriptor.SetValue(_Anketa.RatingReg, Convert.ToDecimal(_dt.Rows[0][descriptor.DisplayName])); break;
-                            case "NumOperOther": descriptor.SetValue(_Anketa.RatingReg, Convert.ToDecimal(_dt.Rows[0][descriptor.DisplayName])); break;
-                            case "PartOperDay": descriptor.SetValue(_Anketa.RatingReg, Convert.ToDecimal(_dt.Rows[0][descriptor.DisplayName])); break;
-                            case "NumOperTransfer": descriptor.SetValue(_Anketa.RatingReg, Convert.ToDecimal(_dt.Rows[0][descriptor.DisplayName])); break;
-                            case "NumOperEmitent": descriptor.SetValue(_Anketa.RatingReg, Convert.ToDecimal(_dt.Rows[0][descriptor.DisplayName])); break;
-                            case "NumFilial": descriptor.SetValue(_Anketa.RatingReg, Convert.ToDecimal(_dt.Rows[0][descriptor.DisplayName])); break;
-                            case "NumRegion": descriptor.SetValue(_Anketa.RatingReg, Convert.ToDecimal(_dt.Rows[0][descriptor.DisplayName])); break;
+                            case "NumEmitent": descriptor.SetValue(_Anketa.RatingReg, Convert.ChangeType(Convert.ToDecimal(_dt.Rows[0][descriptor.DisplayName]), descriptor.PropertyType)); break;
+                            case "NumNominal": descriptor.SetValue(_Anketa.RatingReg, Convert.ChangeType(Convert.ToDecimal(_dt.Rows[0][descriptor.DisplayName]), descriptor.PropertyType)); break;
+                            case "NumOperNominal": descriptor.SetValue(_Anketa.RatingReg, Convert.ChangeType(Convert.ToDecimal(_dt.Rows[0][descriptor.DisplayName]), descriptor.PropertyType)); break;
+                            case "NumRereg": descriptor.SetValue(_Anketa.RatingReg, Convert.ChangeType(Convert.ToDecimal(_dt.Rows[0][descriptor.DisplayName]), descriptor.PropertyType)); break;
+                            case "NumReregOther": descriptor.SetValue(_Anketa.RatingReg, Convert.ChangeType(Convert.ToDecimal(_dt.Rows[0][descriptor.DisplayName]), descriptor.PropertyType)); break;
+                            case "NumOperOther": descriptor.SetValue(_Anketa.RatingReg, Convert.ChangeType(Convert.ToDecimal(_dt.Rows[0][descriptor.DisplayName]), descriptor.PropertyType)); break;
+                            case "PartOperDay": descriptor.SetValue(_Anketa.RatingReg, Convert.ChangeType(Convert.ToDecimal(_dt.Rows[0][descriptor.DisplayName]), descriptor.PropertyType)); break;
+                            case "NumOperTransfer": descriptor.SetValue(_Anketa.RatingReg, Convert.ChangeType(Convert.ToDecimal(_dt.Rows[0][descriptor.DisplayName]), descriptor.PropertyType)); break;
+                            case "NumOperEmitent": descriptor.SetValue(_Anketa.RatingReg, Convert.ChangeType(Convert.ToDecimal(_dt.Rows[0][descriptor.DisplayName]), descriptor.PropertyType)); break;
+                            case "NumFilial": descriptor.SetValue(_Anketa.RatingReg, Convert.ChangeType(Convert.ToDecimal(_dt.Rows[0][descriptor.DisplayName]), descriptor.PropertyType)); break;
+                            case "NumRegion": descriptor.SetValue(_Anketa.RatingReg, Convert.ChangeType(Convert.ToDecimal(_dt.Rows[0][descriptor.DisplayName]), descriptor.PropertyType)); break;
 
                             case "CurrencyID":
                                 //USD
@@ -172,31 +174,31 @@ namespace Valdeto.Anketa.Utilites
                                 descriptor.SetValue(_Anketa.RatingReg, _dt.Rows[0][descriptor.DisplayName].ToString());
                                 break;
 
-                            case "NumPerson": descriptor.SetValue(_Anketa.RatingReg, Convert.ToDecimal(_dt.Rows[0][descriptor.DisplayName])); break;
-                            case "PartPersonAttestate": descriptor.SetValue(_Anketa.RatingReg, Convert.ToDecimal(_dt.Rows[0][descriptor.DisplayName])); break;
-                            case "PartPersonQuality": descriptor.SetValue(_Anketa.RatingReg, Convert.ToDecimal(_dt.Rows[0][descriptor.DisplayName])); break;
+                            case "NumPerson": descriptor.SetValue(_Anketa.RatingReg, Convert.ChangeType(Convert.ToDecimal(_dt.Rows[0][descriptor.DisplayName]), descriptor.PropertyType)); break;
+                            case "PartPersonAttestate": descriptor.SetValue(_Anketa.RatingReg, Convert.ChangeType(Convert.ToDecimal(_dt.Rows[0][descriptor.DisplayName]), descriptor.PropertyType)); break;
+                            case "PartPersonQuality": descriptor.SetValue(_Anketa.RatingReg, Convert.ChangeType(Convert.ToDecimal(_dt.Rows[0][descriptor.DisplayName]), descriptor.PropertyType)); break;
 
                             // Convert.ToBoolean accepts true/false values and numbers, where any
                             // non-zero number gives true. A string such as "1" throws.
-                            case "IsStandart": descriptor.SetValue(_Anketa.RatingReg, Convert.ToBoolean(_dt.Rows[0][descriptor.DisplayName])); break;
-                            case "IsAdr": descriptor.SetValue(_Anketa.RatingReg, Convert.ToBoolean(_dt.Rows[0][descriptor.DisplayName])); break;
-                            case "IsPif": descriptor.SetValue(_Anketa.RatingReg, Convert.ToBoolean(_dt.Rows[0][descriptor.DisplayName])); break;
-                            case "IsCreditor": descriptor.SetValue(_Anketa.RatingReg, Convert.ToBoolean(_dt.Rows[0][descriptor.DisplayName])); break;
-                            case "IsIpoteka": descriptor.SetValue(_Anketa.RatingReg, Convert.ToBoolean(_dt.Rows[0][descriptor.DisplayName])); break;
-                            case "IsPerson": descriptor.SetValue(_Anketa.RatingReg, Convert.ToBoolean(_dt.Rows[0][descriptor.DisplayName])); break;
-                            case "IsRisk": descriptor.SetValue(_Anketa.RatingReg, Convert.ToBoolean(_dt.Rows[0][descriptor.DisplayName])); break;
-                            case "IsProcedure": descriptor.SetValue(_Anketa.RatingReg, Convert.ToBoolean(_dt.Rows[0][descriptor.DisplayName])); break;
-                            case "IsSpecComitet": descriptor.SetValue(_Anketa.RatingReg, Convert.ToBoolean(_dt.Rows[0][descriptor.DisplayName])); break;
-                            case "IsAudit": descriptor.SetValue(_Anketa.RatingReg, Convert.ToBoolean(_dt.Rows[0][descriptor.DisplayName])); break;
+                            case "IsStandart": descriptor.SetValue(_Anketa.RatingReg, Convert.ChangeType(Convert.ToBoolean(_dt.Rows[0][descriptor.DisplayName]), descriptor.PropertyType)); break;
+                            case "IsAdr": descriptor.SetValue(_Anketa.RatingReg, Convert.ChangeType(Convert.ToBoolean(_dt.Rows[0][descriptor.DisplayName]), descriptor.PropertyType)); break;
+                            case "IsPif": descriptor.SetValue(_Anketa.RatingReg, Convert.ChangeType(Convert.ToBoolean(_dt.Rows[0][descriptor.DisplayName]), descriptor.PropertyType)); break;
+                            case "IsCreditor": descriptor.SetValue(_Anketa.RatingReg, Convert.ChangeType(Convert.ToBoolean(_dt.Rows[0][descriptor.DisplayName]), descriptor.PropertyType)); break;
+                            case "IsIpoteka": descriptor.SetValue(_Anketa.RatingReg, Convert.ChangeType(Convert.ToBoolean(_dt.Rows[0][descriptor.DisplayName]), descriptor.PropertyType)); break;
+                            case "IsPerson": descriptor.SetValue(_Anketa.RatingReg, Convert.ChangeType(Convert.ToBoolean(_dt.Rows[0][descriptor.DisplayName]), descriptor.PropertyType)); break;
+                            case "IsRisk": descriptor.SetValue(_Anketa.RatingReg, Convert.ChangeType(Convert.ToBoolean(_dt.Rows[0][descriptor.DisplayName]), descriptor.PropertyType)); break;
+                            case "IsProcedure": descriptor.SetValue(_Anketa.RatingReg, Convert.ChangeType(Convert.ToBoolean(_dt.Rows[0][descriptor.DisplayName]), descriptor.PropertyType)); break;
+                            case "IsSpecComitet": descriptor.SetValue(_Anketa.RatingReg, Convert.ChangeType(Convert.ToBoolean(_dt.Rows[0][descriptor.DisplayName]), descriptor.PropertyType)); break;
+                            case "IsAudit": descriptor.SetValue(_Anketa.RatingReg, Convert.ChangeType(Convert.ToBoolean(_dt.Rows[0][descriptor.DisplayName]), descriptor.PropertyType)); break;
 
-                            case "IsMonitoringRisk": descriptor.SetValue(_Anketa.RatingReg, Convert.ToBoolean(_dt.Rows[0][descriptor.DisplayName])); break;
-                            case "IsInsurVALDETO": descriptor.SetValue(_Anketa.RatingReg, Convert.ToBoolean(_dt.Rows[0][descriptor.DisplayName])); break;
-                            case "IsCompSchema": descriptor.SetValue(_Anketa.RatingReg, Convert.ToBoolean(_dt.Rows[0][descriptor.DisplayName])); break;
+                            case "IsMonitoringRisk": descriptor.SetValue(_Anketa.RatingReg, Convert.ChangeType(Convert.ToBoolean(_dt.Rows[0][descriptor.DisplayName]), descriptor.PropertyType)); break;
+                            case "IsInsurVALDETO": descriptor.SetValue(_Anketa.RatingReg, Convert.ChangeType(Convert.ToBoolean(_dt.Rows[0][descriptor.DisplayName]), descriptor.PropertyType)); break;
+                            case "IsCompSchema": descriptor.SetValue(_Anketa.RatingReg, Convert.ChangeType(Convert.ToBoolean(_dt.Rows[0][descriptor.DisplayName]), descriptor.PropertyType)); break;
 
-                            case "IsCertEdo": descriptor.SetValue(_Anketa.RatingReg, Convert.ToBoolean(_dt.Rows[0][descriptor.DisplayName])); break;
-                            case "IsPsed": descriptor.SetValue(_Anketa.RatingReg, Convert.ToBoolean(_dt.Rows[0][descriptor.DisplayName])); break;
-                            case "IsEdoCD": descriptor.SetValue(_Anketa.RatingReg, Convert.ToBoolean(_dt.Rows[0][descriptor.DisplayName])); break;
-                            case "IsCertSoft": descriptor.SetValue(_Anketa.RatingReg, Convert.ToBoolean(_dt.Rows[0][descriptor.DisplayName])); break;
+                            case "IsCertEdo": descriptor.SetValue(_Anketa.RatingReg, Convert.ChangeType(Convert.ToBoolean(_dt.Rows[0][descriptor.DisplayName]), descriptor.PropertyType)); break;
+                            case "IsPsed": descriptor.SetValue(_Anketa.RatingReg, Convert.ChangeType(Convert.ToBoolean(_dt.Rows[0][descriptor.DisplayName]), descriptor.PropertyType)); break;
+                            case "IsEdoCD": descriptor.SetValue(_Anketa.RatingReg, Convert.ChangeType(Convert.ToBoolean(_dt.Rows[0][descriptor.DisplayName]), descriptor.PropertyType)); break;
+                            case "IsCertSoft": descriptor.SetValue(_Anketa.RatingReg, Convert.ChangeType(Convert.ToBoolean(_dt.Rows[0][descriptor.DisplayName]), descriptor.PropertyType)); break;
 
                             default:
                                 if (descriptor.PropertyType == typeof(String)) { descriptor.SetValue(_Anketa.RatingReg, _dt.Rows[0][descriptor.DisplayName].ToString().Trim()); }

@@ -9,11 +9,9 @@ using System.Windows.Markup;
 
 
 using Xceed.Wpf.DataGrid;
-using Xceed.Wpf.DataGrid.Settings;
 
 using Valdeto.Anketa;
 using Valdeto.Anketa.Model;
-using Valdeto.WCFServiceClient.Model;
 
 namespace Valdeto.Anketa.Utilites
 {

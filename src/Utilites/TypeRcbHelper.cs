@@ -10,10 +10,10 @@ namespace Valdeto.Anketa.Utilites
         /// </summary>
         public static TypeRCB _staticMainTypeRCB
         {
-            get { return ( System.Windows.Application.Current.MainWindow as Valdeto.Anketa.View.MainWindow )._MainTypeRCB; }
+            get { return ( System.Windows.Application.Current.MainWindow as Valdeto.Anketa.MainWindow )._MainTypeRCB; }
             set {
-                if ( ( System.Windows.Application.Current.MainWindow as Valdeto.Anketa.View.MainWindow )._MainTypeRCB != value )
-                    ( System.Windows.Application.Current.MainWindow as Valdeto.Anketa.View.MainWindow )._MainTypeRCB = value;
+                if ( ( System.Windows.Application.Current.MainWindow as Valdeto.Anketa.MainWindow )._MainTypeRCB != value )
+                    ( System.Windows.Application.Current.MainWindow as Valdeto.Anketa.MainWindow )._MainTypeRCB = value;
             }
         }
     }

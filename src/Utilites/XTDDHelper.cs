@@ -12,6 +12,7 @@ using System.Windows;
 using Valdeto.Anketa.ViewModel;
 
 using Valdeto.Anketa.Common;
+using Valdeto.Anketa.Properties;
 
 namespace Valdeto.Anketa.Utilites
 {

@@ -32,7 +32,7 @@ namespace Valdeto.Anketa.View
         private void ImportXTDD_Click(object sender, RoutedEventArgs e)
         {
             XTDDHelper.TestMainXTDD(false);
-            Emitent emitent;
+            Model.Emitent emitent;
             // Of all loaded report files, only the first entry of type ОКУД0420420 is imported.
             foreach (var item in ((MainWindow)Application.Current.MainWindow)._MainXTDD)
             {
@@ -49,7 +49,7 @@ namespace Valdeto.Anketa.View
                                 {
                                     foreach (Строка_Разд3Таб1_2СписокЭмитент item_emit in XTDD20150506.Отчетность.Раздел3_СписокЭмитентов.Разд3ВладельцыИнвестПаев.Таблица_СписокЭмитентов2.Строка_Разд3Таб1_2СписокЭмитент)
                                     {
-                                        emitent = new Emitent();
+                                        emitent = new Model.Emitent();
                                         // Ids continue from the shared counter across both import
                                         // paths. If _maxEmitentID is 12, the first imported issuer
                                         // gets 13 and the counter is left at 13.
@@ -63,7 +63,7 @@ namespace Valdeto.Anketa.View
                                         emitent.ogrn = ConverterHelper.ToOgrn(item_emit.Кол5_Разд3Таб1_2ОГРНЭмит);
                                         emitent.director = ConverterHelper.FioPositionToFio(item_emit.Кол8_Разд3Таб1_2ФИОЕдИспОрг);
                                         emitent.fedcb = ConverterHelper.ToDecimal(item_emit.Кол15_Разд3Таб1_2ДоляАкцийФед);
-                                        emitent.Contact = new Contact();
+                                        emitent.Contact = new Model.Contact();
                                         emitent.Contact.Phone = item_emit.Кол7_Разд3Таб1_2КонтактТел;
                                         string addressLegal = item_emit.Кол6_Разд3Таб1_2МестоНахождЭмит;
                                         emitent.AddressLegal = new AddressFull();
@@ -114,11 +114,11 @@ namespace Valdeto.Anketa.View
                 List<string[]> array = ClipboardHelper.ParseClipboardData();
                 if (array != null)
                 {
-                    Emitent emitent;
+                    Model.Emitent emitent;
                     string fullname;
                     foreach (string[] items in array)
                     {
-                        emitent = new Emitent();
+                        emitent = new Model.Emitent();
                         fullname = "";
                         if (items.Length > 0)
                         {

@@ -70,7 +70,7 @@ namespace Valdeto.Anketa.View
                                     f.id = ++((MainWindow)Application.Current.MainWindow)._maxFilialID;
                                     f.name = st.Кол3_НаименованиеФилиала; // или можно обрезать "ФИЛИАЛ №...", но тогда далее нужно будет динамически менять в коллекциях связанный со строкой код филиала
                                     f.director = st.Кол7_ФИОРуководителя;
-                                    f.Contact = new Contact();
+                                    f.Contact = new Model.Contact();
                                     f.Contact.Phone = st.Кол8_Телефон;
 
                                     // адрес

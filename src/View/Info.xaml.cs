@@ -6,7 +6,6 @@ namespace Valdeto.Anketa.View
 
     using Valdeto.Anketa.Model;
     using Valdeto.Anketa.Utilites;
-    using Valdeto.Anketa.Data;
     using System.IO;
     using Xceed.Wpf.DataGrid;
     using Valdeto.Anketa.Properties;

@@ -9,11 +9,8 @@ using System.IO;
 using System.ComponentModel;
 using System.Windows.Controls.Primitives;
 
-using Valdeto.Cards.View;
 using Valdeto.Anketa.ViewModel;
 using Valdeto.Anketa.Model;
-using Valdeto.Anketa.Codes;
-using Valdeto.Anketa.CustomControls;
 using Valdeto.Anketa.Utilites;
 using Microsoft.Win32;
 using System.Printing;
@@ -22,7 +19,6 @@ using System.Windows.Xps.Serialization;
 using Xceed.Wpf.Toolkit;
 using Xceed.Wpf.DataGrid;
 using Valdeto.Anketa.Model.XTDD_2_16_3.v_2015_05_06__1_2_89_0;
-using Valdeto.Anketa.Model.ExcelImport;
 
 namespace Valdeto.Anketa.View
 {

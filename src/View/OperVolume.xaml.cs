@@ -9,11 +9,8 @@ using System.IO;
 using System.ComponentModel;
 using System.Windows.Controls.Primitives;
 
-using Valdeto.Cards.View;
 using Valdeto.Anketa.ViewModel;
 using Valdeto.Anketa.Model;
-using Valdeto.Anketa.Codes;
-using Valdeto.Anketa.CustomControls;
 using Valdeto.Anketa.Utilites;
 using Microsoft.Win32;
 

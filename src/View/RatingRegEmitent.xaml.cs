@@ -13,19 +13,12 @@ using System.Printing;
 using Xceed.Wpf.Toolkit;
 using Xceed.Wpf.DataGrid;
 
-using Valdeto.Cards.View;
-using Valdeto.Cards.CustomControls;
 
 using Valdeto.Anketa.ViewModel;
 using Valdeto.Anketa.Model;
-using Valdeto.Anketa.Codes;
-using Valdeto.Anketa.CustomControls;
 using Valdeto.Anketa.Utilites;
-using Valdeto.Anketa.Printing;
 using Valdeto.Anketa.Model.XTDD_2_16_3;
 using Valdeto.Anketa.Model.XTDD_2_16_3.v_2015_05_06__1_2_89_0;
-using Valdeto.Anketa.Model.XTDD_2_16_3.v_2015_07_07__1_2_90_8;
-using Valdeto.Anketa.Model.XTDD_2_16_3.v_2015_09_02__1_2_91_2;
 
 namespace Valdeto.Anketa.View
 {
@@ -57,7 +50,7 @@ namespace Valdeto.Anketa.View
         AnketaViewModel AnketaModel = (Application.Current.MainWindow as MainWindow).tabMain.DataContext as AnketaViewModel;
         string strEmitents = "";
         int cnt = 0;
-        foreach (Emitent _emitent in AnketaModel.AnketaModel.Anketa.Emitent)
+        foreach (Model.Emitent _emitent in AnketaModel.AnketaModel.Anketa.Emitent)
         {
           if (_emitent.istorg == 1)
           {
@@ -85,7 +78,7 @@ namespace Valdeto.Anketa.View
         AnketaViewModel AnketaModel = (Application.Current.MainWindow as MainWindow).tabMain.DataContext as AnketaViewModel;
         string strEmitents = "";
         int cnt = 0;
-        foreach (Emitent _emitent in AnketaModel.AnketaModel.Anketa.Emitent)
+        foreach (Model.Emitent _emitent in AnketaModel.AnketaModel.Anketa.Emitent)
         {
           // The cap is checked before the flag, so the loop stops as soon as ten names are
           // collected and later isbig emitents are never listed.
@@ -117,7 +110,7 @@ namespace Valdeto.Anketa.View
         AnketaViewModel AnketaModel = (Application.Current.MainWindow as MainWindow).tabMain.DataContext as AnketaViewModel;
         string strEmitents = "";
         int cnt = 0;
-        foreach (Emitent _emitent in AnketaModel.AnketaModel.Anketa.Emitent)
+        foreach (Model.Emitent _emitent in AnketaModel.AnketaModel.Anketa.Emitent)
         {
           if (_emitent.isadr == 1)
           {

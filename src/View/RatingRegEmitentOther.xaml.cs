@@ -6,7 +6,6 @@ using System.Windows.Controls.Primitives;
 
 using System.Xml.XPath;
 using Xceed.Wpf.DataGrid;
-using Xceed.Wpf.DataGrid.ValidationRules;
 using Xceed.Wpf.Toolkit;
 using System.Data.Sql;
 using System.Data.SqlClient;
@@ -18,7 +17,6 @@ using System.Windows.Markup;
 
 using Valdeto.Anketa.Model;
 using Valdeto.Anketa.ViewModel;
-using Valdeto.Anketa.Database;
 using Valdeto.Anketa.Utilites;
 
 namespace Valdeto.Anketa.View

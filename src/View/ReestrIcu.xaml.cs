@@ -41,7 +41,7 @@ namespace Valdeto.Anketa.View
                                 {
                                     // Both imports append to ReestrIcu and never clear existing
                                     // rows, so importing twice duplicates them.
-                                    var r = new Reestr();
+                                    var r = new Model.Reestr();
 
                                     r.region = msgs.Кол2_Разд1Таб3МестоНахождФил;
                                     r.filial = msgs.Кол3_Разд1Таб3НаименОрганиз;
@@ -91,7 +91,7 @@ namespace Valdeto.Anketa.View
                 {
                     foreach (var str in listTest)
                     {
-                        var r = new Reestr();
+                        var r = new Model.Reestr();
 
                         if (str.Length > 0)
                         {

@@ -45,7 +45,7 @@ namespace Valdeto.Anketa.View
                             {
                                 foreach ( Строка_Разд1Таб2_ВладИнвестПаев stroka in xtdd.Отчетность.Раздел1_ИнфОРеестрах.Таблица_ИнфОРеестрах.Строка_Разд1Таб2_ВладИнвестПаев )
                                 {
-                                    Reestr reestrPif = new Reestr( );
+                                    Model.Reestr reestrPif = new Model.Reestr( );
                                     reestrPif.region = stroka.Кол2_Разд1Таб2МестоНахождФил;
                                     reestrPif.filial = stroka.Кол3_Разд1Таб2НаименОрганиз;
                                     // numregface is copied as is, while the counter columns below

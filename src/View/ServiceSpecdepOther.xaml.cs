@@ -3,11 +3,8 @@ using System.Windows;
 using System.Windows.Controls;
 using Valdeto.Anketa.ViewModel;
 using Valdeto.Anketa.Model;
-using Valdeto.Anketa.Codes;
 using Valdeto.Anketa.Utilites;
 using Xceed.Wpf.DataGrid;
-using Valdeto.Cards.View;
-using Valdeto.Anketa.Model.ExcelImport;
 
 namespace Valdeto.Anketa.View
 {

@@ -5,9 +5,7 @@ namespace Valdeto.Anketa.View
 
     using Valdeto.Anketa.Model;
     using Valdeto.Anketa.Utilites;
-    using Valdeto.Anketa.Data;
     using Xceed.Wpf.DataGrid;
-    using Xceed.Wpf.DataGrid.Views;
     using Valdeto.Anketa.Properties;
     using Microsoft.Win32;
 

@@ -64,7 +64,7 @@ namespace Valdeto.Anketa.View
                                     _Emitent.ogrn = ConverterHelper.ToOgrn(_row.Кол5_Разд3Таб1_1ОГРНЭмит);
                                     _Emitent.director = ConverterHelper.FioPositionToFio(_row.Кол8_Разд3Таб1_1ФИОЕдИспОрг);
                                     _Emitent.fedcb = ConverterHelper.ToDecimal(_row.Кол15_Разд3Таб1_1ДоляАкцийФед);
-                                    _Emitent.Contact = new Contact();
+                                    _Emitent.Contact = new Model.Contact();
                                     _Emitent.Contact.Phone = _row.Кол7_Разд3Таб1_1КонтактТел;
                                     // Адрес
                                     string _address = _row.Кол6_Разд3Таб1_1МестоНахождЭмит;
@@ -279,7 +279,7 @@ namespace Valdeto.Anketa.View
                     Model.Emitent _Emitent = viewModel.AnketaModel.DataContextEmitent.ItemsSource.CurrentItem as Model.Emitent;
                     // All nested objects are created up front so the field copies below can write
                     // into them directly.
-                    Tagent _Tagent = new Tagent() { AddressFact = new AddressFull(), AddressPost = new AddressFull(), AddressLegal = new AddressFull(), Contact = new Contact() };
+                    Model.Tagent _Tagent = new Model.Tagent() { AddressFact = new AddressFull(), AddressPost = new AddressFull(), AddressLegal = new AddressFull(), Contact = new Model.Contact() };
                     // Agent ids use their own counter, separate from the issuer counter.
                     _Tagent.id = ++((MainWindow)System.Windows.Application.Current.MainWindow)._maxTagentID;
                     // The agent's name is taken from the issuer's factory value, which the report
@@ -313,7 +313,7 @@ namespace Valdeto.Anketa.View
                     // Создать Связку
                     if (chkTagent.IsChecked == true)
                     {
-                        TagentEmitent _TagentEmitent = new TagentEmitent();
+                        Model.TagentEmitent _TagentEmitent = new Model.TagentEmitent();
                         // trag_id holds the new agent's id and fact_id the issuer's id. Both ids
                         // must already be assigned at this point.
                         _TagentEmitent.trag_id = _Tagent.id;

@@ -44,10 +44,10 @@ namespace Valdeto.Anketa.View
                             break;
                         // This is the only version whose values are read into the rows.
                         case versionXTDD.v_2015_05_06__1_2_89_0:
-                            XTDD_2_16_3.v_2015_05_06__1_2_89_0.ОКУД0420411 currentBalanceXML = new XTDD_2_16_3.v_2015_05_06__1_2_89_0.ОКУД0420411();
+                            Model.XTDD_2_16_3.v_2015_05_06__1_2_89_0.ОКУД0420411 currentBalanceXML = new Model.XTDD_2_16_3.v_2015_05_06__1_2_89_0.ОКУД0420411();
                             // The instance created above is replaced by whatever ReadXML returns,
                             // cast to the same version's ОКУД0420411 type.
-                            currentBalanceXML = XTDDHelper.ReadXML(current_xtdd.File, currentBalanceXML) as XTDD_2_16_3.v_2015_05_06__1_2_89_0.ОКУД0420411;
+                            currentBalanceXML = XTDDHelper.ReadXML(current_xtdd.File, currentBalanceXML) as Model.XTDD_2_16_3.v_2015_05_06__1_2_89_0.ОКУД0420411;
                             //ПоказателиФинРез
                             for (int i = 0; i < ((MainWindow)Application.Current.MainWindow)._Anketa.FinanceResults.FinanceResult.Count; i++)
                             {

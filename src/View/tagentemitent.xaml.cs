@@ -10,13 +10,7 @@ using Valdeto.Anketa.View;
 using Valdeto.Anketa.Common;
 using System.ComponentModel;
 using Xceed.Wpf.DataGrid;
-using Xceed.Wpf.DataGrid.Views;
-using Xceed.Wpf.DataGrid.Filter;
-using Xceed.Wpf.DataGrid.FilterCriteria;
-using Xceed.Wpf.DataGrid.Export;
 using Xceed.Wpf.Toolkit;
-using Xceed.Wpf.DataGrid.Settings;
-using Valdeto.Anketa.Common.ViewModel;
 
 namespace Valdeto.Anketa.View
 {
@@ -56,8 +50,8 @@ namespace Valdeto.Anketa.View
                 
                 if (anketaViewModel.AnketaModel.DataContextEmitent.ItemsSource.CurrentItem != null && anketaViewModel.AnketaModel.DataContextTagent.ItemsSource.CurrentItem != null)
                 {
-                    tagentEmitent.trag_id = (anketaViewModel.AnketaModel.DataContextTagent.ItemsSource.CurrentItem as Tagent).id;
-                    tagentEmitent.fact_id = (anketaViewModel.AnketaModel.DataContextEmitent.ItemsSource.CurrentItem as Emitent).id;
+                    tagentEmitent.trag_id = (anketaViewModel.AnketaModel.DataContextTagent.ItemsSource.CurrentItem as Model.Tagent).id;
+                    tagentEmitent.fact_id = (anketaViewModel.AnketaModel.DataContextEmitent.ItemsSource.CurrentItem as Model.Emitent).id;
 
                     // Non-null only means the pair was found. The element held here is never used
                     // for anything else.
@@ -99,8 +93,8 @@ namespace Valdeto.Anketa.View
 
                 if (anketaViewModel.AnketaModel.DataContextEmitent.ItemsSource.CurrentItem != null && anketaViewModel.AnketaModel.DataContextTagent.ItemsSource.CurrentItem != null)
                 {
-                    int tagent = (anketaViewModel.AnketaModel.DataContextTagent.ItemsSource.CurrentItem as Tagent).id;
-                    int emitent = (anketaViewModel.AnketaModel.DataContextEmitent.ItemsSource.CurrentItem as Emitent).id;
+                    int tagent = (anketaViewModel.AnketaModel.DataContextTagent.ItemsSource.CurrentItem as Model.Tagent).id;
+                    int emitent = (anketaViewModel.AnketaModel.DataContextEmitent.ItemsSource.CurrentItem as Model.Emitent).id;
 
                     Valdeto.Anketa.Model.TagentEmitent tagentEmitent = null;
                     foreach (Valdeto.Anketa.Model.TagentEmitent te in anketaViewModel.AnketaModel.Anketa.TagentEmitent)
@@ -140,12 +134,12 @@ namespace Valdeto.Anketa.View
                 {
                     TrulyObservableCollection<Valdeto.Anketa.Model.TagentEmitent> teLinkList = anketaViewModel.AnketaModel.Anketa.TagentEmitent;
                     Valdeto.Anketa.Model.TagentEmitent tagentEmitent;
-                    foreach (Emitent emitent in anketaViewModel.AnketaModel.Anketa.Emitent)
+                    foreach (Model.Emitent emitent in anketaViewModel.AnketaModel.Anketa.Emitent)
                     {
                         tagentEmitent = new Valdeto.Anketa.Model.TagentEmitent();
                         // The agent id is read again for each issuer but stays the same throughout
                         // the loop.
-                        tagentEmitent.trag_id = (anketaViewModel.AnketaModel.DataContextTagent.ItemsSource.CurrentItem as Tagent).id;
+                        tagentEmitent.trag_id = (anketaViewModel.AnketaModel.DataContextTagent.ItemsSource.CurrentItem as Model.Tagent).id;
                         tagentEmitent.fact_id = emitent.id;
 
                         Valdeto.Anketa.Model.TagentEmitent teold = null;
@@ -185,7 +179,7 @@ namespace Valdeto.Anketa.View
 
                 if (anketaViewModel.AnketaModel.DataContextTagent.ItemsSource.CurrentItem != null)
                 {
-                    int tagent = (anketaViewModel.AnketaModel.DataContextTagent.ItemsSource.CurrentItem as Tagent).id;
+                    int tagent = (anketaViewModel.AnketaModel.DataContextTagent.ItemsSource.CurrentItem as Model.Tagent).id;
                     Valdeto.Anketa.Model.TagentEmitent teLinkList = null;
 
                     bool noCompleted = true;
@@ -238,7 +232,7 @@ namespace Valdeto.Anketa.View
                 if (anketaViewModel.AnketaModel.Anketa.Emitent.Count > 0)
                 {
                     anketaViewModel.AnketaModel.DataContextEmitent.ItemsSource.MoveCurrentToFirst();
-                    _gridTagentEmitent.SelectedItem = anketaViewModel.AnketaModel.DataContextEmitent.ItemsSource.CurrentItem as Emitent;
+                    _gridTagentEmitent.SelectedItem = anketaViewModel.AnketaModel.DataContextEmitent.ItemsSource.CurrentItem as Model.Emitent;
                 }
             }
 
@@ -286,8 +280,8 @@ namespace Valdeto.Anketa.View
                 // If either list is empty, the current link is left as it was.
                 if (anketaViewModel.AnketaModel.DataContextEmitent.ItemsSource.CurrentItem != null && anketaViewModel.AnketaModel.DataContextTagent.ItemsSource.CurrentItem != null)
                 {
-                    int tagent = (anketaViewModel.AnketaModel.DataContextTagent.ItemsSource.CurrentItem as Tagent).id;
-                    int emitent = (anketaViewModel.AnketaModel.DataContextEmitent.ItemsSource.CurrentItem as Emitent).id;
+                    int tagent = (anketaViewModel.AnketaModel.DataContextTagent.ItemsSource.CurrentItem as Model.Tagent).id;
+                    int emitent = (anketaViewModel.AnketaModel.DataContextEmitent.ItemsSource.CurrentItem as Model.Emitent).id;
 
                     Valdeto.Anketa.Model.TagentEmitent tagentEmitent = null;
                     foreach (Valdeto.Anketa.Model.TagentEmitent te in anketaViewModel.AnketaModel.Anketa.TagentEmitent)

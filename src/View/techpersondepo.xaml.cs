@@ -8,13 +8,7 @@ using Valdeto.Anketa.ViewModel;
 using Valdeto.Anketa.View;
 using Valdeto.Anketa.Common;
 using Xceed.Wpf.DataGrid;
-using Xceed.Wpf.DataGrid.Views;
-using Xceed.Wpf.DataGrid.Filter;
-using Xceed.Wpf.DataGrid.FilterCriteria;
-using Xceed.Wpf.DataGrid.Settings;
-using Xceed.Wpf.DataGrid.Export;
 using Xceed.Wpf.Toolkit;
-using Xceed.Wpf.DataGrid.Converters;
 
 namespace Valdeto.Anketa.View
 {

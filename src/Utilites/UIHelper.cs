@@ -1,0 +1,60 @@
+using System.Collections.Generic;
+using System.Windows;
+using System.Windows.Media;
+
+namespace Valdeto.Anketa.Utilites
+{
+    /// <summary>
+    /// Walks the logical tree, which holds the content of every tab, shown or not.
+    /// </summary>
+    public static class UIHelper
+    {
+        /// <summary>
+        /// The first element below the parent, depth first, with this name; null when it is
+        /// missing or not a T.
+        /// </summary>
+        public static T FindChild<T>(DependencyObject parent, string childName) where T : DependencyObject
+        {
+            return LogicalTreeHelper.FindLogicalNode(parent, childName) as T;
+        }
+
+        /// <summary>
+        /// The logical children of the element: panels' children, content, a text block's runs.
+        /// Plain strings and other non-elements are left out.
+        /// </summary>
+        public static IEnumerable<DependencyObject> GetChildObjects(FrameworkElement parent)
+        {
+            foreach (object _child in LogicalTreeHelper.GetChildren(parent))
+            {
+                if (_child is DependencyObject)
+                {
+                    yield return (DependencyObject)_child;
+                }
+            }
+        }
+    }
+
+    /// <summary>
+    /// Walks the visual tree, which holds the parts that templates generate.
+    /// </summary>
+    public static class VisualHelper
+    {
+        public static T FindVisualChild<T>(DependencyObject parent, string name) where T : FrameworkElement
+        {
+            for (int i = 0; i < VisualTreeHelper.GetChildrenCount(parent); i++)
+            {
+                DependencyObject _child = VisualTreeHelper.GetChild(parent, i);
+                T _found = _child as T;
+                if (_found == null || _found.Name != name)
+                {
+                    _found = FindVisualChild<T>(_child, name);
+                }
+                if (_found != null)
+                {
+                    return _found;
+                }
+            }
+            return null;
+        }
+    }
+}
