@@ -251,6 +251,16 @@ namespace Valdeto.Anketa.View
 
         }
 
+        /// <summary>
+        /// The check box shows the questionnaire's type, and only a depository can change it.
+        /// </summary>
+        private void UserControl_Loaded(object sender, RoutedEventArgs e)
+        {
+            TypeRCB _type = (Application.Current.MainWindow as MainWindow)._MainTypeRCB;
+            chkSpecdep.Visibility = (_type == TypeRCB.Registrator) ? Visibility.Collapsed : Visibility.Visible;
+            chkSpecdep.IsChecked = (_type == TypeRCB.Specdep);
+        }
+
         private void chkSpecdep_Click(object sender, RoutedEventArgs e)
         {
             CheckBox chk = sender as CheckBox;
