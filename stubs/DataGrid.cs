@@ -93,6 +93,7 @@ namespace Xceed.Wpf.DataGrid
             _grid.Columns.Clear();
             foreach (ColumnBase _column in Columns)
             {
+                _column.Owner = Columns;
                 _grid.Columns.Add(_column.GridColumn);
             }
         }
@@ -126,8 +127,26 @@ namespace Xceed.Wpf.DataGrid
             set
             {
                 _fieldName = value;
-                _column.Binding = new Binding(value) { Mode = BindingMode.TwoWay };
+                if (_displayMemberBinding == null)
+                {
+                    _column.Binding = new Binding(value) { Mode = BindingMode.TwoWay };
+                }
                 _column.Header = Title;
+            }
+        }
+
+        private BindingBase _displayMemberBinding;
+
+        /// <summary>
+        /// What the cells show and edit, when it is not the FieldName property itself.
+        /// </summary>
+        public BindingBase DisplayMemberBinding
+        {
+            get { return _displayMemberBinding; }
+            set
+            {
+                _displayMemberBinding = value;
+                _column.Binding = value;
             }
         }
 
@@ -147,12 +166,15 @@ namespace Xceed.Wpf.DataGrid
             set { _column.Visibility = value ? Visibility.Visible : Visibility.Collapsed; }
         }
 
+        internal ColumnCollection Owner { get; set; }
+
         /// <summary>
-        /// The column's position on screen.
+        /// The column's position on screen; before the grid's first layout, its place among the
+        /// declared columns.
         /// </summary>
         public int VisiblePosition
         {
-            get { return _column.DisplayIndex; }
+            get { return _column.DisplayIndex < 0 && Owner != null ? Owner.IndexOf(this) : _column.DisplayIndex; }
         }
 
         public bool AllowSort

@@ -10,12 +10,29 @@ namespace Valdeto.Anketa.Utilites
     public static class UIHelper
     {
         /// <summary>
-        /// The first element below the parent, depth first, with this name; null when it is
-        /// missing or not a T.
+        /// The first element below the parent, depth first, that is a T with this name; null when
+        /// there is none.
         /// </summary>
-        public static T FindChild<T>(DependencyObject parent, string childName) where T : DependencyObject
+        public static T FindChild<T>(DependencyObject parent, string childName) where T : FrameworkElement
         {
-            return LogicalTreeHelper.FindLogicalNode(parent, childName) as T;
+            foreach (object _child in LogicalTreeHelper.GetChildren(parent))
+            {
+                DependencyObject _element = _child as DependencyObject;
+                if (_element == null)
+                {
+                    continue;
+                }
+                T _found = _element as T;
+                if (_found == null || _found.Name != childName)
+                {
+                    _found = FindChild<T>(_element, childName);
+                }
+                if (_found != null)
+                {
+                    return _found;
+                }
+            }
+            return null;
         }
 
         /// <summary>

@@ -4,6 +4,7 @@ using System.Windows;
 using System.Windows.Controls;
 using Valdeto.Anketa.Model;
 using Valdeto.Anketa.Utilites;
+using Valdeto.Anketa.ViewModel;
 using Valdeto.Anketa.Model.XTDD_2_16_3.v_2015_05_06__1_2_89_0;
 using Colleg = Valdeto.Anketa.Model.Colleg;
 
@@ -190,6 +191,14 @@ namespace Valdeto.Anketa.View
 
         private void ImportExcel_Click(object sender, RoutedEventArgs e)
         {
+            // As in Reestr's import, nothing is read while the tab has no data context.
+            if ((Application.Current.MainWindow as MainWindow).tabMain.DataContext != null)
+            {
+                AnketaViewModel _avm = (Application.Current.MainWindow as MainWindow).tabMain.DataContext as AnketaViewModel;
+                ClipboardHelper.ImportRows(_gridColleg, _avm.AnketaModel.Anketa.GeneralInfo.Colleg);
+                _avm.AnketaModel.DataContextColleg.ItemsSource.MoveCurrentToFirst();
+                MessageBox.Show("Импорт завершен ...");
+            }
         }
     }
 }

@@ -100,7 +100,14 @@ namespace Valdeto.Anketa.View
 
     private void ImportExcel_Click(object sender, RoutedEventArgs e)
     {
-      
+      // As in Reestr's import, nothing is read while the tab has no data context.
+      if ((Application.Current.MainWindow as MainWindow).tabMain.DataContext != null)
+      {
+        AnketaViewModel _avm = (Application.Current.MainWindow as MainWindow).tabMain.DataContext as AnketaViewModel;
+        ClipboardHelper.ImportRows(_gridOperVolume, _avm.AnketaModel.Anketa.OperVolume);
+        _avm.AnketaModel.DataContextOperVolume.ItemsSource.MoveCurrentToFirst();
+        MessageBox.Show("Импорт завершен ...");
+      }
     }
   }
 }
