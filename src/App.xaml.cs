@@ -1,5 +1,7 @@
+using System.Globalization;
 using System.Text;
 using System.Windows;
+using System.Windows.Markup;
 
 namespace Valdeto.Anketa
 {
@@ -13,6 +15,10 @@ namespace Valdeto.Anketa
         {
             base.OnStartup(e);
             Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
+            // Bindings parse and show numbers and dates in the user's culture, as the imports do,
+            // rather than in WPF's default en-US.
+            FrameworkElement.LanguageProperty.OverrideMetadata(typeof(FrameworkElement),
+                new FrameworkPropertyMetadata(XmlLanguage.GetLanguage(CultureInfo.CurrentCulture.IetfLanguageTag)));
             MainWindow = new MainWindow();
             MainWindow.Show();
         }

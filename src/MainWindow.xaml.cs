@@ -10,7 +10,9 @@ namespace Valdeto.Anketa
     using System.Windows.Controls.Primitives;
     using System.Windows.Documents;
     using System.Windows.Ink;
+    using System.Windows.Input;
     using System.Windows.Markup;
+    using System.Windows.Media;
     using System.Windows.Media.Animation;
     using System.Windows.Shapes;
     using Valdeto.Anketa.Common;
@@ -330,6 +332,7 @@ namespace Valdeto.Anketa
             {
                 // Window_Loaded restores this copy on the next start. With nothing open the copy
                 // becomes null and no recovery happens.
+                CommitFocusedEdit();
                 _settings._tempAnketa = _Anketa;
             }
         }
@@ -748,6 +751,7 @@ namespace Valdeto.Anketa
         {
 
             MemoryManagement.FlushMemory();
+            CommitFocusedEdit();
 
             using (System.Windows.Forms.SaveFileDialog _saveFileDialog = new System.Windows.Forms.SaveFileDialog())
             {
@@ -895,6 +899,29 @@ namespace Valdeto.Anketa
         }
 
         /// <summary>
+        /// The field that has the focus pushes its typed value to the questionnaire, and a grid
+        /// cell still being edited is committed. A text box does so only when it loses the focus,
+        /// which the toolbar, the menu and the file dialog never take from it.
+        /// </summary>
+        private void CommitFocusedEdit()
+        {
+            DependencyObject _focused = FocusManager.GetFocusedElement(this) as DependencyObject;
+            for (DependencyObject _parent = _focused; _parent is Visual; _parent = VisualTreeHelper.GetParent(_parent))
+            {
+                if (_parent is DataGrid)
+                {
+                    ((DataGrid)_parent).CommitEdit(DataGridEditingUnit.Row, true);
+                    return;
+                }
+            }
+            System.Windows.Data.BindingExpression _binding = _focused is TextBox ? ((TextBox)_focused).GetBindingExpression(TextBox.TextProperty) : null;
+            if (_binding != null)
+            {
+                _binding.UpdateSource();
+            }
+        }
+
+        /// <summary>
         /// The open questionnaire becomes the recovery copy.
         /// </summary>
         private void SaveAnketa()
@@ -903,7 +930,8 @@ namespace Valdeto.Anketa
         }
 
         /// <summary>
-        /// Every table of the questionnaire shows its first row again.
+        /// Every table of the questionnaire shows its first row again; the agent and nominee link
+        /// tables show the link of the selected pair, or none.
         /// </summary>
         private void SetAllCurrentItemToFirst()
         {
@@ -913,7 +941,7 @@ namespace Valdeto.Anketa
             }
             foreach (System.Reflection.PropertyInfo _property in typeof(AnketaModel).GetProperties())
             {
-                if (_property.Name.StartsWith("DataContext"))
+                if (_property.Name.StartsWith("DataContext") && _property.Name != "DataContextTagentEmitent" && _property.Name != "DataContextNominalEmitent")
                 {
                     object _dataContext = _property.GetValue(_AnketaModel);
                     System.ComponentModel.ICollectionView _view = _property.PropertyType.GetProperty("ItemsSource").GetValue(_dataContext) as System.ComponentModel.ICollectionView;
@@ -923,6 +951,8 @@ namespace Valdeto.Anketa
                     }
                 }
             }
+            ctrlTagentEmitent.SetCurrentItemTagentEmitent();
+            ctrlNominalEmitent.SetCurrentItemNominalEmitent();
         }
 
         private void toolSave_Click(object sender, RoutedEventArgs e)

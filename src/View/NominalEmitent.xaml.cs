@@ -143,7 +143,7 @@ namespace Valdeto.Anketa.View
         /// pair's link only. A nominee or issuer list with no current item first moves to its
         /// first entry.
         /// </summary>
-        private void SetCurrentItemNominalEmitent()
+        internal void SetCurrentItemNominalEmitent()
         {
             AnketaViewModel anketaViewModel = (Application.Current.MainWindow as MainWindow).tabMain.DataContext as AnketaViewModel;
             if (anketaViewModel != null)

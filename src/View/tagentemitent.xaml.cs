@@ -255,7 +255,7 @@ namespace Valdeto.Anketa.View
         /// Makes the current item of the link collection match the current agent and issuer pair.
         /// An agent or issuer with no current item is first moved to the first entry, if any.
         /// </summary>
-        private void SetCurrentItemTagentEmitent()
+        internal void SetCurrentItemTagentEmitent()
         {
             if ((Application.Current.MainWindow as MainWindow).tabMain.DataContext != null)
             {
