@@ -211,7 +211,8 @@ namespace Valdeto.Anketa.Utilites {
                 ret = ret.Replace("(", " ").Replace(")", " ").Replace("{", " ").Replace("}", " ").Replace("[", " ").Replace("]", " ").Replace(System.Convert.ToChar(34), ' ');
                 // Space padding before each Replace lets a legal form match at the very start or
                 // end of the name. Short forms are removed before long phrases, so " АО " can also
-                // strip part of a longer phrase before that phrase is tested.
+                // strip part of a longer phrase before that phrase is tested; a subsidiary phrase
+                // goes before the phrase it contains.
                 ret = " " + ret + " ";
                 ret = ret.Replace(" ЗАО ", " ");
                 ret = " " + ret + " ";
@@ -229,6 +230,10 @@ namespace Valdeto.Anketa.Utilites {
                 ret = " " + ret + " ";
                 ret = ret.Replace(" БАО ", " ");
                 ret = " " + ret + " ";
+                ret = ret.Replace(" ДОЧЕРНЕЕ ОТКРЫТОЕ АКЦИОНЕРНОЕ ОБЩЕСТВО ", " ");
+                ret = " " + ret + " ";
+                ret = ret.Replace(" ДОЧЕРНЕЕ ЗАКРЫТОЕ АКЦИОНЕРНОЕ ОБЩЕСТВО ", " ");
+                ret = " " + ret + " ";
                 ret = ret.Replace(" ОТКРЫТОЕ АКЦИОНЕРНОЕ ОБЩЕСТВО ", " ");
                 ret = " " + ret + " ";
                 ret = ret.Replace(" ЗАКРЫТОЕ АКЦИОНЕРНОЕ ОБЩЕСТВО ", " ");
@@ -236,10 +241,6 @@ namespace Valdeto.Anketa.Utilites {
                 ret = ret.Replace(" АКЦИОНЕРНОЕ ОБЩЕСТВО ОТКРЫТОГО ТИПА ", " ");
                 ret = " " + ret + " ";
                 ret = ret.Replace(" АКЦИОНЕРНОЕ ОБЩЕСТВО ЗАКРЫТОГО ТИПА ", " ");
-                ret = " " + ret + " ";
-                ret = ret.Replace(" ДОЧЕРНЕЕ ОТКРЫТОЕ АКЦИОНЕРНОЕ ОБЩЕСТВО ", " ");
-                ret = " " + ret + " ";
-                ret = ret.Replace(" ДОЧЕРНЕЕ ЗАКРЫТОЕ АКЦИОНЕРНОЕ ОБЩЕСТВО ", " ");
                 ret = " " + ret + " ";
                 ret = ret.Replace(" ОБЩЕСТВО С ОГРАНИЧЕННОЙ ОТВЕТСТВЕННОСТЬЮ ", " ");
                 ret = " " + ret + " ";

@@ -139,10 +139,10 @@ namespace Valdeto.Anketa.Utilites
                             column = new DataColumn(field.fieldName, typeof(Int32));
                             break;
                         case 'N':
-                            // Numeric fields wider than 10 characters become Int64 because they
+                            // Numeric fields of 10 characters or more become Int64 because they
                             // can exceed Int32; any decimal places make the column Decimal
                             // whatever the width.
-                            if ((int)field.fieldLen > 10)
+                            if ((int)field.fieldLen >= 10)
                             {
                                 if ((int)field.count > 0)
                                 {
@@ -246,7 +246,7 @@ namespace Valdeto.Anketa.Utilites
                                     {
                                         row[index] = decimal.Parse(n, CultureInfo.InvariantCulture);
                                     }
-                                    else if ((int)field.fieldLen > 10)
+                                    else if ((int)field.fieldLen >= 10)
                                     {
                                         row[index] = Int64.Parse(n);
                                     }
@@ -434,7 +434,7 @@ namespace Valdeto.Anketa.Utilites
 
             // The memo file sits beside the table with the same base name and an .fpt extension;
             // without it every memo field reads as empty.
-            string fptFile = Path.GetDirectoryName(dbfFile) + @"\" + Path.GetFileNameWithoutExtension(dbfFile) + ".fpt";
+            string fptFile = Path.Combine(Path.GetDirectoryName(dbfFile), Path.GetFileNameWithoutExtension(dbfFile) + ".fpt");
 
            if(!File.Exists(fptFile))  return Memos;
             
@@ -454,7 +454,7 @@ namespace Valdeto.Anketa.Utilites
                     {
                         // blockLength is stored big-endian, hence the reverse before converting.
                         int size = BitConverter.ToInt16(header.blockLength.Reverse().ToArray(), 0);
-                        Memos.Add(i, GetMemo(fs,i));
+                        Memos.Add(i, GetMemo(fs,i,size));
                         // Advance i past every block the memo just read occupied, so the next memo
                         // starts at the first block after the current stream position.
                         while (br.BaseStream.Position > size * (i ))
@@ -487,13 +487,14 @@ namespace Valdeto.Anketa.Utilites
             return ret;
         }
 
-        public static string GetMemo(FileStream stream, int blockNumber)
+        public static string GetMemo(FileStream stream, int blockNumber, int blockSize)
         {
             byte[] bBlockLengthFpt = new byte[4];
 
-            // Memo blocks are addressed in 64-byte units from the start of the file, and the 4
-            // bytes skipped next are the block signature before the big-endian length.
-            stream.Seek(blockNumber * 64, SeekOrigin.Begin);
+            // Memo blocks are addressed in units of the header's block size from the start of the
+            // file, and the 4 bytes skipped next are the block signature before the big-endian
+            // length.
+            stream.Seek(blockNumber * blockSize, SeekOrigin.Begin);
 
             stream.Seek(4, SeekOrigin.Current);
 

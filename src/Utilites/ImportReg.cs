@@ -218,8 +218,11 @@ namespace Valdeto.Anketa.Utilites
             _Anketa.RatingReg.CurrencyID = "RUR";
             // USD is checked first, so if both flags are "1" the result is USD. Only the exact
             // text "1" counts as set.
-            if (_dt.Rows[0]["insurusd"].ToString().Equals("1")) { _Anketa.RatingReg.CurrencyID = "USD"; }
-            else if (_dt.Rows[0]["insureuro"].ToString().Equals("1")) { _Anketa.RatingReg.CurrencyID = "EUR"; }
+            if (_dt.Rows.Count > 0)
+            {
+                if (_dt.Rows[0]["insurusd"].ToString().Equals("1")) { _Anketa.RatingReg.CurrencyID = "USD"; }
+                else if (_dt.Rows[0]["insureuro"].ToString().Equals("1")) { _Anketa.RatingReg.CurrencyID = "EUR"; }
+            }
 
             if (_Message.Length > 0) { MessageBox.Show(_Message); }
         }

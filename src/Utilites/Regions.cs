@@ -275,15 +275,15 @@ namespace Valdeto.Anketa.Utilites
                     {
                         ret = ret.Substring(1).Trim();
                     }                    
-                    if (ret[0] == '.')
+                    if (ret.Length > 0 && ret[0] == '.')
                     {
                         ret = ret.Substring(1).Trim();
                     }
-                    if (ret[0] == ',')
+                    if (ret.Length > 0 && ret[0] == ',')
                     {
                         ret = ret.Substring(1).Trim();
                     }
-                    if (ret[0] == '.')
+                    if (ret.Length > 0 && ret[0] == '.')
                     {
                         ret = ret.Substring(1).Trim();
                     }

@@ -50,9 +50,8 @@ namespace Valdeto.Anketa.Utilites
         }
 
         /// <summary>
-        /// Lets the user pick several .xtdd files and merges them into the main window's list. Any
-        /// exception stops the whole batch, and nothing tells the user; files added before the
-        /// failure stay in the list.
+        /// Lets the user pick several .xtdd files and merges them into the main window's list. A
+        /// file that cannot be read is reported and skipped, and the rest of the batch goes on.
         /// </summary>
         public static void InitXTDD()
         {
@@ -83,7 +82,8 @@ namespace Valdeto.Anketa.Utilites
                                 // With no resolver, external DTDs and entities are not fetched
                                 // while loading.
                                 doc.XmlResolver = null;
-                                doc.Load(_filename);
+                                try { doc.Load(_filename); }
+                                catch (Exception _Exp) { MessageBox.Show("Не удалось прочитать файл " + _filename + Environment.NewLine + _Exp.Message); continue; }
                                 if (Array.IndexOf(_XTDD, doc.DocumentElement.LocalName) >= 0)
                                 {
                                     // _xe is the index of an entry with the same path, _xd is the
@@ -97,8 +97,8 @@ namespace Valdeto.Anketa.Utilites
                                         if ((Application.Current.MainWindow as MainWindow)._MainXTDD[i].Type.Equals(doc.DocumentElement.LocalName.ToEnum<typeXTDD>())) { _xd = i; }
                                     }
                                     // A path already in the list is ignored. The same form from
-                                    // another path replaces the old file only after the user
-                                    // confirms, and the stored Version is then left as it was.
+                                    // another path replaces the old entry only after the user
+                                    // confirms, and the new file's version is then found anew.
                                     if (_xe < 0)
                                     {
                                         if (_xd >= 0)
@@ -106,10 +106,11 @@ namespace Valdeto.Anketa.Utilites
                                             MessageBoxResult messageBoxResult = MessageBox.Show("В списке указанных ранее файлов пакета отчетности уже присутствует форма [" + doc.DocumentElement.LocalName + "]" + Environment.NewLine + "Вы уверены, что хотите заменить на новый файл?", "Предупреждение о замене файла", MessageBoxButton.YesNo, MessageBoxImage.Question);
                                             if (messageBoxResult == MessageBoxResult.Yes)
                                             {
-                                                (Application.Current.MainWindow as MainWindow)._MainXTDD[_xd].File = _filename;
+                                                (Application.Current.MainWindow as MainWindow)._MainXTDD.RemoveAt(_xd);
+                                                _xd = -1;
                                             }
                                         }
-                                        else
+                                        if (_xd < 0)
                                         {
                                             // ToEnum yields None for a name with no enum member,
                                             // so such forms are never added.
@@ -250,7 +251,10 @@ namespace Valdeto.Anketa.Utilites
             string _xmlFile = @"<Test><Name>111</Name><FullName>222</FullName><ShortName>333</ShortName></Test>";
 
             Model.Test t = new Model.Test();
-            t = ReadXML(_xmlFile, t) as Model.Test;
+            string _path = Path.GetTempFileName();
+            File.WriteAllText(_path, _xmlFile);
+            t = ReadXML(_path, t) as Model.Test;
+            File.Delete(_path);
         }
 
         /// <summary>

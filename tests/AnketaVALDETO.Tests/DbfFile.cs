@@ -7,12 +7,14 @@ namespace AnketaVALDETO.Tests
 {
     /// <summary>
     /// Writes a small FoxPro table: a 32-byte header, 32-byte field descriptors, 0x0D, then
-    /// fixed-width records that start with a deletion flag (' ' or '*').
+    /// fixed-width records that start with a deletion flag (' ' or '*'); memo texts go to an .fpt
+    /// file of 512-byte blocks beside it, and a memo field's value is its block number.
     /// </summary>
     internal sealed class DbfFile
     {
         private readonly List<(string Name, char Type, byte Length, byte Decimals)> _fields = new List<(string, char, byte, byte)>();
         private readonly List<(bool Deleted, string[] Values)> _records = new List<(bool, string[])>();
+        private readonly List<string> _memos = new List<string>();
 
         public DbfFile Field(string name, char type, byte length, byte decimals = 0)
         {
@@ -29,6 +31,12 @@ namespace AnketaVALDETO.Tests
         public DbfFile Deleted(params string[] values)
         {
             _records.Add((true, values));
+            return this;
+        }
+
+        public DbfFile Memos(params string[] texts)
+        {
+            _memos.AddRange(texts);
             return this;
         }
 
@@ -66,11 +74,28 @@ namespace AnketaVALDETO.Tests
                     {
                         var f = _fields[i];
                         string v = r.Values[i] ?? string.Empty;
+                        if (f.Type == 'M') { w.Write(int.Parse(v)); continue; }
                         v = f.Type == 'N' ? v.PadLeft(f.Length) : v.PadRight(f.Length);
                         w.Write(cp1251.GetBytes(v.Substring(0, f.Length)));
                     }
                 }
                 w.Write((byte)0x1A);
+            }
+            if (_memos.Count == 0) return path;
+            using (BinaryWriter m = new BinaryWriter(File.Create(Path.ChangeExtension(path, ".fpt"))))
+            {
+                byte[] block = new byte[512];
+                block[6] = 512 >> 8;
+                m.Write(block);
+                foreach (string text in _memos)
+                {
+                    block = new byte[512];
+                    byte[] data = cp1251.GetBytes(text);
+                    block[3] = 1;
+                    block[7] = (byte)data.Length;
+                    data.CopyTo(block, 8);
+                    m.Write(block);
+                }
             }
             return path;
         }

@@ -17,9 +17,12 @@ namespace AnketaVALDETO.Tests
                 .Field("share", 'N', 8, 2)
                 .Field("regdate", 'D', 8)
                 .Field("isspec", 'L', 1)
-                .Record("Ромашка", "42", "12345678901", "12.50", "20240315", "T")
-                .Deleted("Удалена", "1", "1", "1.00", "20240101", "T")
-                .Record("Лютик", "", "", "", "", "N")
+                .Field("total", 'N', 10)
+                .Field("soft", 'M', 4)
+                .Record("Ромашка", "42", "12345678901", "12.50", "20240315", "T", "3000000000", "1")
+                .Deleted("Удалена", "1", "1", "1.00", "20240101", "T", "1", "0")
+                .Record("Лютик", "", "", "", "", "N", "", "2")
+                .Memos("[Разработчик]-[Программа]", "второй текст")
                 .Write(DbfFile.NewFolder(), "registr");
 
             DataTable table = DbfHelper.ReadDBF(path);
@@ -39,12 +42,15 @@ namespace AnketaVALDETO.Tests
             Assert.Equal(12.50m, first["share"]);
             Assert.Equal(new DateTime(2024, 3, 15), first["regdate"]);
             Assert.Equal(true, first["isspec"]);
+            Assert.Equal(3000000000L, first["total"]);
+            Assert.Equal("[Разработчик]-[Программа]", first["soft"]);
 
             DataRow blank = table.Rows[1];
             Assert.Equal("Лютик", blank["name"].ToString().Trim());
             Assert.Equal(0, blank["count"]);
             Assert.Equal(DBNull.Value, blank["regdate"]);
             Assert.Equal(false, blank["isspec"]);
+            Assert.Equal("второй текст", blank["soft"]);
         }
     }
 }
