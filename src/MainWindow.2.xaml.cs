@@ -174,7 +174,8 @@ namespace Valdeto.Anketa
             }
             catch (Exception)
             {
-                _document = null;
+                // Without a printer the print area cannot be read: the document made above is
+                // still returned, with its default page, so the export has a document to fill.
             }
             return _document;
         }

@@ -582,14 +582,14 @@ namespace Valdeto.Anketa
                         foreach (string _f in _filesDBF)
                         {
                             // The type comes from whichever of registr.dbf or depo.dbf has rows.
-                            // The name comparison is case-sensitive. If both files are present,
+                            // The name comparison ignores case. If both files are present,
                             // the one GetFiles lists later decides the type and the file list.
-                            if (System.IO.Path.GetFileNameWithoutExtension(_f).Equals(@"registr") || System.IO.Path.GetFileNameWithoutExtension(_f).Equals(@"depo"))
+                            if (System.IO.Path.GetFileNameWithoutExtension(_f).ToLower().Equals(@"registr") || System.IO.Path.GetFileNameWithoutExtension(_f).ToLower().Equals(@"depo"))
                             {
                                 System.Data.DataTable dt = Valdeto.Anketa.Utilites.DbfHelper.ReadDBF(_f);
                                 if (dt.Rows.Count > 0)
                                 {
-                                    if (System.IO.Path.GetFileNameWithoutExtension(_f).Equals(@"registr"))
+                                    if (System.IO.Path.GetFileNameWithoutExtension(_f).ToLower().Equals(@"registr"))
                                     {
                                         _mainTypeRCB = TypeRCB.Registrator;
                                         _currFiles = _filesReg;
@@ -618,7 +618,7 @@ namespace Valdeto.Anketa
                             // Both lists are wrapped in pipes so only whole table names match:
                             // "service" finds "|service|" but not "|service1|", and a table named
                             // "reg" finds nothing.
-                            if (_currFiles.Contains("|" + System.IO.Path.GetFileNameWithoutExtension(_f) + "|"))
+                            if (_currFiles.Contains("|" + System.IO.Path.GetFileNameWithoutExtension(_f).ToLower() + "|"))
                             {
                                 _listDBF.Add(_f);
                             }

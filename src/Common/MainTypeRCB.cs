@@ -18,6 +18,10 @@ namespace Valdeto.Anketa.Common
             set
             {
                 _mainTypeRCB = value;
+                // The window's setter calls this one with the value it already holds, so this
+                // writes the window only when the value is new.
+                if ((Application.Current.MainWindow as MainWindow)._MainTypeRCB != value)
+                    (Application.Current.MainWindow as MainWindow)._MainTypeRCB = value;
             }
         }
     }

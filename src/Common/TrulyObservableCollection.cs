@@ -21,8 +21,9 @@ namespace Valdeto.Anketa.Common
         }
 
         /// <summary>
-        /// Adds every item with notices held back, then raises a single Add notice for the whole
-        /// batch, unless an edit was already open.
+        /// Adds every item with notices held back, then raises a single Reset notice for the whole
+        /// batch (a bound collection view takes no multi-item Add), unless an edit was already
+        /// open.
         /// </summary>
         public void AddRange(IEnumerable<T> items)
         {
@@ -33,9 +34,7 @@ namespace Valdeto.Anketa.Common
             foreach (var x in items)
                 base.Add(x);
             this.IsEditing = initialEditing;
-            // items is enumerated a second time here, so a single-pass sequence would yield an
-            // empty or different list in the notice.
-            this.OnCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Add, items.ToList()));
+            this.OnCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset));
         }
 
         /// <summary>

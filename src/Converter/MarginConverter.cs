@@ -11,8 +11,8 @@ namespace Valdeto.Anketa.Converter
     {
         public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
-            // Returns null for any target type other than GridLength.
-            if (targetType != typeof(GridLength)) return null;
+            // Returns null for any target type other than Thickness.
+            if (targetType != typeof(Thickness)) return null;
             return new Thickness(0, System.Convert.ToDouble(value), 0, 0);
         }
 

@@ -22,9 +22,9 @@ namespace Valdeto.Anketa.Converter
             if (parameter != null)
             {
                 double width = double.Parse(parameter.ToString());
-                return (Double)value - width;
+                return new GridLength((Double)value - width);
             }
-            return (Double)value;
+            return new GridLength((Double)value);
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)

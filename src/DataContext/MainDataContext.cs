@@ -663,7 +663,8 @@ namespace Valdeto.Anketa.DataContext
 
         /// <summary>
         /// Deletes every row after a Yes/No confirmation. The link tables that depend on the row
-        /// type are cleared as a whole rather than row by row.
+        /// type are cleared as a whole rather than row by row, and emitents lose the ids of
+        /// deleted filials, as with a single delete.
         /// </summary>
         public void DeleteAllExecute(object parameter)
         {
@@ -701,6 +702,18 @@ namespace Valdeto.Anketa.DataContext
                             AnketaViewModel Anketa = (((MainWindow)System.Windows.Application.Current.MainWindow).tabMain.DataContext as AnketaViewModel);
                             Anketa.AnketaModel.Anketa.NominalEmitent.Clear();
                         }
+                        else
+                        if ((ItemsSource.SourceCollection as IList)[0] is Filial)
+                        {
+                            AnketaViewModel Anketa = (((MainWindow)System.Windows.Application.Current.MainWindow).tabMain.DataContext as AnketaViewModel);
+                            foreach (Filial filial in (ItemsSource.SourceCollection as IList))
+                            {
+                                foreach (Emitent emitent in Anketa.AnketaModel.Anketa.Emitent)
+                                {
+                                    if (emitent.comp_id == filial.id) { emitent.comp_id = 0; }
+                                }
+                            }
+                        }
                         (ItemsSource.SourceCollection as IList).Clear();
                     }
                 }
@@ -708,7 +721,7 @@ namespace Valdeto.Anketa.DataContext
                 {
                     // Without an IList source, rows are removed through the view one by one while
                     // an item is current. Removing a row moves the currency to a neighbouring row,
-                    // and the loop stops when none is left.
+                    // and the loop stops when none is left, or when the view cannot remove it.
                     while (ItemsSource.CurrentItem != null)
                     {
                         T removedItem = ItemsSource.CurrentItem as T;
@@ -718,8 +731,10 @@ namespace Valdeto.Anketa.DataContext
                             if (!IdataView.IsEditingItem && !IdataView.IsAddingNew)
                             {
                                 IdataView.Remove(removedItem);
+                                continue;
                             }
                         }
+                        break;
                     }
                 }
             }
