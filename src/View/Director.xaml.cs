@@ -22,7 +22,8 @@ namespace Valdeto.Anketa.View
 
         /// <summary>
         /// The handler works in two passes. It reads the detailed ОКУД0420404 report first. Only if
-        /// none is loaded does it take the signature block of the other report types.
+        /// none of a version it reads is loaded does it take the signature block of the other
+        /// report types.
         /// </summary>
         private void ImportXTDD_Click(object sender, RoutedEventArgs e)
         {
@@ -35,10 +36,8 @@ namespace Valdeto.Anketa.View
             {
                 if (item.Type == typeXTDD.ОКУД0420404)
                 {
-                    // rez is set by type alone. Any ОКУД0420404 report, whatever its version,
-                    // therefore causes the signature-block pass below to be skipped, though only
-                    // version 1_2_89_0 is actually read.
-                    rez = true;
+                    // rez is set only by a report that is read, version 1_2_89_0, so a report of
+                    // another version still leaves the signature-block pass below to run.
                     switch (item.Version)
                     {
                         // These versions are recognised but not read. Only 1_2_89_0 fills the
@@ -47,6 +46,7 @@ namespace Valdeto.Anketa.View
                         case versionXTDD.v_2015_09_02__1_2_91_2:
                             break;
                         case versionXTDD.v_2015_05_06__1_2_89_0:
+                            rez = true;
                             ОКУД0420404 _new = new ОКУД0420404();
                             // The as cast yields null when ReadXML returns another type, and the
                             // next line then throws. That line also assumes every level from
@@ -62,11 +62,11 @@ namespace Valdeto.Anketa.View
                             }
                             if (_new.Отчетность.Раздел1.КоллекцияКоллегиальныйИсполнительныйОрган.КоллегиальныйИсполнительныйОрган.КоллегиальныйИсполнительныйОрган_1.Count > 0)
                             {
+                                ((MainWindow)Application.Current.MainWindow)._Anketa.GeneralInfo.Colleg.Clear();
                                 foreach (КоллегиальныйИсполнительныйОрган_1 item1 in _new.Отчетность.Раздел1.КоллекцияКоллегиальныйИсполнительныйОрган.КоллегиальныйИсполнительныйОрган.КоллегиальныйИсполнительныйОрган_1)
                                 {
-                                    // Members are appended and the list is never cleared here.
-                                    // Each ОКУД0420404 report read, and each repeated click, adds
-                                    // its members again.
+                                    // The list was cleared above, so the members are those of the
+                                    // last ОКУД0420404 report read, once each.
                                     var _newColleg = new Colleg();
 
                                     _newColleg.Fio = item1.ФамилияИмяОтчествоКолОрг;
@@ -94,8 +94,8 @@ namespace Valdeto.Anketa.View
                 {
                     switch (item.Type)
                     {
-                        // This case never matches here, because this pass runs only when rez is
-                        // false, which means no item has this type.
+                        // A report of this type here is of a version that is not read, since a
+                        // read one sets rez and skips this pass.
                         case typeXTDD.ОКУД0420404:
                             break;
                         case typeXTDD.ОКУД0420401:

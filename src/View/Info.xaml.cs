@@ -237,6 +237,10 @@ namespace Valdeto.Anketa.View
                                         break;
                                 }
                                 break;
+                            // Other report types are passed over; the first of the four above ends
+                            // the search.
+                            default:
+                                continue;
                         }
 
                         break;

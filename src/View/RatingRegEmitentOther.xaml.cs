@@ -58,7 +58,7 @@ namespace Valdeto.Anketa.View
                 {
                     // Runs of spaces collapse longest first. The separators between brackets then
                     // become "][", so the split below sees one form.
-                    row = row.Replace("    ", " ").Replace("   ", " ").Replace("  ", " ").Replace("] -", "]-").Replace("] [", "][").Replace("]-[", "][").Replace("- [", "-[").Replace(" " + Environment.NewLine, Environment.NewLine);
+                    row = row.Replace("    ", " ").Replace("   ", " ").Replace("  ", " ").Replace("] -", "]-").Replace("- [", "-[").Replace("] [", "][").Replace("]-[", "][").Replace(" " + Environment.NewLine, Environment.NewLine);
                     rows = row.Split(new string[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
                     foreach (string oneRow in rows)
                     {
