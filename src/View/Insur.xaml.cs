@@ -73,12 +73,12 @@ namespace Valdeto.Anketa.View
                   // The period is split on "-", then on a space, then on ":", and the first split
                   // that gives exactly two parts sets both dates. If none does, the dates keep the
                   // values the new Insur starts with. With a spaced hyphen the first split wins,
-                  // and the parts keep the spaces around them.
+                  // and the spaces around the parts are trimmed.
                   strDate = str4.Split(new string[] { "-" }, StringSplitOptions.RemoveEmptyEntries);
                   if (strDate.Length == 2)
                   {
-                    insur.datestart = strDate[0].ToDateTime2();
-                    insur.dateend = strDate[1].ToDateTime2();
+                    insur.datestart = strDate[0].Trim().ToDateTime2();
+                    insur.dateend = strDate[1].Trim().ToDateTime2();
                   }
                   else
                   {
@@ -93,8 +93,8 @@ namespace Valdeto.Anketa.View
                       strDate = str4.Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
                       if (strDate.Length == 2)
                       {
-                        insur.datestart = strDate[0].ToDateTime2();
-                        insur.dateend = strDate[1].ToDateTime2();
+                        insur.datestart = strDate[0].Trim().ToDateTime2();
+                        insur.dateend = strDate[1].Trim().ToDateTime2();
                       }
                     }
                   }

@@ -78,6 +78,8 @@ namespace Valdeto.Anketa.View
                 {
                     cv.Refresh();
                 }
+                // The current link follows the change, so the contract boxes edit the pair's link.
+                SetCurrentItemTagentEmitent();
             }
         }
 
@@ -116,6 +118,7 @@ namespace Valdeto.Anketa.View
                 {
                     cv.Refresh();
                 }
+                SetCurrentItemTagentEmitent();
             }
         }
 
@@ -164,6 +167,7 @@ namespace Valdeto.Anketa.View
                 {
                     cv.Refresh();
                 }
+                SetCurrentItemTagentEmitent();
 
             }
         }
@@ -214,6 +218,7 @@ namespace Valdeto.Anketa.View
                 {
                     cv.Refresh();
                 }
+                SetCurrentItemTagentEmitent();
 
             }
         }
