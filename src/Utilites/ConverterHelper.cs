@@ -30,10 +30,11 @@ namespace Valdeto.Anketa.Utilites {
         public static decimal ToDecimal(this string _value) {
             try {
                 if (_value != null) {
-                    // Spaces are dropped and a comma becomes a dot before an invariant-culture
-                    // parse. For example "1 234,50" becomes "1234.50", which parses to 1234.50. A
-                    // string holding both separators, such as "1,234.5", fails and yields 0.
-                    _value = _value.Trim().Replace(" ", "").Replace(",", ".");
+                    // Spaces, no-break ones too, are dropped and a comma becomes a dot before an
+                    // invariant-culture parse. For example "1 234,50" becomes "1234.50", which
+                    // parses to 1234.50. A string holding both separators, such as "1,234.5",
+                    // fails and yields 0.
+                    _value = _value.Trim().Replace(" ", "").Replace("\u00A0", "").Replace(",", ".");
                     return Decimal.Parse(_value, System.Globalization.CultureInfo.InvariantCulture);
                 } else return 0;
             } catch {

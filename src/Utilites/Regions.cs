@@ -227,13 +227,13 @@ namespace Valdeto.Anketa.Utilites
                 {
                     if (_region.Length > 0)
                     {
-                        // The match ignores case. The text is then cut out using the casing as it
-                        // appears in the address, so Replace also removes any later occurrences
-                        // with that same casing.
+                        // The match ignores case. Only the text at the match is cut out, so the
+                        // same letters inside a later word, such as a street named after the
+                        // city, stay.
                         int id = ret.ToLower().IndexOf(_region.ToLower());
                         if (id >= 0)
                         {
-                            ret = ret.Replace(ret.Substring(id, _region.Length), " ").Replace("  ", " ").Trim();
+                            ret = ret.Remove(id, _region.Length).Insert(id, " ").Replace("  ", " ").Trim();
                         }
                         else if (_region.Contains(" область"))
                         {
@@ -243,7 +243,7 @@ namespace Valdeto.Anketa.Utilites
                             id = ret.ToLower().IndexOf(_region.ToLower());
                             if (id >= 0)
                             {
-                                ret = ret.Replace(ret.Substring(id, _region.Length), " ").Replace("  ", " ").Trim();
+                                ret = ret.Remove(id, _region.Length).Insert(id, " ").Replace("  ", " ").Trim();
                             }
                         }
                     }
@@ -254,7 +254,7 @@ namespace Valdeto.Anketa.Utilites
                         int id = ret.ToLower().IndexOf(_city.ToLower());
                         if (id >= 0)
                         {
-                            ret = ret.Replace(ret.Substring(id, _city.Length), " ").Replace("  ", " ").Trim();
+                            ret = ret.Remove(id, _city.Length).Insert(id, " ").Replace("  ", " ").Trim();
                         }
                     }
 

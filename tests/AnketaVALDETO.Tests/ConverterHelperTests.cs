@@ -13,6 +13,7 @@ namespace AnketaVALDETO.Tests
         public void NumbersAndDatesFromImportedText()
         {
             Assert.Equal(1234.50m, "1 234,50".ToDecimal());
+            Assert.Equal(12345.67m, "12\u00A0345,67".ToDecimal());
             Assert.Equal(0m, ConverterHelper.ToDecimal("1,234.5"));
             Assert.Equal(0m, ConverterHelper.ToDecimal(null));
             Assert.Equal(1500L, "1500".ToInt64());
@@ -41,6 +42,12 @@ namespace AnketaVALDETO.Tests
             Assert.Equal("ООО \"Ромашка\"", ConverterHelper.FullNameToFullName("ООО ‘Ромашка’"));
             Assert.Equal("ГАЗПРОМ", ConverterHelper.FullNameToShortName("ОАО «Газпром»"));
             Assert.Equal("ГАЗПРОМ", ConverterHelper.FullNameToShortName("ОАО “Газпром”"));
+        }
+
+        [Fact]
+        public void AddressLosesOnlyItsRegionAndCity()
+        {
+            Assert.Equal("ул. Омская, д. 5", Regions.GetAddressWithoutRegion("г. Омск, ул. Омская, д. 5", "Омская область", "Омск"));
         }
 
         [Fact]
