@@ -244,9 +244,9 @@ namespace Valdeto.Anketa
             // previous questionnaire.
             _treeRTF.Items.Clear();
             _txtRTF.Text = "";
-            // When the questionnaire tree is hidden, only a message is shown, and an empty
+            // When the questionnaire is hidden, only a message is shown, and an empty
             // document with just the title is still created.
-            if (_treeMain.Visibility == Visibility.Visible)
+            if (grdMain.Visibility == Visibility.Visible)
             {
                 foreach (TreeViewItem item in _treeMain.Items)
                 {

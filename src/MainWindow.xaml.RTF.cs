@@ -101,7 +101,7 @@ public partial class MainWindow : Window, INotifyPropertyChanged
                             // The header is copied from the on-screen grid's column titles, so the
                             // printed columns follow whatever columns the grid currently has.
                             case "_gridColleg": CreateParagraph(""); CreateTable(); DataGridControl grid1 = (rtf.Control as DataGridControl); TableRow rw1 = new TableRow(); rw1.Cells.Add(CreateCell("№"));
-                                for (Int32 i = 0; i < grid1.Columns.Count; i++) { rw1.Cells.Add(CreateCell((grid1.Columns[i].Title).ToString())); }
+                                for (Int32 i = 0; i < grid1.Columns.Count; i++) { rw1.Cells.Add(CreateCell(Convert.ToString(grid1.Columns[i].Title))); }
                                 _groupMain.Rows.Add(rw1); var row1_ = 0; if (_partitionRTF == 0) { _partitionRTF++; }
                                 // Each grid column is matched to a record property whose
                                 // DisplayName equals the column's FieldName, and the first match
@@ -280,7 +280,7 @@ public partial class MainWindow : Window, INotifyPropertyChanged
                             // the source collection. Headers and cells come from the grid columns
                             // through the same DisplayName to FieldName match.
                             case "_gridReestr": CreateParagraph(""); CreateTable(); DataGridControl grid7 = (rtf.Control as DataGridControl); TableRow rw7 = new TableRow(); rw7.Cells.Add(CreateCell("№"));
-                                for (Int32 i = 0; i < grid7.Columns.Count; i++) { rw7.Cells.Add(CreateCell((grid7.Columns[i].Title).ToString())); }
+                                for (Int32 i = 0; i < grid7.Columns.Count; i++) { rw7.Cells.Add(CreateCell(Convert.ToString(grid7.Columns[i].Title))); }
                                 _groupMain.Rows.Add(rw7); var row7_ = 0; if (_partitionRTF == 0) { _partitionRTF++; }
                                 foreach (Reestr res7 in _Anketa.Reestr)
                                 {
@@ -290,7 +290,7 @@ public partial class MainWindow : Window, INotifyPropertyChanged
                                     _groupMain.Rows.Add(rw70); }
                                 CreateTableTwoColumn(); break;
                             case "_gridReestrPif": CreateParagraph(""); CreateTable(); DataGridControl grid8 = (rtf.Control as DataGridControl); TableRow rw8 = new TableRow(); rw8.Cells.Add(CreateCell("№"));
-                                for (Int32 i = 0; i < grid8.Columns.Count; i++) { rw8.Cells.Add(CreateCell((grid8.Columns[i].Title).ToString())); }
+                                for (Int32 i = 0; i < grid8.Columns.Count; i++) { rw8.Cells.Add(CreateCell(Convert.ToString(grid8.Columns[i].Title))); }
                                 _groupMain.Rows.Add(rw8); var row8_ = 0; if (_partitionRTF == 0) { _partitionRTF++; }
                                 foreach (Reestr res8 in _Anketa.ReestrPif)
                                 {
@@ -300,7 +300,7 @@ public partial class MainWindow : Window, INotifyPropertyChanged
                                     _groupMain.Rows.Add(rw80); }
                                 CreateTableTwoColumn(); break;
                             case "_gridReestrIcu": CreateParagraph(""); CreateTable(); DataGridControl grid9 = (rtf.Control as DataGridControl); TableRow rw9 = new TableRow(); rw9.Cells.Add(CreateCell("№"));
-                                for (Int32 i = 0; i < grid9.Columns.Count; i++) { rw9.Cells.Add(CreateCell((grid9.Columns[i].Title).ToString())); }
+                                for (Int32 i = 0; i < grid9.Columns.Count; i++) { rw9.Cells.Add(CreateCell(Convert.ToString(grid9.Columns[i].Title))); }
                                 _groupMain.Rows.Add(rw9); var row9_ = 0; if (_partitionRTF == 0) { _partitionRTF++; }
                                 foreach (Reestr res9 in _Anketa.ReestrIcu)
                                 {
@@ -311,7 +311,7 @@ public partial class MainWindow : Window, INotifyPropertyChanged
                                 }
                                 CreateTableTwoColumn(); break;
                             case "_gridOperVolume": CreateParagraph(""); CreateTable(); DataGridControl gridOVn = (rtf.Control as DataGridControl); TableRow rwOVn = new TableRow(); rwOVn.Cells.Add(CreateCell("№"));
-                                for (Int32 i = 0; i < gridOVn.Columns.Count; i++) { rwOVn.Cells.Add(CreateCell((gridOVn.Columns[i].Title).ToString())); }
+                                for (Int32 i = 0; i < gridOVn.Columns.Count; i++) { rwOVn.Cells.Add(CreateCell(Convert.ToString(gridOVn.Columns[i].Title))); }
                                 _groupMain.Rows.Add(rwOVn); var row10_ = 0; if (_partitionRTF == 0) { _partitionRTF++; }
                                 foreach (OperVolume res10 in _Anketa.OperVolume)
                                 {
@@ -444,7 +444,7 @@ public partial class MainWindow : Window, INotifyPropertyChanged
                                 }
                                 CreateTableTwoColumn(); break;
                             case "_gridFinanceResult": CreateParagraph(""); CreateTable(); DataGridControl gridFr = (rtf.Control as DataGridControl); TableRow rwFr = new TableRow(); rwFr.Cells.Add(CreateCell("№"));
-                                for (Int32 i = 0; i < gridFr.Columns.Count; i++) { rwFr.Cells.Add(CreateCell((gridFr.Columns[i].Title).ToString())); }
+                                for (Int32 i = 0; i < gridFr.Columns.Count; i++) { rwFr.Cells.Add(CreateCell(Convert.ToString(gridFr.Columns[i].Title))); }
                                 _groupMain.Rows.Add(rwFr); var row15_ = 0; if (_partitionRTF == 0) { _partitionRTF++; }
                                 foreach (FinanceResult fr in _Anketa.FinanceResults.FinanceResult)
                                 {
@@ -586,7 +586,7 @@ public partial class MainWindow : Window, INotifyPropertyChanged
                             // grid export: header from the grid titles, and cells found by
                             // DisplayName matching against the grid columns.
                             case "_gridCbService1": CreateParagraph(""); CreateTable(); DataGridControl grid20 = (rtf.Control as DataGridControl); TableRow rw20_ = new TableRow(); rw20_.Cells.Add(CreateCell("№"));
-                                    for (Int32 i = 0; i < grid20.Columns.Count; i++) { rw20_.Cells.Add(CreateCell((grid20.Columns[i].Title).ToString())); }
+                                    for (Int32 i = 0; i < grid20.Columns.Count; i++) { rw20_.Cells.Add(CreateCell(Convert.ToString(grid20.Columns[i].Title))); }
                                     _groupMain.Rows.Add(rw20_); var row20_ = 0; if (_partitionRTF == 0) { _partitionRTF++; }
                                     foreach (CbService cb20 in _Anketa.CbService1)
                                     {
@@ -596,7 +596,7 @@ public partial class MainWindow : Window, INotifyPropertyChanged
                                         _groupMain.Rows.Add(rw200); }
                                     CreateTableTwoColumn(); break;
                             case "_gridCbService2": CreateParagraph(""); CreateTable(); DataGridControl grid21 = (rtf.Control as DataGridControl); TableRow rw21_ = new TableRow(); rw21_.Cells.Add(CreateCell("№"));
-                                    for (Int32 i = 0; i < grid21.Columns.Count; i++) { rw21_.Cells.Add(CreateCell((grid21.Columns[i].Title).ToString())); }
+                                    for (Int32 i = 0; i < grid21.Columns.Count; i++) { rw21_.Cells.Add(CreateCell(Convert.ToString(grid21.Columns[i].Title))); }
                                     _groupMain.Rows.Add(rw21_); var row21_ = 0; if (_partitionRTF == 0) { _partitionRTF++; }
                                     foreach (CbService cb21 in _Anketa.CbService2)
                                     {
@@ -606,7 +606,7 @@ public partial class MainWindow : Window, INotifyPropertyChanged
                                         _groupMain.Rows.Add(rw210); }
                                     CreateTableTwoColumn(); break;
                             case "_gridCbService3": CreateParagraph(""); CreateTable(); DataGridControl grid22 = (rtf.Control as DataGridControl); TableRow rw22_ = new TableRow(); rw22_.Cells.Add(CreateCell("№"));
-                                    for (Int32 i = 0; i < grid22.Columns.Count; i++) { rw22_.Cells.Add(CreateCell((grid22.Columns[i].Title).ToString())); }
+                                    for (Int32 i = 0; i < grid22.Columns.Count; i++) { rw22_.Cells.Add(CreateCell(Convert.ToString(grid22.Columns[i].Title))); }
                                     _groupMain.Rows.Add(rw22_); var row22_ = 0; if (_partitionRTF == 0) { _partitionRTF++; }
                                     foreach (CbService cb22 in _Anketa.CbService3)
                                     {
@@ -617,7 +617,7 @@ public partial class MainWindow : Window, INotifyPropertyChanged
                                     }
                                     CreateTableTwoColumn(); break;
                             case "_gridCbService4": CreateParagraph(""); CreateTable(); DataGridControl grid23 = (rtf.Control as DataGridControl); TableRow rw23_ = new TableRow(); rw23_.Cells.Add(CreateCell("№"));
-                                    for (Int32 i = 0; i < grid23.Columns.Count; i++) { rw23_.Cells.Add(CreateCell((grid23.Columns[i].Title).ToString())); }
+                                    for (Int32 i = 0; i < grid23.Columns.Count; i++) { rw23_.Cells.Add(CreateCell(Convert.ToString(grid23.Columns[i].Title))); }
                                     _groupMain.Rows.Add(rw23_); var row23_ = 0; if (_partitionRTF == 0) { _partitionRTF++; }
                                     foreach (CbService cb23 in _Anketa.CbService4)
                                     {
@@ -628,7 +628,7 @@ public partial class MainWindow : Window, INotifyPropertyChanged
                                     }
                                     CreateTableTwoColumn(); break;
                             case "_gridCbUchet1": CreateParagraph(""); CreateTable(); DataGridControl gridUC1 = (rtf.Control as DataGridControl); TableRow rwUC1 = new TableRow(); rwUC1.Cells.Add(CreateCell("№"));
-                                    for (Int32 i = 0; i < gridUC1.Columns.Count; i++) { rwUC1.Cells.Add(CreateCell((gridUC1.Columns[i].Title).ToString())); }
+                                    for (Int32 i = 0; i < gridUC1.Columns.Count; i++) { rwUC1.Cells.Add(CreateCell(Convert.ToString(gridUC1.Columns[i].Title))); }
                                     _groupMain.Rows.Add(rwUC1); var row24_ = 0; if (_partitionRTF == 0) { _partitionRTF++; }
                                     foreach (CbUchet cbUc in _Anketa.CbUchet1)
                                     {
@@ -638,7 +638,7 @@ public partial class MainWindow : Window, INotifyPropertyChanged
                                         _groupMain.Rows.Add(rwUCC); }
                                     CreateTableTwoColumn(); break;
                             case "_gridCbUchet2": CreateParagraph(""); CreateTable(); DataGridControl gridUC2 = (rtf.Control as DataGridControl); TableRow rwUC2 = new TableRow(); rwUC2.Cells.Add(CreateCell("№"));
-                                    for (Int32 i = 0; i < gridUC2.Columns.Count; i++) { rwUC2.Cells.Add(CreateCell((gridUC2.Columns[i].Title).ToString())); }
+                                    for (Int32 i = 0; i < gridUC2.Columns.Count; i++) { rwUC2.Cells.Add(CreateCell(Convert.ToString(gridUC2.Columns[i].Title))); }
                                     _groupMain.Rows.Add(rwUC2); var row25_ = 0; if (_partitionRTF == 0) { _partitionRTF++; }
                                     foreach (CbUchet cbUc in _Anketa.CbUchet2)
                                     {
@@ -648,7 +648,7 @@ public partial class MainWindow : Window, INotifyPropertyChanged
                                         _groupMain.Rows.Add(rwUCC); }
                                     CreateTableTwoColumn(); break;
                             case "_gridCbUchet3": CreateParagraph(""); CreateTable(); DataGridControl gridUC3 = (rtf.Control as DataGridControl); TableRow rwUC3 = new TableRow(); rwUC3.Cells.Add(CreateCell("№"));
-                                    for (Int32 i = 0; i < gridUC3.Columns.Count; i++) { rwUC3.Cells.Add(CreateCell((gridUC3.Columns[i].Title).ToString())); }
+                                    for (Int32 i = 0; i < gridUC3.Columns.Count; i++) { rwUC3.Cells.Add(CreateCell(Convert.ToString(gridUC3.Columns[i].Title))); }
                                     _groupMain.Rows.Add(rwUC3); var row26_ = 0; if (_partitionRTF == 0) { _partitionRTF++; }
                                     foreach (CbUchet cbUc in _Anketa.CbUchet3)
                                     {
@@ -657,7 +657,7 @@ public partial class MainWindow : Window, INotifyPropertyChanged
                                         foreach (Column col220 in gridUC3.Columns) { try { foreach (PropertyDescriptor pd in TypeDescriptor.GetProperties(cbUc)) { if (pd.DisplayName == col220.FieldName) { rwUCC.Cells.Add(CreateCell(Convert.ToString(pd.GetValue(cbUc)))); break; } } } catch (Exception ex26) { var z26 = ex26.Message; } }
                                         _groupMain.Rows.Add(rwUCC); } CreateTableTwoColumn(); break;
                             case "_gridFond1": CreateParagraph(""); CreateTable(); DataGridControl gridFF1 = (rtf.Control as DataGridControl); TableRow rwFF1 = new TableRow(); rwFF1.Cells.Add(CreateCell("№"));
-                                    for (Int32 i = 0; i < gridFF1.Columns.Count; i++) { rwFF1.Cells.Add(CreateCell((gridFF1.Columns[i].Title).ToString())); }
+                                    for (Int32 i = 0; i < gridFF1.Columns.Count; i++) { rwFF1.Cells.Add(CreateCell(Convert.ToString(gridFF1.Columns[i].Title))); }
                                     _groupMain.Rows.Add(rwFF1); var row27_ = 0; if (_partitionRTF == 0) { _partitionRTF++; }
                                     foreach (Fond ff27 in _Anketa.Fond1)
                                     {
@@ -667,7 +667,7 @@ public partial class MainWindow : Window, INotifyPropertyChanged
                                         _groupMain.Rows.Add(rwFFF); }
                                     CreateTableTwoColumn(); break;
                             case "_gridFond2": CreateParagraph(""); CreateTable(); DataGridControl gridFF2 = (rtf.Control as DataGridControl); TableRow rwFF2 = new TableRow(); rwFF2.Cells.Add(CreateCell("№"));
-                                    for (Int32 i = 0; i < gridFF2.Columns.Count; i++) { rwFF2.Cells.Add(CreateCell((gridFF2.Columns[i].Title).ToString())); }
+                                    for (Int32 i = 0; i < gridFF2.Columns.Count; i++) { rwFF2.Cells.Add(CreateCell(Convert.ToString(gridFF2.Columns[i].Title))); }
                                     _groupMain.Rows.Add(rwFF2); var row28_ = 0; if (_partitionRTF == 0) { _partitionRTF++; }
                                     foreach (Fond ff28 in _Anketa.Fond2)
                                     {
@@ -677,7 +677,7 @@ public partial class MainWindow : Window, INotifyPropertyChanged
                                         _groupMain.Rows.Add(rwFFF); }
                                     CreateTableTwoColumn(); break;
                             case "_gridFond3": CreateParagraph(""); CreateTable(); DataGridControl gridFF3 = (rtf.Control as DataGridControl); TableRow rwFF3 = new TableRow(); rwFF3.Cells.Add(CreateCell("№"));
-                                    for (Int32 i = 0; i < gridFF3.Columns.Count; i++) { rwFF3.Cells.Add(CreateCell((gridFF3.Columns[i].Title).ToString())); }
+                                    for (Int32 i = 0; i < gridFF3.Columns.Count; i++) { rwFF3.Cells.Add(CreateCell(Convert.ToString(gridFF3.Columns[i].Title))); }
                                     _groupMain.Rows.Add(rwFF3); var row29_ = 0; if (_partitionRTF == 0) { _partitionRTF++; }
                                     foreach (Fond ff29 in _Anketa.Fond3)
                                     {
@@ -687,7 +687,7 @@ public partial class MainWindow : Window, INotifyPropertyChanged
                                         _groupMain.Rows.Add(rwFFF); }
                                     CreateTableTwoColumn(); break;
                             case "_gridFond4": CreateParagraph(""); CreateTable(); DataGridControl gridFF4 = (rtf.Control as DataGridControl); TableRow rwFF4 = new TableRow(); rwFF4.Cells.Add(CreateCell("№"));
-                                    for (Int32 i = 0; i < gridFF4.Columns.Count; i++) { rwFF4.Cells.Add(CreateCell((gridFF4.Columns[i].Title).ToString())); }
+                                    for (Int32 i = 0; i < gridFF4.Columns.Count; i++) { rwFF4.Cells.Add(CreateCell(Convert.ToString(gridFF4.Columns[i].Title))); }
                                     _groupMain.Rows.Add(rwFF4); var row30_ = 0; if (_partitionRTF == 0) { _partitionRTF++; }
                                     foreach (Fond ff30 in _Anketa.Fond4)
                                     {
@@ -698,7 +698,7 @@ public partial class MainWindow : Window, INotifyPropertyChanged
                                     }
                                     CreateTableTwoColumn(); break;
                             case "_gridFond5": CreateParagraph(""); CreateTable(); DataGridControl gridFF5 = (rtf.Control as DataGridControl); TableRow rwFF5 = new TableRow(); rwFF5.Cells.Add(CreateCell("№"));
-                                    for (Int32 i = 0; i < gridFF5.Columns.Count; i++) { rwFF5.Cells.Add(CreateCell((gridFF5.Columns[i].Title).ToString())); }
+                                    for (Int32 i = 0; i < gridFF5.Columns.Count; i++) { rwFF5.Cells.Add(CreateCell(Convert.ToString(gridFF5.Columns[i].Title))); }
                                     _groupMain.Rows.Add(rwFF5); var row31_ = 0; if (_partitionRTF == 0) { _partitionRTF++; }
                                     foreach (Fond ff31 in _Anketa.Fond5)
                                     {

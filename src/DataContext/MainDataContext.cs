@@ -683,12 +683,16 @@ namespace Valdeto.Anketa.DataContext
                     while((ItemsSource.SourceCollection as IList).Count > 0)
                     {
                         // The row type is read from the first element. Emitents clear both link
-                        // tables; agents and nominees clear only their own.
+                        // tables; agents and nominees clear only their own. The links point at the
+                        // ordinary emitents, so the unit-fund and ICU lists leave them.
                         if ((ItemsSource.SourceCollection as IList)[0] is Emitent)
                         {
                             AnketaViewModel Anketa = (((MainWindow)System.Windows.Application.Current.MainWindow).tabMain.DataContext as AnketaViewModel);
-                            Anketa.AnketaModel.Anketa.TagentEmitent.Clear();
-                            Anketa.AnketaModel.Anketa.NominalEmitent.Clear();
+                            if (ItemsSource.SourceCollection == Anketa.AnketaModel.Anketa.Emitent)
+                            {
+                                Anketa.AnketaModel.Anketa.TagentEmitent.Clear();
+                                Anketa.AnketaModel.Anketa.NominalEmitent.Clear();
+                            }
                         }
                         else
                         if ((ItemsSource.SourceCollection as IList)[0] is Tagent)
