@@ -18,10 +18,9 @@ namespace Valdeto.Anketa.Common
             set
             {
                 _mainTypeRCB = value;
-                // The window's setter calls this one with the value it already holds, so this
+                // The window's setter calls this one with the value it already holds; the helper
                 // writes the window only when the value is new.
-                if ((Application.Current.MainWindow as MainWindow)._MainTypeRCB != value)
-                    (Application.Current.MainWindow as MainWindow)._MainTypeRCB = value;
+                Utilites.TypeRcbHelper._staticMainTypeRCB = value;
             }
         }
     }
