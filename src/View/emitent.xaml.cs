@@ -128,6 +128,7 @@ namespace Valdeto.Anketa.View
                 // A null result means nothing was parsed. No rows are added, but the view is still
                 // moved, refreshed and the message is shown.
                 List<string[]> rowsClipboard = ClipboardHelper.ParseClipboardData();
+                bool _badNumber = false;
                 if (rowsClipboard != null)
                 {
                     Model.Emitent _Emitent = null;
@@ -199,7 +200,7 @@ namespace Valdeto.Anketa.View
                                             }
                                         }
                                     }
-                                    catch { }
+                                    catch { _badNumber = true; }
                                 }
                             }
                             foreach (Column _column in _gridEmitent.Columns)
@@ -259,7 +260,7 @@ namespace Valdeto.Anketa.View
                 if (iCollectionViewEmitent != null)
                     iCollectionViewEmitent.Refresh();
 
-                MessageBox.Show("Импорт завершен ...");
+                MessageBox.Show(_badNumber ? "Импорт завершен. Не все числа распознаны, вместо них записан 0 ..." : "Импорт завершен ...");
             }
         }
 

@@ -43,6 +43,7 @@ namespace Valdeto.Anketa.View
                 // If the clipboard parse returns null, no rows are added, but the refresh and the
                 // completion message below still run.
                 List<string[]> amounts = ClipboardHelper.ParseClipboardData();
+                bool badNumber = false;
                 if (amounts != null)
                 {
                     CbService item;
@@ -64,7 +65,7 @@ namespace Valdeto.Anketa.View
                                 // The try is per property. A cell that fails to convert or set
                                 // leaves only that property at its default, and the row is still
                                 // added. For example, "abc" in an Int32 column leaves that field
-                                // at 0.
+                                // at 0, and the message at the end says so.
                                 try
                                 {
                                     foreach (var col in this._gridCbService1.Columns)
@@ -96,6 +97,7 @@ namespace Valdeto.Anketa.View
                                 }
                                 catch
                                 {
+                                    badNumber = true;
                                 }
                             }
                         }
@@ -109,7 +111,7 @@ namespace Valdeto.Anketa.View
                 // Refresh makes the grid re-read its view after the items were added.
                 if (this._gridCbService1.ItemsSource is ICollectionView) (this._gridCbService1.ItemsSource as ICollectionView).Refresh();
                 // Shown whenever the data context was present, even if nothing was added.
-                MessageBox.Show("Импорт завершен ...");
+                MessageBox.Show(badNumber ? "Импорт завершен. Не все числа распознаны, вместо них записан 0 ..." : "Импорт завершен ...");
             }
         }
 
@@ -123,6 +125,7 @@ namespace Valdeto.Anketa.View
             {
                 var cont = (Application.Current.MainWindow as MainWindow).tabMain.DataContext as AnketaViewModel;
                 List<string[]> amounts = ClipboardHelper.ParseClipboardData();
+                bool badNumber = false;
                 if (amounts != null)
                 {
                     CbService item;
@@ -152,6 +155,7 @@ namespace Valdeto.Anketa.View
                                 }
                                 catch
                                 {
+                                    badNumber = true;
                                 }
                             }
                         }
@@ -161,7 +165,7 @@ namespace Valdeto.Anketa.View
                 if ((Application.Current.MainWindow as MainWindow)._Anketa.CbService2.Count > 0)
                     (Application.Current.MainWindow as MainWindow)._AnketaModel.DataContextCbService2.ItemsSource.MoveCurrentToFirst();
                 if (this._gridCbService2.ItemsSource is ICollectionView) (this._gridCbService2.ItemsSource as ICollectionView).Refresh();
-                MessageBox.Show("Импорт завершен ...");
+                MessageBox.Show(badNumber ? "Импорт завершен. Не все числа распознаны, вместо них записан 0 ..." : "Импорт завершен ...");
             }
         }
 
@@ -175,6 +179,7 @@ namespace Valdeto.Anketa.View
             {
                 var cont = (Application.Current.MainWindow as MainWindow).tabMain.DataContext as AnketaViewModel;
                 List<string[]> amounts = ClipboardHelper.ParseClipboardData();
+                bool badNumber = false;
                 if (amounts != null)
                 {
                     CbService item;
@@ -204,6 +209,7 @@ namespace Valdeto.Anketa.View
                                 }
                                 catch
                                 {
+                                    badNumber = true;
                                 }
                             } 
                         }
@@ -213,7 +219,7 @@ namespace Valdeto.Anketa.View
                 if ((Application.Current.MainWindow as MainWindow)._Anketa.CbService3.Count > 0)
                     (Application.Current.MainWindow as MainWindow)._AnketaModel.DataContextCbService3.ItemsSource.MoveCurrentToFirst();
                 if (this._gridCbService3.ItemsSource is ICollectionView) (this._gridCbService3.ItemsSource as ICollectionView).Refresh();
-                MessageBox.Show("Импорт завершен ...");
+                MessageBox.Show(badNumber ? "Импорт завершен. Не все числа распознаны, вместо них записан 0 ..." : "Импорт завершен ...");
             }
         }
 
@@ -227,6 +233,7 @@ namespace Valdeto.Anketa.View
             {
                 var cont = (Application.Current.MainWindow as MainWindow).tabMain.DataContext as AnketaViewModel;
                 List<string[]> amounts = ClipboardHelper.ParseClipboardData();
+                bool badNumber = false;
                 if (amounts != null)
                 {
                     CbService item;
@@ -256,6 +263,7 @@ namespace Valdeto.Anketa.View
                                 }
                                 catch
                                 {
+                                    badNumber = true;
                                 }
                             } 
                         }
@@ -265,7 +273,7 @@ namespace Valdeto.Anketa.View
                 if ((Application.Current.MainWindow as MainWindow)._Anketa.CbService4.Count > 0)
                     (Application.Current.MainWindow as MainWindow)._AnketaModel.DataContextCbService4.ItemsSource.MoveCurrentToFirst();
                 if (this._gridCbService4.ItemsSource is ICollectionView) (this._gridCbService4.ItemsSource as ICollectionView).Refresh();
-                MessageBox.Show("Импорт завершен ...");
+                MessageBox.Show(badNumber ? "Импорт завершен. Не все числа распознаны, вместо них записан 0 ..." : "Импорт завершен ...");
             }
         }
 
