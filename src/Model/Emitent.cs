@@ -293,7 +293,7 @@ namespace Valdeto.Anketa.Model
 					// Compared by reference: assigning a different object with equal contents
 					// still raises PropertyChanged, while changes inside the same object raise
 					// nothing here.
-					if ((object)_AddressPost != (object)value)
+					if (_AddressPost != value)
 					{
 						_AddressPost = value; 
 						OnPropertyChanged("AddressPost");
@@ -307,7 +307,7 @@ namespace Valdeto.Anketa.Model
 		{ 
     		get {	return _AddressFact;}
             set { 
-					if ((object)_AddressFact != (object)value)
+					if (_AddressFact != value)
 					{
 						_AddressFact = value; 
 						OnPropertyChanged("AddressFact");
@@ -321,7 +321,7 @@ namespace Valdeto.Anketa.Model
 		{ 
     		get {	return _AddressLegal;}
             set { 
-					if ((object)_AddressLegal != (object)value)
+					if (_AddressLegal != value)
 					{
 						_AddressLegal = value; 
 						OnPropertyChanged("AddressLegal");
@@ -335,7 +335,7 @@ namespace Valdeto.Anketa.Model
 		{ 
     		get {	return _Contact;}
             set { 
-					if ((object)_Contact != (object)value)
+					if (_Contact != value)
 					{
 						_Contact = value; 
 						OnPropertyChanged("Contact");

@@ -18,7 +18,7 @@ namespace Valdeto.Anketa.Model
 
         private TrulyObservableCollection<FinanceResult> _FinanceResult = new TrulyObservableCollection<FinanceResult>();
         [Description("")]
-        public TrulyObservableCollection<FinanceResult> FinanceResult { get { return _FinanceResult; } set { if ((object)_FinanceResult != (object)value) { _FinanceResult = value; OnPropertyChanged("FinanceResult"); } } }
+        public TrulyObservableCollection<FinanceResult> FinanceResult { get { return _FinanceResult; } set { if (_FinanceResult != value) { _FinanceResult = value; OnPropertyChanged("FinanceResult"); } } }
     }
 
     /// <summary>

@@ -51,18 +51,18 @@ namespace Valdeto.Anketa.Model
 
         private AddressFull _AddressPost = new AddressFull();
         [Description("")]
-        public AddressFull AddressPost { get { return _AddressPost; } set { if ((object)_AddressPost != (object)value) { _AddressPost = value; OnPropertyChanged("AddressPost"); } } }
+        public AddressFull AddressPost { get { return _AddressPost; } set { if (_AddressPost != value) { _AddressPost = value; OnPropertyChanged("AddressPost"); } } }
 
         private AddressFull _AddressFact = new AddressFull();
         [Description("")]
-        public AddressFull AddressFact { get { return _AddressFact; } set { if ((object)_AddressFact != (object)value) { _AddressFact = value; OnPropertyChanged("AddressFact"); } } }
+        public AddressFull AddressFact { get { return _AddressFact; } set { if (_AddressFact != value) { _AddressFact = value; OnPropertyChanged("AddressFact"); } } }
 
         private AddressFull _AddressLegal = new AddressFull();
         [Description("")]
-        public AddressFull AddressLegal { get { return _AddressLegal; } set { if ((object)_AddressLegal != (object)value) { _AddressLegal = value; OnPropertyChanged("AddressLegal"); } } }
+        public AddressFull AddressLegal { get { return _AddressLegal; } set { if (_AddressLegal != value) { _AddressLegal = value; OnPropertyChanged("AddressLegal"); } } }
 
         private Contact _Contact = new Contact();
         [Description("")]
-        public Contact Contact { get { return _Contact; } set { if ((object)_Contact != (object)value) { _Contact = value; OnPropertyChanged("Contact"); } } }
+        public Contact Contact { get { return _Contact; } set { if (_Contact != value) { _Contact = value; OnPropertyChanged("Contact"); } } }
     }
 }
