@@ -117,13 +117,13 @@ namespace Valdeto.Anketa.Utilites
                 {
                     buffer = br.ReadBytes(Marshal.SizeOf(typeof(FieldDescriptor)));
                     handle = GCHandle.Alloc(buffer, GCHandleType.Pinned);
-                    fieldList.Add((FieldDescriptor)Marshal.PtrToStructure(handle.AddrOfPinnedObject(), typeof(FieldDescriptor)));
+                    fieldList.Add(Marshal.PtrToStructure(handle.AddrOfPinnedObject(), typeof(FieldDescriptor)));
                     handle.Free();
                 }
 
-                ((FileStream)br.BaseStream).Seek(header.headerLen + 1, SeekOrigin.Begin);
+                br.BaseStream.Seek(header.headerLen + 1, SeekOrigin.Begin);
                 // Only the first record is read here, past its deletion flag byte, to walk the
-                // field widths while building columns; the string read below is not used for
+                // field widths while building columns; the bytes read below are not used for
                 // typing.
                 buffer = br.ReadBytes(header.recordLen);
                 BinaryReader recordReader = new BinaryReader(new MemoryStream(buffer));
@@ -131,7 +131,7 @@ namespace Valdeto.Anketa.Utilites
                 DataColumn column = null;           
                 foreach (FieldDescriptor field in fieldList)
                 {
-                    string ss = Encoding.ASCII.GetString(recordReader.ReadBytes(field.fieldLen));
+                    recordReader.ReadBytes(field.fieldLen);
 
                     switch (field.fieldType)
                     {
@@ -142,9 +142,9 @@ namespace Valdeto.Anketa.Utilites
                             // Numeric fields of 10 characters or more become Int64 because they
                             // can exceed Int32; any decimal places make the column Decimal
                             // whatever the width.
-                            if ((int)field.fieldLen >= 10)
+                            if (field.fieldLen >= 10)
                             {
-                                if ((int)field.count > 0)
+                                if (field.count > 0)
                                 {
                                     column = new DataColumn(field.fieldName, typeof(Decimal));
                                 }
@@ -155,7 +155,7 @@ namespace Valdeto.Anketa.Utilites
                             }
                             else
                             {
-                                if ((int)field.count > 0)
+                                if (field.count > 0)
                                 {
                                     column = new DataColumn(field.fieldName, typeof(Decimal));
                                 }
@@ -195,7 +195,7 @@ namespace Valdeto.Anketa.Utilites
                     ret.Columns.Add(column);
                 }
 
-                ((FileStream)br.BaseStream).Seek(header.headerLen, SeekOrigin.Begin);
+                br.BaseStream.Seek(header.headerLen, SeekOrigin.Begin);
                 // Rewind to the start of record data; each record begins with a one-byte deletion
                 // flag, which is why the first-record read above skipped one extra byte.
                 for (int i = 0; i <= header.numRecords - 1; i++)
@@ -205,7 +205,7 @@ namespace Valdeto.Anketa.Utilites
                     // numRecords.
                     if (RecordLoad!=null) RecordLoad(i+1, header.numRecords);
 
-                    buffer = br.ReadBytes((int)header.recordLen);
+                    buffer = br.ReadBytes(header.recordLen);
                     recordReader = new BinaryReader(new MemoryStream(buffer));
 
                     // Records flagged '*' are deleted and produce no row, so the table can hold
@@ -227,7 +227,7 @@ namespace Valdeto.Anketa.Utilites
                                 string dd = BitConverter.ToInt32(recordReader.ReadBytes(field.fieldLen), 0).ToString();
                                 if (IsNumber(dd))
                                 {
-                                    row[index] = int.Parse( dd.ToString());
+                                    row[index] = int.Parse(dd);
                                 }
                                 else
                                 {
@@ -246,7 +246,7 @@ namespace Valdeto.Anketa.Utilites
                                     {
                                         row[index] = decimal.Parse(n, CultureInfo.InvariantCulture);
                                     }
-                                    else if ((int)field.fieldLen >= 10)
+                                    else if (field.fieldLen >= 10)
                                     {
                                         row[index] = Int64.Parse(n);
                                     }
@@ -302,11 +302,11 @@ namespace Valdeto.Anketa.Utilites
                                 // The second Int32 is milliseconds since midnight; multiplying by
                                 // 10000 converts it to ticks, e.g. 3600000 ms becomes 36000000000
                                 // ticks, one hour.
-                                long nHours = recordReader.ReadInt32() * 10000L;
+                                long timeTicks = recordReader.ReadInt32() * 10000L;
                                 row[index] = DBNull.Value;
                                 try
                                 {
-                                    row[index] = DbfHelper.JulianToDateTime(julian).AddTicks(nHours);
+                                    row[index] = DbfHelper.JulianToDateTime(julian).AddTicks(timeTicks);
                                 }
                                 catch
                                 {
@@ -316,7 +316,7 @@ namespace Valdeto.Anketa.Utilites
                                 byte char1 = recordReader.ReadByte();
                                 // 89, 84 and 49 are the ASCII codes of 'Y', 'T' and '1'; anything
                                 // else, including '?' for unset, becomes false.
-                                if ((int)char1 == 89 || (int)char1 == 84 || (int)char1 == 49)
+                                if (char1 == 89 || char1 == 84 || char1 == 49)
                                 {
                                     row[index] = true;
                                 }
@@ -375,7 +375,7 @@ namespace Valdeto.Anketa.Utilites
             int iDigidCount = 0;
             int iSepCount = 0;
             int iSpaceCount=0;
-            int iSCount = 0;
+            int iSignCount = 0;
 
             foreach (char d in c)
             {
@@ -385,7 +385,7 @@ namespace Valdeto.Anketa.Utilites
                 }
                 else if (d == '+' || d == '-')
                 {
-                    iSCount++;
+                    iSignCount++;
                 }
                 else if (d == '.')
                 {
@@ -402,7 +402,7 @@ namespace Valdeto.Anketa.Utilites
             }
 
             if (iDigidCount > 0 && iSepCount < 2 )
-                return (iSCount < 2);
+                return (iSignCount < 2);
 
             return false;
         }
