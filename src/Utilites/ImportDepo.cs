@@ -61,17 +61,17 @@ namespace Valdeto.Anketa.Utilites
             String err = "";
             DataTable _dsChast = _dsMain.Tables["depo"];
 
-            String soft_s;
-            String[] soft_;
-            String sof_1; String sof_2;
-            String[] soft_2;
+            String softText;
+            String[] softLines;
+            String normalized;
+            String[] parts;
             Software soft = null;
 
-            String soft_s1;
-            String[] soft_1;
-            String sof_3; String sof_4;
-            String[] soft_3;
-            Software soft_a = null;
+            String softSdText;
+            String[] softSdLines;
+            String normalizedSd;
+            String[] partsSd;
+            Software softSd = null;
 
             foreach (PropertyDescriptor p in TypeDescriptor.GetProperties(_Anketa.Depo))
             {
@@ -84,67 +84,65 @@ namespace Valdeto.Anketa.Utilites
                         switch (p.DisplayName)
                         {
                             case "Soft":
-                                soft_s = _dsChast.Rows[0]["soft"].ToString().Trim();
+                                softText = _dsChast.Rows[0]["soft"].ToString().Trim();
                                 // Lines are split on Environment.NewLine only, so text that uses a
                                 // bare "\n" stays one line and fails the four-part check. Blank
                                 // lines are removed before parsing.
-                                soft_ = soft_s.Split(new string[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
-                                if (soft_.Length > 0)
+                                softLines = softText.Split(new string[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
+                                if (softLines.Length > 0)
                                 {
-                                    foreach (String soft_so in soft_)
+                                    foreach (String line in softLines)
                                     {
-                                        sof_1 = soft_so;
                                         // Runs of four, three and two spaces collapse to one, and
                                         // spaces around the dash between brackets are dropped.
                                         // This lets "[A] - [B]" and "[A]-[B]" both split on "]-["
                                         // below. A run longer than four spaces can leave a double
                                         // space, but Trim only affects the field ends.
-                                        sof_2 = sof_1.Replace("    "," ").Replace("   ", " ").Replace("  ", " ").Replace("] -", "]-").Replace("- [", "-[");
+                                        normalized = line.Replace("    "," ").Replace("   ", " ").Replace("  ", " ").Replace("] -", "]-").Replace("- [", "-[");
                                         // A line is expected as four bracketed parts: developer,
                                         // software, certificate number, certificate date. For
                                         // example "[Dev]-[Prog]-[12]-[01.01.2010]" splits into
                                         // "[Dev", "Prog", "12", "01.01.2010]"; the leftover outer
                                         // brackets are removed field by field below.
-                                        soft_2 = sof_2.Split(new String[] { "]-[" }, StringSplitOptions.None);
+                                        parts = normalized.Split(new String[] { "]-[" }, StringSplitOptions.None);
                                         // A line with any other number of parts is skipped
                                         // silently, with no entry in the error message. A bracket
                                         // sequence inside a field also changes the count and drops
                                         // the line.
-                                        if(soft_2.Length == 4)
+                                        if(parts.Length == 4)
                                         {
                                             soft = new Software();
-                                            soft.Developer = soft_2[0].Replace("[", "").Replace("]", "").Trim();
-                                            soft.Soft = soft_2[1].Replace("[", "").Replace("]", "").Trim();
-                                            soft.CertNumber = soft_2[2].Replace("[", "").Replace("]", "").Trim();
-                                            soft.CertDate = soft_2[3].Replace("[", "").Replace("]", "").Trim();
+                                            soft.Developer = parts[0].Replace("[", "").Replace("]", "").Trim();
+                                            soft.Soft = parts[1].Replace("[", "").Replace("]", "").Trim();
+                                            soft.CertNumber = parts[2].Replace("[", "").Replace("]", "").Trim();
+                                            soft.CertDate = parts[3].Replace("[", "").Replace("]", "").Trim();
                                             _Anketa.Depo.Soft.Add(soft);
                                         }
                                     }
                                 }
                                 break;
                             case "SoftSD":
-                                soft_s1 = _dsChast.Rows[0]["softsd"].ToString().Trim();
-                                soft_1 = soft_s1.Split(new string[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
-                                if (soft_1.Length > 0)
+                                softSdText = _dsChast.Rows[0]["softsd"].ToString().Trim();
+                                softSdLines = softSdText.Split(new string[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
+                                if (softSdLines.Length > 0)
                                 {
-                                    foreach (String soft_so in soft_1)
+                                    foreach (String line in softSdLines)
                                     {
-                                        sof_3 = soft_so;
                                         // Same normalisation as for the "soft" column: spacing
                                         // around "]-[" is made uniform so the split below finds
                                         // the separators.
-                                        sof_4 = sof_3.Replace("    ", " ").Replace("   ", " ").Replace("  ", " ").Replace("] -", "]-").Replace("- [", "-[");
-                                        soft_3 = sof_4.Split(new String[] { "]-[" }, StringSplitOptions.None);
+                                        normalizedSd = line.Replace("    ", " ").Replace("   ", " ").Replace("  ", " ").Replace("] -", "]-").Replace("- [", "-[");
+                                        partsSd = normalizedSd.Split(new String[] { "]-[" }, StringSplitOptions.None);
                                         // Only lines with exactly four parts become entries; every
                                         // other line is ignored without being reported.
-                                        if (soft_3.Length == 4)
+                                        if (partsSd.Length == 4)
                                         {
-                                            soft_a = new Software();
-                                            soft_a.Developer = soft_3[0].Replace("[", "").Replace("]", "").Trim();
-                                            soft_a.Soft = soft_3[1].Replace("[", "").Replace("]", "").Trim();
-                                            soft_a.CertNumber = soft_3[2].Replace("[", "").Replace("]", "").Trim();
-                                            soft_a.CertDate = soft_3[3].Replace("[", "").Replace("]", "").Trim();
-                                            _Anketa.Depo.SoftSD.Add(soft_a);
+                                            softSd = new Software();
+                                            softSd.Developer = partsSd[0].Replace("[", "").Replace("]", "").Trim();
+                                            softSd.Soft = partsSd[1].Replace("[", "").Replace("]", "").Trim();
+                                            softSd.CertNumber = partsSd[2].Replace("[", "").Replace("]", "").Trim();
+                                            softSd.CertDate = partsSd[3].Replace("[", "").Replace("]", "").Trim();
+                                            _Anketa.Depo.SoftSD.Add(softSd);
                                         }
                                     }
                                 }
