@@ -188,7 +188,7 @@ namespace Valdeto.Anketa.Utilites
                     catch (Exception ex)
                     {
                         if (err.Length > 0) { err += Environment.NewLine; }
-                        err += p.DisplayName + " :: " + ex.Message; ;
+                        err += p.DisplayName + " :: " + ex.Message;
                     }
                 }
             }
@@ -252,7 +252,7 @@ namespace Valdeto.Anketa.Utilites
                     catch (Exception ex)
                     {
                         if (err.Length > 0) { err += Environment.NewLine; }
-                        err += p.DisplayName + " :: " + ex.Message; ;
+                        err += p.DisplayName + " :: " + ex.Message;
                     }
                 }
             }
@@ -365,7 +365,7 @@ namespace Valdeto.Anketa.Utilites
                     catch (Exception ex)
                     {
                         if (err.Length > 0) { err += Environment.NewLine; }
-                        err += _dsChast.TableName + " :: " + p.DisplayName + " :: " + ex.Message; ;
+                        err += _dsChast.TableName + " :: " + p.DisplayName + " :: " + ex.Message;
                     }
                 }
             }
@@ -380,10 +380,10 @@ namespace Valdeto.Anketa.Utilites
                 {
                     for (int i = 0; i < _dsChast.Rows.Count; i++)
                     {
-                        Colleg _Collge = new Colleg();
-                        _Collge.Fio = _dsChast.Rows[i]["fio"].ToString().Trim();
-                        _Collge.Position = _dsChast.Rows[i]["position"].ToString().Trim();
-                        _Anketa.GeneralInfo.Colleg.Add(_Collge);
+                        Colleg _Colleg = new Colleg();
+                        _Colleg.Fio = _dsChast.Rows[i]["fio"].ToString().Trim();
+                        _Colleg.Position = _dsChast.Rows[i]["position"].ToString().Trim();
+                        _Anketa.GeneralInfo.Colleg.Add(_Colleg);
                     }
                 }
             }
@@ -496,105 +496,105 @@ namespace Valdeto.Anketa.Utilites
                             lic.DateEnd = ((DateTime)_dsChast.Rows[i]["dateend"]).ToString("dd.MM.yyyy");
                         }
 
-                        // b records whether Type has been set yet. The first flag found replaces
+                        // typeSet records whether Type has been set yet. The first flag found replaces
                         // Type, and each later one is OR-ed in. For example, isdepo=1 and isclir=1
                         // give Depo | Cliring. If no flag is set, Type keeps its default value.
-                        Boolean b = false;
+                        Boolean typeSet = false;
 
                         if (_dsChast.Rows[i]["isdepo"].ToString().Trim() == "1")
                         {
                             lic.Type = LicenseRCB.Depo;
-                            b = true;
+                            typeSet = true;
                         }
 
                         if (_dsChast.Rows[i]["isbrok"].ToString().Trim() == "1")
                         {
-                            if (b)
+                            if (typeSet)
                             {
                                 lic.Type = lic.Type | LicenseRCB.Broker;
                             }
                             else
                             {
                                 lic.Type = LicenseRCB.Broker;
-                                b = true;
+                                typeSet = true;
                             }
                         }
 
                         if (_dsChast.Rows[i]["isdiler"].ToString().Trim() == "1")
                         {
-                            if (b)
+                            if (typeSet)
                             {
                                 lic.Type = lic.Type | LicenseRCB.Diler;
                             }
                             else
                             {
                                 lic.Type = LicenseRCB.Diler;
-                                b = true;
+                                typeSet = true;
                             }
                         }
 
                         if (_dsChast.Rows[i]["isupravl"].ToString().Trim() == "1")
                         {
-                            if (b)
+                            if (typeSet)
                             {
                                 lic.Type = lic.Type | LicenseRCB.Upravl;
                             }
                             else
                             {
                                 lic.Type = LicenseRCB.Upravl;
-                                b = true;
+                                typeSet = true;
                             }
                         }
 
                         if (_dsChast.Rows[i]["isclir"].ToString().Trim() == "1")
                         {
-                            if (b)
+                            if (typeSet)
                             {
                                 lic.Type = lic.Type | LicenseRCB.Cliring;
                             }
                             else
                             {
                                 lic.Type = LicenseRCB.Cliring;
-                                b = true;
+                                typeSet = true;
                             }
                         }
 
                         if (_dsChast.Rows[i]["isspecdep"].ToString().Trim() == "1")
                         {
-                            if (b)
+                            if (typeSet)
                             {
                                 lic.Type = lic.Type | LicenseRCB.Specdep;
                             }
                             else
                             {
                                 lic.Type = LicenseRCB.Specdep;
-                                b = true;
+                                typeSet = true;
                             }
                         }
 
                         if (_dsChast.Rows[i]["iscredit"].ToString().Trim() == "1")
                         {
-                            if (b)
+                            if (typeSet)
                             {
                                 lic.Type = lic.Type | LicenseRCB.Credit;
                             }
                             else
                             {
                                 lic.Type = LicenseRCB.Credit;
-                                b = true;
+                                typeSet = true;
                             }
                         }
 
                         if (_dsChast.Rows[i]["isupravpif"].ToString().Trim() == "1")
                         {
-                            if (b)
+                            if (typeSet)
                             {
                                 lic.Type = lic.Type | LicenseRCB.UpravlPif;
                             }
                             else
                             {
                                 lic.Type = LicenseRCB.UpravlPif;
-                                b = true;
+                                typeSet = true;
                             }
                         }
 
@@ -925,8 +925,7 @@ namespace Valdeto.Anketa.Utilites
 
                         ins.name = _dsChast.Rows[i]["name"].ToString().Trim();
                         ins.risks = _dsChast.Rows[i]["risks"].ToString().Trim();
-                        String s = _dsChast.Rows[i]["value"].ToString().Trim();
-                        ins.value = s.ToDecimal();
+                        ins.value = _dsChast.Rows[i]["value"].ToString().Trim().ToDecimal();
 
                         // The currency checks run in order: USD first, then EUR, otherwise RUR. If
                         // both flags are 1, USD is chosen. Each flag must parse as an integer, so
