@@ -86,31 +86,31 @@ namespace Valdeto.Anketa.Utilites
                                 catch (Exception _Exp) { MessageBox.Show("Не удалось прочитать файл " + _filename + Environment.NewLine + _Exp.Message); continue; }
                                 if (Array.IndexOf(_XTDD, doc.DocumentElement.LocalName) >= 0)
                                 {
-                                    // _xe is the index of an entry with the same path, _xd is the
-                                    // index of one with the same form type. With duplicates, the
+                                    // _sameFile is the index of an entry with the same path, _sameType
+                                    // the index of one with the same form type. With duplicates, the
                                     // last match wins.
-                                    int _xe = -1;
-                                    int _xd = -1;
+                                    int _sameFile = -1;
+                                    int _sameType = -1;
                                     for (int i = 0; i < (Application.Current.MainWindow as MainWindow)._MainXTDD.Count; i++)
                                     {
-                                        if ((Application.Current.MainWindow as MainWindow)._MainXTDD[i].File.Equals(_filename)) { _xe = i; }
-                                        if ((Application.Current.MainWindow as MainWindow)._MainXTDD[i].Type.Equals(doc.DocumentElement.LocalName.ToEnum<typeXTDD>())) { _xd = i; }
+                                        if ((Application.Current.MainWindow as MainWindow)._MainXTDD[i].File.Equals(_filename)) { _sameFile = i; }
+                                        if ((Application.Current.MainWindow as MainWindow)._MainXTDD[i].Type.Equals(doc.DocumentElement.LocalName.ToEnum<typeXTDD>())) { _sameType = i; }
                                     }
                                     // A path already in the list is ignored. The same form from
                                     // another path replaces the old entry only after the user
                                     // confirms, and the new file's version is then found anew.
-                                    if (_xe < 0)
+                                    if (_sameFile < 0)
                                     {
-                                        if (_xd >= 0)
+                                        if (_sameType >= 0)
                                         {
                                             MessageBoxResult messageBoxResult = MessageBox.Show("В списке указанных ранее файлов пакета отчетности уже присутствует форма [" + doc.DocumentElement.LocalName + "]" + Environment.NewLine + "Вы уверены, что хотите заменить на новый файл?", "Предупреждение о замене файла", MessageBoxButton.YesNo, MessageBoxImage.Question);
                                             if (messageBoxResult == MessageBoxResult.Yes)
                                             {
-                                                (Application.Current.MainWindow as MainWindow)._MainXTDD.RemoveAt(_xd);
-                                                _xd = -1;
+                                                (Application.Current.MainWindow as MainWindow)._MainXTDD.RemoveAt(_sameType);
+                                                _sameType = -1;
                                             }
                                         }
-                                        if (_xd < 0)
+                                        if (_sameType < 0)
                                         {
                                             // ToEnum yields None for a name with no enum member,
                                             // so such forms are never added.
@@ -127,11 +127,10 @@ namespace Valdeto.Anketa.Utilites
                                                 // picked when several schemas accept the file.
                                                 foreach (versionXTDD _v in Enum.GetValues(typeof(versionXTDD)))
                                                 {
-                                                    string _vS = _v.ToString();
                                                     // Removing bin\Debug\ or bin\Release\ makes a
                                                     // development build look for Xsd beside the project,
                                                     // so it resolves the same path as a deployed copy.
-                                                    string _xsdPath = AppDomain.CurrentDomain.BaseDirectory.Replace("bin\\Debug\\", "").Replace("bin\\Release\\", "") + @"Xsd\2.16.3\" + _vS + @"\";
+                                                    string _xsdPath = AppDomain.CurrentDomain.BaseDirectory.Replace("bin\\Debug\\", "").Replace("bin\\Release\\", "") + @"Xsd\2.16.3\" + _v + @"\";
                                                     string _xsdFile = "";
 
                                                     switch (_oFile.Type)
@@ -213,10 +212,6 @@ namespace Valdeto.Anketa.Utilites
                             // document has to be read through.
                             while (vr.Read())
                             {
-                                if (vr.NodeType != XmlNodeType.Text)
-                                {
-                                    bool b = vr.IsEmptyElement;
-                                }
                             }
                         }
                     }
