@@ -19,10 +19,10 @@ namespace Valdeto.Anketa.Utilites
                 listItem.Measure(new Size());
 
                 // If no child has this name, focus falls back to the list.
-                var tb = VisualHelper.FindVisualChild<FrameworkElement>(listItem, controlName);
-                if (tb != null)
+                var control = VisualHelper.FindVisualChild<FrameworkElement>(listItem, controlName);
+                if (control != null)
                 {
-                    tb.Focus();
+                    control.Focus();
                     return;
                 }
                 else

@@ -230,20 +230,20 @@ namespace Valdeto.Anketa.Utilites
                         // The match ignores case. Only the text at the match is cut out, so the
                         // same letters inside a later word, such as a street named after the
                         // city, stay.
-                        int id = ret.ToLower().IndexOf(_region.ToLower());
-                        if (id >= 0)
+                        int pos = ret.ToLower().IndexOf(_region.ToLower());
+                        if (pos >= 0)
                         {
-                            ret = ret.Remove(id, _region.Length).Insert(id, " ").Replace("  ", " ").Trim();
+                            ret = ret.Remove(pos, _region.Length).Insert(pos, " ").Replace("  ", " ").Trim();
                         }
                         else if (_region.Contains(" область"))
                         {
                             // If the full form is absent, the abbreviated form is tried. For
                             // example, "Тверская область" becomes "Тверская обл".
                             _region = _region.Replace(" область", " обл");
-                            id = ret.ToLower().IndexOf(_region.ToLower());
-                            if (id >= 0)
+                            pos = ret.ToLower().IndexOf(_region.ToLower());
+                            if (pos >= 0)
                             {
-                                ret = ret.Remove(id, _region.Length).Insert(id, " ").Replace("  ", " ").Trim();
+                                ret = ret.Remove(pos, _region.Length).Insert(pos, " ").Replace("  ", " ").Trim();
                             }
                         }
                     }
@@ -251,10 +251,10 @@ namespace Valdeto.Anketa.Utilites
                     {
                         // The city is removed after the region. A city name contained in the
                         // region name can therefore no longer be found here.
-                        int id = ret.ToLower().IndexOf(_city.ToLower());
-                        if (id >= 0)
+                        int pos = ret.ToLower().IndexOf(_city.ToLower());
+                        if (pos >= 0)
                         {
-                            ret = ret.Remove(id, _city.Length).Insert(id, " ").Replace("  ", " ").Trim();
+                            ret = ret.Remove(pos, _city.Length).Insert(pos, " ").Replace("  ", " ").Trim();
                         }
                     }
 
