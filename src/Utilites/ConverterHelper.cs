@@ -261,13 +261,11 @@ namespace Valdeto.Anketa.Utilites {
         }  
         // Конвертирует строку ФИО, Должность в ФИО
         public static string FioPositionToFio(string _name) {
-            string ret = _name;
-            return ret;
+            return _name;
         }
         // Конвертирует строку ФИО, Должность в Должность
         public static string FioPositionToPosition(string _name) {
-            string ret = _name;
-            return ret;
+            return _name;
         }
 
     }

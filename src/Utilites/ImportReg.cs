@@ -102,7 +102,7 @@ namespace Valdeto.Anketa.Utilites
                                         _Soft.Developer = strs[0].Replace("[","").Replace("]", "").Trim();
                                         _Soft.Soft = strs[1].Replace("[", "").Replace("]", "").Trim();
                                         _Soft.CertNumber = strs[2].Replace("[", "").Replace("]", "").Trim();
-                                        _Soft.CertDate = strs[3].Replace("[", "").Replace("]", "").Trim(); ;
+                                        _Soft.CertDate = strs[3].Replace("[", "").Replace("]", "").Trim();
                                         _Anketa.Registr.Soft.Add(_Soft);
                                     }
                                 }
