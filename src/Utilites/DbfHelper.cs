@@ -372,7 +372,7 @@ namespace Valdeto.Anketa.Utilites
         private static bool IsNumber(string numberString)     
         {     
             char[] c=numberString.ToCharArray();
-            int iDigidCount = 0;
+            int iDigitCount = 0;
             int iSepCount = 0;
             int iSpaceCount=0;
             int iSignCount = 0;
@@ -381,7 +381,7 @@ namespace Valdeto.Anketa.Utilites
             {
                 if (d >= '0' && d <= '9')
                 {
-                    iDigidCount++;
+                    iDigitCount++;
                 }
                 else if (d == '+' || d == '-')
                 {
@@ -401,7 +401,7 @@ namespace Valdeto.Anketa.Utilites
                 }
             }
 
-            if (iDigidCount > 0 && iSepCount < 2 )
+            if (iDigitCount > 0 && iSepCount < 2 )
                 return (iSignCount < 2);
 
             return false;
