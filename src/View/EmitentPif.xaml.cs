@@ -99,7 +99,7 @@ namespace Valdeto.Anketa.View
             if (((MainWindow)Application.Current.MainWindow)._Anketa.EmitentPif.Count > 0) 
                 ((MainWindow)Application.Current.MainWindow)._AnketaModel.DataContextEmitentPif.ItemsSource.MoveCurrentToFirst();
             // Refresh the view so the grid shows issuers added to the underlying list.
-            ICollectionView dataView = ((Xceed.Wpf.DataGrid.DataGridControl)_gridEmitentPif).ItemsSource as ICollectionView;
+            ICollectionView dataView = _gridEmitentPif.ItemsSource as ICollectionView;
             if (dataView != null) dataView.Refresh();
             ((MainWindow)Application.Current.MainWindow).labStatus.Content = "Импорт завершен ...";
         }
@@ -204,7 +204,7 @@ namespace Valdeto.Anketa.View
                     }
                 }
                 anketaViewModel.AnketaModel.DataContextEmitentPif.ItemsSource.MoveCurrentToFirst();
-                ICollectionView dataView = ((Xceed.Wpf.DataGrid.DataGridControl)_gridEmitentPif).ItemsSource as ICollectionView;
+                ICollectionView dataView = _gridEmitentPif.ItemsSource as ICollectionView;
                 if (dataView != null) dataView.Refresh();
                 MessageBox.Show("Импорт завершен ...");
             }

@@ -32,7 +32,7 @@ namespace Valdeto.Anketa.View
                     (anketaViewModel.AnketaModel.DataContextEmitent.ItemsSource.CurrentItem as Model.Emitent).comp_id = (_chkFilialEmitent.IsChecked == true) ? (anketaViewModel.AnketaModel.DataContextFilial.ItemsSource.CurrentItem as Model.Filial).id : 0;
                 }
 
-                ICollectionView cv = ((DataGridControl)_gridFilialEmitent).ItemsSource as ICollectionView;
+                ICollectionView cv = _gridFilialEmitent.ItemsSource as ICollectionView;
                 if (cv != null)
                 {
                     cv.Refresh();
@@ -46,7 +46,7 @@ namespace Valdeto.Anketa.View
         /// </summary>
         private void _gridFilialFilialEmitent_CurrentChanged(object sender, DataGridCurrentChangedEventArgs e)
         {
-            ICollectionView cv = ((DataGridControl)_gridFilialEmitent).ItemsSource as ICollectionView;
+            ICollectionView cv = _gridFilialEmitent.ItemsSource as ICollectionView;
             if (cv != null)
             {
                 cv.Refresh();

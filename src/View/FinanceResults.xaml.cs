@@ -211,7 +211,7 @@ namespace Valdeto.Anketa.View
             {
                 view.Refresh();
             }
-            ((System.Windows.Controls.Label)((MainWindow)System.Windows.Application.Current.MainWindow).labStatus).Content = "Импорт завершен ...";
+            ((MainWindow)System.Windows.Application.Current.MainWindow).labStatus.Content = "Импорт завершен ...";
         }
 
         private void ImportExcel_Click(object sender, RoutedEventArgs e)

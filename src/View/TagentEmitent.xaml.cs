@@ -73,7 +73,7 @@ namespace Valdeto.Anketa.View
 
                 // The view over the link grid's items is re-read so the change shows. This is
                 // skipped when the items source is not a collection view.
-                ICollectionView cv = ((DataGridControl)_gridTagentEmitent).ItemsSource as ICollectionView;
+                ICollectionView cv = _gridTagentEmitent.ItemsSource as ICollectionView;
                 if (cv != null)
                 {
                     cv.Refresh();
@@ -113,7 +113,7 @@ namespace Valdeto.Anketa.View
                     }
                 }
 
-                ICollectionView cv = ((DataGridControl)_gridTagentEmitent).ItemsSource as ICollectionView;
+                ICollectionView cv = _gridTagentEmitent.ItemsSource as ICollectionView;
                 if (cv != null)
                 {
                     cv.Refresh();
@@ -162,7 +162,7 @@ namespace Valdeto.Anketa.View
                     }
                 }
 
-                ICollectionView cv = ((DataGridControl)_gridTagentEmitent).ItemsSource as ICollectionView;
+                ICollectionView cv = _gridTagentEmitent.ItemsSource as ICollectionView;
                 if (cv != null)
                 {
                     cv.Refresh();
@@ -213,7 +213,7 @@ namespace Valdeto.Anketa.View
                     }
                 }
 
-                ICollectionView cv = ((DataGridControl)_gridTagentEmitent).ItemsSource as ICollectionView;
+                ICollectionView cv = _gridTagentEmitent.ItemsSource as ICollectionView;
                 if (cv != null)
                 {
                     cv.Refresh();
@@ -243,7 +243,7 @@ namespace Valdeto.Anketa.View
 
             SetCurrentItemTagentEmitent();
 
-            ICollectionView cv = ((DataGridControl)_gridTagentEmitent).ItemsSource as ICollectionView;
+            ICollectionView cv = _gridTagentEmitent.ItemsSource as ICollectionView;
             if (cv != null)
             {
                 cv.Refresh();
