@@ -42,17 +42,17 @@ namespace Valdeto.Anketa.View
                 var cont = (Application.Current.MainWindow as MainWindow).tabMain.DataContext as AnketaViewModel;
                 // If the clipboard parse returns null, no rows are added, but the refresh and the
                 // completion message below still run.
-                List<string[]> amounts = ClipboardHelper.ParseClipboardData();
+                List<string[]> rows = ClipboardHelper.ParseClipboardData();
                 bool badNumber = false;
-                if (amounts != null)
+                if (rows != null)
                 {
                     CbService item;
-                    foreach (string[] amountsNotNull in amounts)
+                    foreach (string[] cells in rows)
                     {
                         item = new CbService();
                         // An empty row still reaches the Add below, so it becomes a CbService with
                         // every property at its default.
-                        if (amountsNotNull.Length > 0)
+                        if (cells.Length > 0)
                         {
                             PropertyDescriptorCollection properties = TypeDescriptor.GetProperties(item);
                             // A property is filled only when a grid column's FieldName equals its
@@ -75,20 +75,20 @@ namespace Valdeto.Anketa.View
                                             // A row shorter than the grid leaves the properties of
                                             // the missing trailing columns at their defaults
                                             // instead of throwing.
-                                            if (amountsNotNull.Length <= col.VisiblePosition) break;
+                                            if (cells.Length <= col.VisiblePosition) break;
                                             // Every cell is trimmed before conversion, so spaces
                                             // around a pasted number or name are dropped.
-                                            if (prop.PropertyType == typeof(string)) { prop.SetValue(item, amountsNotNull[col.VisiblePosition].Trim()); break; }
+                                            if (prop.PropertyType == typeof(string)) { prop.SetValue(item, cells[col.VisiblePosition].Trim()); break; }
                                             // Int32 uses Convert.ToInt32, which throws on empty or
                                             // non-numeric text. Int64 and decimal go through
                                             // ConverterHelper.
-                                            if (prop.PropertyType == typeof(Int32)) { prop.SetValue(item, Convert.ToInt32(amountsNotNull[col.VisiblePosition].Trim())); break; }
-                                            if (prop.PropertyType == typeof(Int64)) { prop.SetValue(item, ConverterHelper.ToInt64(amountsNotNull[col.VisiblePosition].Trim())); break; }
-                                            if (prop.PropertyType == typeof(decimal)) { prop.SetValue(item, ConverterHelper.ToDecimal(amountsNotNull[col.VisiblePosition].Trim())); break; }
+                                            if (prop.PropertyType == typeof(Int32)) { prop.SetValue(item, Convert.ToInt32(cells[col.VisiblePosition].Trim())); break; }
+                                            if (prop.PropertyType == typeof(Int64)) { prop.SetValue(item, ConverterHelper.ToInt64(cells[col.VisiblePosition].Trim())); break; }
+                                            if (prop.PropertyType == typeof(decimal)) { prop.SetValue(item, ConverterHelper.ToDecimal(cells[col.VisiblePosition].Trim())); break; }
                                             // Any other property type is given the trimmed text as
                                             // is. If the property cannot accept a string, the
                                             // catch leaves it unset.
-                                            prop.SetValue(item, amountsNotNull[col.VisiblePosition].Trim());
+                                            prop.SetValue(item, cells[col.VisiblePosition].Trim());
                                             // Stops at the first column whose FieldName matches,
                                             // so only one cell is used per property.
                                             break;
@@ -124,15 +124,15 @@ namespace Valdeto.Anketa.View
             if ((Application.Current.MainWindow as MainWindow).tabMain.DataContext != null)
             {
                 var cont = (Application.Current.MainWindow as MainWindow).tabMain.DataContext as AnketaViewModel;
-                List<string[]> amounts = ClipboardHelper.ParseClipboardData();
+                List<string[]> rows = ClipboardHelper.ParseClipboardData();
                 bool badNumber = false;
-                if (amounts != null)
+                if (rows != null)
                 {
                     CbService item;
-                    foreach (string[] amountsNotNull in amounts)
+                    foreach (string[] cells in rows)
                     {
                         item = new CbService();
-                        if (amountsNotNull.Length > 0)
+                        if (cells.Length > 0)
                         {
                             PropertyDescriptorCollection properties = TypeDescriptor.GetProperties(item);
                             foreach (PropertyDescriptor prop in properties)
@@ -143,12 +143,12 @@ namespace Valdeto.Anketa.View
                                     {
                                         if (prop.DisplayName == col.FieldName)
                                         {
-                                            if (amountsNotNull.Length <= col.VisiblePosition) break;
-                                            if (prop.PropertyType == typeof(string)) { prop.SetValue(item, amountsNotNull[col.VisiblePosition].Trim()); break; }
-                                            if (prop.PropertyType == typeof(Int32)) { prop.SetValue(item, Convert.ToInt32(amountsNotNull[col.VisiblePosition].Trim())); break; }
-                                            if (prop.PropertyType == typeof(Int64)) { prop.SetValue(item, ConverterHelper.ToInt64(amountsNotNull[col.VisiblePosition].Trim())); break; }
-                                            if (prop.PropertyType == typeof(decimal)) { prop.SetValue(item, ConverterHelper.ToDecimal(amountsNotNull[col.VisiblePosition].Trim())); break; }
-                                            prop.SetValue(item, amountsNotNull[col.VisiblePosition].Trim());
+                                            if (cells.Length <= col.VisiblePosition) break;
+                                            if (prop.PropertyType == typeof(string)) { prop.SetValue(item, cells[col.VisiblePosition].Trim()); break; }
+                                            if (prop.PropertyType == typeof(Int32)) { prop.SetValue(item, Convert.ToInt32(cells[col.VisiblePosition].Trim())); break; }
+                                            if (prop.PropertyType == typeof(Int64)) { prop.SetValue(item, ConverterHelper.ToInt64(cells[col.VisiblePosition].Trim())); break; }
+                                            if (prop.PropertyType == typeof(decimal)) { prop.SetValue(item, ConverterHelper.ToDecimal(cells[col.VisiblePosition].Trim())); break; }
+                                            prop.SetValue(item, cells[col.VisiblePosition].Trim());
                                             break;
                                         }
                                     }
@@ -178,15 +178,15 @@ namespace Valdeto.Anketa.View
             if ((Application.Current.MainWindow as MainWindow).tabMain.DataContext != null)
             {
                 var cont = (Application.Current.MainWindow as MainWindow).tabMain.DataContext as AnketaViewModel;
-                List<string[]> amounts = ClipboardHelper.ParseClipboardData();
+                List<string[]> rows = ClipboardHelper.ParseClipboardData();
                 bool badNumber = false;
-                if (amounts != null)
+                if (rows != null)
                 {
                     CbService item;
-                    foreach (string[] amountsNotNull in amounts)
+                    foreach (string[] cells in rows)
                     {
                         item = new CbService();
-                        if (amountsNotNull.Length > 0)
+                        if (cells.Length > 0)
                         {
                             PropertyDescriptorCollection properties = TypeDescriptor.GetProperties(item);
                             foreach (PropertyDescriptor prop in properties)
@@ -197,12 +197,12 @@ namespace Valdeto.Anketa.View
                                     {
                                         if (prop.DisplayName == col.FieldName)
                                         {
-                                            if (amountsNotNull.Length <= col.VisiblePosition) break;
-                                            if (prop.PropertyType == typeof(string)) { prop.SetValue(item, amountsNotNull[col.VisiblePosition].Trim()); break; }
-                                            if (prop.PropertyType == typeof(Int32)) { prop.SetValue(item, Convert.ToInt32(amountsNotNull[col.VisiblePosition].Trim())); break; }
-                                            if (prop.PropertyType == typeof(Int64)) { prop.SetValue(item, ConverterHelper.ToInt64(amountsNotNull[col.VisiblePosition].Trim())); break; }
-                                            if (prop.PropertyType == typeof(decimal)) { prop.SetValue(item, ConverterHelper.ToDecimal(amountsNotNull[col.VisiblePosition].Trim())); break; }
-                                            prop.SetValue(item, amountsNotNull[col.VisiblePosition].Trim());
+                                            if (cells.Length <= col.VisiblePosition) break;
+                                            if (prop.PropertyType == typeof(string)) { prop.SetValue(item, cells[col.VisiblePosition].Trim()); break; }
+                                            if (prop.PropertyType == typeof(Int32)) { prop.SetValue(item, Convert.ToInt32(cells[col.VisiblePosition].Trim())); break; }
+                                            if (prop.PropertyType == typeof(Int64)) { prop.SetValue(item, ConverterHelper.ToInt64(cells[col.VisiblePosition].Trim())); break; }
+                                            if (prop.PropertyType == typeof(decimal)) { prop.SetValue(item, ConverterHelper.ToDecimal(cells[col.VisiblePosition].Trim())); break; }
+                                            prop.SetValue(item, cells[col.VisiblePosition].Trim());
                                             break;
                                         }
                                     }
@@ -232,15 +232,15 @@ namespace Valdeto.Anketa.View
             if ((Application.Current.MainWindow as MainWindow).tabMain.DataContext != null)
             {
                 var cont = (Application.Current.MainWindow as MainWindow).tabMain.DataContext as AnketaViewModel;
-                List<string[]> amounts = ClipboardHelper.ParseClipboardData();
+                List<string[]> rows = ClipboardHelper.ParseClipboardData();
                 bool badNumber = false;
-                if (amounts != null)
+                if (rows != null)
                 {
                     CbService item;
-                    foreach (string[] amountsNotNull in amounts)
+                    foreach (string[] cells in rows)
                     {
                         item = new CbService();
-                        if (amountsNotNull.Length > 0)
+                        if (cells.Length > 0)
                         { 
                             PropertyDescriptorCollection properties = TypeDescriptor.GetProperties(item);
                             foreach (PropertyDescriptor prop in properties)
@@ -251,12 +251,12 @@ namespace Valdeto.Anketa.View
                                     {
                                         if (prop.DisplayName == col.FieldName)
                                         {
-                                            if (amountsNotNull.Length <= col.VisiblePosition) break;
-                                            if (prop.PropertyType == typeof(string)) { prop.SetValue(item, amountsNotNull[col.VisiblePosition].Trim()); break; }
-                                            if (prop.PropertyType == typeof(Int32)) { prop.SetValue(item, Convert.ToInt32(amountsNotNull[col.VisiblePosition].Trim())); break; }
-                                            if (prop.PropertyType == typeof(Int64)) { prop.SetValue(item, ConverterHelper.ToInt64(amountsNotNull[col.VisiblePosition].Trim())); break; }
-                                            if (prop.PropertyType == typeof(decimal)) { prop.SetValue(item, ConverterHelper.ToDecimal(amountsNotNull[col.VisiblePosition].Trim())); break; }
-                                            prop.SetValue(item, amountsNotNull[col.VisiblePosition].Trim());
+                                            if (cells.Length <= col.VisiblePosition) break;
+                                            if (prop.PropertyType == typeof(string)) { prop.SetValue(item, cells[col.VisiblePosition].Trim()); break; }
+                                            if (prop.PropertyType == typeof(Int32)) { prop.SetValue(item, Convert.ToInt32(cells[col.VisiblePosition].Trim())); break; }
+                                            if (prop.PropertyType == typeof(Int64)) { prop.SetValue(item, ConverterHelper.ToInt64(cells[col.VisiblePosition].Trim())); break; }
+                                            if (prop.PropertyType == typeof(decimal)) { prop.SetValue(item, ConverterHelper.ToDecimal(cells[col.VisiblePosition].Trim())); break; }
+                                            prop.SetValue(item, cells[col.VisiblePosition].Trim());
                                             break;
                                         }
                                     }
