@@ -380,41 +380,39 @@ namespace Valdeto.Anketa.View
         /// </summary>
         private void _btnCbAll_Click(object sender, RoutedEventArgs e)
         {
-            // The local names are shifted by one: cball holds table 1, cball1 table 2, cball2
-            // table 3 and cball3 table 4. They are not the Depo fields of the same name.
-            decimal cball = 0;
             decimal cball1 = 0;
             decimal cball2 = 0;
             decimal cball3 = 0;
+            decimal cball4 = 0;
             foreach (var x in (Application.Current.MainWindow as MainWindow)._Anketa.CbService1)
-            {
-                if (!x.name.ToLower().Contains("итого ") && !x.name.ToLower().Contains("всего ") && !x.name.ToLower().Contains("итого:") && !x.name.ToLower().Contains("всего:"))
-                {
-                    cball += x.cball;
-                }
-            }
-            foreach (var x in (Application.Current.MainWindow as MainWindow)._Anketa.CbService2)
             {
                 if (!x.name.ToLower().Contains("итого ") && !x.name.ToLower().Contains("всего ") && !x.name.ToLower().Contains("итого:") && !x.name.ToLower().Contains("всего:"))
                 {
                     cball1 += x.cball;
                 }
             }
-            foreach (var x in (Application.Current.MainWindow as MainWindow)._Anketa.CbService3)
+            foreach (var x in (Application.Current.MainWindow as MainWindow)._Anketa.CbService2)
             {
                 if (!x.name.ToLower().Contains("итого ") && !x.name.ToLower().Contains("всего ") && !x.name.ToLower().Contains("итого:") && !x.name.ToLower().Contains("всего:"))
                 {
                     cball2 += x.cball;
                 }
             }
-            foreach (var x in (Application.Current.MainWindow as MainWindow)._Anketa.CbService4)
+            foreach (var x in (Application.Current.MainWindow as MainWindow)._Anketa.CbService3)
             {
                 if (!x.name.ToLower().Contains("итого ") && !x.name.ToLower().Contains("всего ") && !x.name.ToLower().Contains("итого:") && !x.name.ToLower().Contains("всего:"))
                 {
                     cball3 += x.cball;
                 }
             }
-            (Application.Current.MainWindow as MainWindow)._Anketa.Depo.cball = cball + cball1 + cball2 + cball3;
+            foreach (var x in (Application.Current.MainWindow as MainWindow)._Anketa.CbService4)
+            {
+                if (!x.name.ToLower().Contains("итого ") && !x.name.ToLower().Contains("всего ") && !x.name.ToLower().Contains("итого:") && !x.name.ToLower().Contains("всего:"))
+                {
+                    cball4 += x.cball;
+                }
+            }
+            (Application.Current.MainWindow as MainWindow)._Anketa.Depo.cball = cball1 + cball2 + cball3 + cball4;
             
         }
 
@@ -424,41 +422,39 @@ namespace Valdeto.Anketa.View
         /// </summary>
         private void _btnCbHran_Click(object sender, RoutedEventArgs e)
         {
-            // cbhran holds table 1 and cbhran1 to cbhran3 hold tables 2 to 4, one index below the
-            // Depo fields.
-            decimal cbhran = 0;
             decimal cbhran1 = 0;
             decimal cbhran2 = 0;
             decimal cbhran3 = 0;
+            decimal cbhran4 = 0;
             foreach (var x in (Application.Current.MainWindow as MainWindow)._Anketa.CbService1)
-            {
-                if (!x.name.ToLower().Contains("итого ") && !x.name.ToLower().Contains("всего ") && !x.name.ToLower().Contains("итого:") && !x.name.ToLower().Contains("всего:"))
-                {
-                    cbhran += x.cbhran;
-                }
-            }
-            foreach (var x in (Application.Current.MainWindow as MainWindow)._Anketa.CbService2)
             {
                 if (!x.name.ToLower().Contains("итого ") && !x.name.ToLower().Contains("всего ") && !x.name.ToLower().Contains("итого:") && !x.name.ToLower().Contains("всего:"))
                 {
                     cbhran1 += x.cbhran;
                 }
             }
-            foreach (var x in (Application.Current.MainWindow as MainWindow)._Anketa.CbService3)
+            foreach (var x in (Application.Current.MainWindow as MainWindow)._Anketa.CbService2)
             {
                 if (!x.name.ToLower().Contains("итого ") && !x.name.ToLower().Contains("всего ") && !x.name.ToLower().Contains("итого:") && !x.name.ToLower().Contains("всего:"))
                 {
                     cbhran2 += x.cbhran;
                 }
             }
-            foreach (var x in (Application.Current.MainWindow as MainWindow)._Anketa.CbService4)
+            foreach (var x in (Application.Current.MainWindow as MainWindow)._Anketa.CbService3)
             {
                 if (!x.name.ToLower().Contains("итого ") && !x.name.ToLower().Contains("всего ") && !x.name.ToLower().Contains("итого:") && !x.name.ToLower().Contains("всего:"))
                 {
                     cbhran3 += x.cbhran;
                 }
             }
-            (Application.Current.MainWindow as MainWindow)._Anketa.Depo.cbhran = cbhran + cbhran1 + cbhran2 + cbhran3;
+            foreach (var x in (Application.Current.MainWindow as MainWindow)._Anketa.CbService4)
+            {
+                if (!x.name.ToLower().Contains("итого ") && !x.name.ToLower().Contains("всего ") && !x.name.ToLower().Contains("итого:") && !x.name.ToLower().Contains("всего:"))
+                {
+                    cbhran4 += x.cbhran;
+                }
+            }
+            (Application.Current.MainWindow as MainWindow)._Anketa.Depo.cbhran = cbhran1 + cbhran2 + cbhran3 + cbhran4;
         }
 
         /// <summary>
@@ -467,40 +463,39 @@ namespace Valdeto.Anketa.View
         /// </summary>
         private void _btnCbValue_Click(object sender, RoutedEventArgs e)
         {
-            // value holds table 1 and value1 to value3 hold tables 2 to 4.
-            decimal value = 0;
             decimal value1 = 0;
             decimal value2 = 0;
             decimal value3 = 0;
+            decimal value4 = 0;
             foreach (var x in (Application.Current.MainWindow as MainWindow)._Anketa.CbService1)
-            {
-                if (!x.name.ToLower().Contains("итого ") && !x.name.ToLower().Contains("всего ") && !x.name.ToLower().Contains("итого:") && !x.name.ToLower().Contains("всего:"))
-                {
-                    value += x.costpaket;
-                }
-            }
-            foreach (var x in (Application.Current.MainWindow as MainWindow)._Anketa.CbService2)
             {
                 if (!x.name.ToLower().Contains("итого ") && !x.name.ToLower().Contains("всего ") && !x.name.ToLower().Contains("итого:") && !x.name.ToLower().Contains("всего:"))
                 {
                     value1 += x.costpaket;
                 }
             }
-            foreach (var x in (Application.Current.MainWindow as MainWindow)._Anketa.CbService3)
+            foreach (var x in (Application.Current.MainWindow as MainWindow)._Anketa.CbService2)
             {
                 if (!x.name.ToLower().Contains("итого ") && !x.name.ToLower().Contains("всего ") && !x.name.ToLower().Contains("итого:") && !x.name.ToLower().Contains("всего:"))
                 {
                     value2 += x.costpaket;
                 }
             }
-            foreach (var x in (Application.Current.MainWindow as MainWindow)._Anketa.CbService4)
+            foreach (var x in (Application.Current.MainWindow as MainWindow)._Anketa.CbService3)
             {
                 if (!x.name.ToLower().Contains("итого ") && !x.name.ToLower().Contains("всего ") && !x.name.ToLower().Contains("итого:") && !x.name.ToLower().Contains("всего:"))
                 {
                     value3 += x.costpaket;
                 }
             }
-            (Application.Current.MainWindow as MainWindow)._Anketa.Depo.valuecb = value + value1 + value2 + value3;
+            foreach (var x in (Application.Current.MainWindow as MainWindow)._Anketa.CbService4)
+            {
+                if (!x.name.ToLower().Contains("итого ") && !x.name.ToLower().Contains("всего ") && !x.name.ToLower().Contains("итого:") && !x.name.ToLower().Contains("всего:"))
+                {
+                    value4 += x.costpaket;
+                }
+            }
+            (Application.Current.MainWindow as MainWindow)._Anketa.Depo.valuecb = value1 + value2 + value3 + value4;
         }
     }
 }
