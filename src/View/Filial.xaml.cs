@@ -56,12 +56,12 @@ namespace Valdeto.Anketa.View
                         case versionXTDD.v_2015_09_02__1_2_91_2: //голосование пока не ясно по отчетности в ЦБ
                             break;
                         case versionXTDD.v_2015_05_06__1_2_89_0:
-                            Model.XTDD_2_16_3.v_2015_05_06__1_2_89_0.ОКУД0420405 o1 = new Model.XTDD_2_16_3.v_2015_05_06__1_2_89_0.ОКУД0420405();
-                            o1 = XTDDHelper.ReadXML(xtdd.File, o1) as Model.XTDD_2_16_3.v_2015_05_06__1_2_89_0.ОКУД0420405;
+                            Model.XTDD_2_16_3.v_2015_05_06__1_2_89_0.ОКУД0420405 report = new Model.XTDD_2_16_3.v_2015_05_06__1_2_89_0.ОКУД0420405();
+                            report = XTDDHelper.ReadXML(xtdd.File, report) as Model.XTDD_2_16_3.v_2015_05_06__1_2_89_0.ОКУД0420405;
 
-                            if (o1.Отчетность.Таблица_СведенияОФилиалах.Строка.Count > 0)
+                            if (report.Отчетность.Таблица_СведенияОФилиалах.Строка.Count > 0)
                             {
-                                foreach (Model.XTDD_2_16_3.v_2015_05_06__1_2_89_0.Строка st in o1.Отчетность.Таблица_СведенияОФилиалах.Строка)
+                                foreach (Model.XTDD_2_16_3.v_2015_05_06__1_2_89_0.Строка st in report.Отчетность.Таблица_СведенияОФилиалах.Строка)
                                 {
                                     Valdeto.Anketa.Model.Filial f = new Valdeto.Anketa.Model.Filial();
                                     // Ids come from a counter on the main window that both imports

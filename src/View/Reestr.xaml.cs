@@ -41,23 +41,23 @@ namespace Valdeto.Anketa.View
                             if (_ОКУД0420420.Отчетность.Раздел1_ИнфОРеестрах.Таблица_ИнфОРеестрах.
                                 Строка_Разд1Таб1_ВладельцыЭмисЦБ.Count > 0)
                             {
-                                foreach (var teable in
+                                foreach (var row in
                                          _ОКУД0420420.Отчетность.Раздел1_ИнфОРеестрах.Таблица_ИнфОРеестрах.
                                              Строка_Разд1Таб1_ВладельцыЭмисЦБ)
                                 {
                                     // Rows are appended and existing rows are kept, so importing
                                     // the same report twice duplicates them.
                                     Model.Reestr _r = new Model.Reestr();
-                                    _r.region = teable.Кол2_Разд1Таб1МестоНахождФил;
-                                    _r.filial = teable.Кол3_Разд1Таб1НаименОрганиз;
-                                    _r.numregface = teable.Кол6_Разд1Таб1КолЗарегЛиц;
-                                    _r.numfact = ConverterHelper.ToInt64(teable.Кол5_Разд1Таб1ОбщКолРеестров);
-                                    _r.fact50 = ConverterHelper.ToInt64(teable.Кол9_Разд1Таб1КолЛицМенее50);
-                                    _r.fact50500 = ConverterHelper.ToInt64(teable.Кол10_Разд1Таб1КолЛиц50_500);
-                                    _r.fact500 = ConverterHelper.ToInt64(teable.Кол11_Разд1Таб1КолЛицСвыше500);
-                                    _r.numfed = ConverterHelper.ToInt64(teable.Кол12_Разд1Таб1РеестрСФедДолейВсего);
+                                    _r.region = row.Кол2_Разд1Таб1МестоНахождФил;
+                                    _r.filial = row.Кол3_Разд1Таб1НаименОрганиз;
+                                    _r.numregface = row.Кол6_Разд1Таб1КолЗарегЛиц;
+                                    _r.numfact = ConverterHelper.ToInt64(row.Кол5_Разд1Таб1ОбщКолРеестров);
+                                    _r.fact50 = ConverterHelper.ToInt64(row.Кол9_Разд1Таб1КолЛицМенее50);
+                                    _r.fact50500 = ConverterHelper.ToInt64(row.Кол10_Разд1Таб1КолЛиц50_500);
+                                    _r.fact500 = ConverterHelper.ToInt64(row.Кол11_Разд1Таб1КолЛицСвыше500);
+                                    _r.numfed = ConverterHelper.ToInt64(row.Кол12_Разд1Таб1РеестрСФедДолейВсего);
                                     _r.numfed25 =
-                                        ConverterHelper.ToInt64(teable.Кол13_Разд1Таб1РеестрСФедДолейБол25);
+                                        ConverterHelper.ToInt64(row.Кол13_Разд1Таб1РеестрСФедДолейБол25);
                                     
                                     (Application.Current.MainWindow as MainWindow)._Anketa.Reestr.Add(_r);
                                 }

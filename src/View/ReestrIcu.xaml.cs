@@ -37,21 +37,21 @@ namespace Valdeto.Anketa.View
 
                             if (XTDDCurrent.Отчетность.Раздел1_ИнфОРеестрах.Таблица_ИнфОРеестрах.Строка_Разд1Таб3_ВладИпотечСерт.Count > 0)
                             {
-                                foreach (var msgs in XTDDCurrent.Отчетность.Раздел1_ИнфОРеестрах.Таблица_ИнфОРеестрах.Строка_Разд1Таб3_ВладИпотечСерт)
+                                foreach (var row in XTDDCurrent.Отчетность.Раздел1_ИнфОРеестрах.Таблица_ИнфОРеестрах.Строка_Разд1Таб3_ВладИпотечСерт)
                                 {
                                     // Both imports append to ReestrIcu and never clear existing
                                     // rows, so importing twice duplicates them.
                                     var r = new Model.Reestr();
 
-                                    r.region = msgs.Кол2_Разд1Таб3МестоНахождФил;
-                                    r.filial = msgs.Кол3_Разд1Таб3НаименОрганиз;
-                                    r.numregface = msgs.Кол6_Разд1Таб3КолЗарегЛиц;
-                                    r.numfact = ConverterHelper.ToInt64(msgs.Кол5_Разд1Таб3ОбщКолРеестров);
-                                    r.fact50 = ConverterHelper.ToInt64(msgs.Кол9_Разд1Таб3КолЛицМенее50);
-                                    r.fact50500 = ConverterHelper.ToInt64(msgs.Кол10_Разд1Таб3КолЛиц50_500);
-                                    r.fact500 = ConverterHelper.ToInt64(msgs.Кол11_Разд1Таб3КолЛицСвыше500);
-                                    r.numfed = ConverterHelper.ToInt64(msgs.Кол12_Разд1Таб3РеестрСФедДолейВсего);
-                                    r.numfed25 = ConverterHelper.ToInt64(msgs.Кол13_Разд1Таб3РеестрСФедДолейБол25);
+                                    r.region = row.Кол2_Разд1Таб3МестоНахождФил;
+                                    r.filial = row.Кол3_Разд1Таб3НаименОрганиз;
+                                    r.numregface = row.Кол6_Разд1Таб3КолЗарегЛиц;
+                                    r.numfact = ConverterHelper.ToInt64(row.Кол5_Разд1Таб3ОбщКолРеестров);
+                                    r.fact50 = ConverterHelper.ToInt64(row.Кол9_Разд1Таб3КолЛицМенее50);
+                                    r.fact50500 = ConverterHelper.ToInt64(row.Кол10_Разд1Таб3КолЛиц50_500);
+                                    r.fact500 = ConverterHelper.ToInt64(row.Кол11_Разд1Таб3КолЛицСвыше500);
+                                    r.numfed = ConverterHelper.ToInt64(row.Кол12_Разд1Таб3РеестрСФедДолейВсего);
+                                    r.numfed25 = ConverterHelper.ToInt64(row.Кол13_Разд1Таб3РеестрСФедДолейБол25);
 
                                     (App.Current.MainWindow as MainWindow)._Anketa.ReestrIcu.Add(r);
                                 }
@@ -86,10 +86,10 @@ namespace Valdeto.Anketa.View
             if ((App.Current.MainWindow as MainWindow).tabMain.DataContext != null)
             {
                 var _ViewModel = (App.Current.MainWindow as MainWindow).tabMain.DataContext as AnketaViewModel;
-                var listTest = ClipboardHelper.ParseClipboardData();
-                if (listTest != null)
+                var rows = ClipboardHelper.ParseClipboardData();
+                if (rows != null)
                 {
-                    foreach (var str in listTest)
+                    foreach (var str in rows)
                     {
                         var r = new Model.Reestr();
 
