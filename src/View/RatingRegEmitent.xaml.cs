@@ -47,10 +47,10 @@ namespace Valdeto.Anketa.View
     {
       if ((Application.Current.MainWindow as MainWindow).tabMain.DataContext != null)
       {
-        AnketaViewModel AnketaModel = (Application.Current.MainWindow as MainWindow).tabMain.DataContext as AnketaViewModel;
+        AnketaViewModel anketaViewModel = (Application.Current.MainWindow as MainWindow).tabMain.DataContext as AnketaViewModel;
         string strEmitents = "";
         int cnt = 0;
-        foreach (Model.Emitent _emitent in AnketaModel.AnketaModel.Anketa.Emitent)
+        foreach (Model.Emitent _emitent in anketaViewModel.AnketaModel.Anketa.Emitent)
         {
           if (_emitent.istorg == 1)
           {
@@ -62,8 +62,8 @@ namespace Valdeto.Anketa.View
             strEmitents += _emitent.fullname;
           }
         }
-        AnketaModel.AnketaModel.Anketa.RatingReg.torgnum = cnt;
-        AnketaModel.AnketaModel.Anketa.RatingReg.torg = strEmitents;
+        anketaViewModel.AnketaModel.Anketa.RatingReg.torgnum = cnt;
+        anketaViewModel.AnketaModel.Anketa.RatingReg.torg = strEmitents;
       }
     }
 
@@ -75,10 +75,10 @@ namespace Valdeto.Anketa.View
     {
       if ((Application.Current.MainWindow as MainWindow).tabMain.DataContext != null)
       {
-        AnketaViewModel AnketaModel = (Application.Current.MainWindow as MainWindow).tabMain.DataContext as AnketaViewModel;
+        AnketaViewModel anketaViewModel = (Application.Current.MainWindow as MainWindow).tabMain.DataContext as AnketaViewModel;
         string strEmitents = "";
         int cnt = 0;
-        foreach (Model.Emitent _emitent in AnketaModel.AnketaModel.Anketa.Emitent)
+        foreach (Model.Emitent _emitent in anketaViewModel.AnketaModel.Anketa.Emitent)
         {
           // The cap is checked before the flag, so the loop stops as soon as ten names are
           // collected and later isbig emitents are never listed.
@@ -96,7 +96,7 @@ namespace Valdeto.Anketa.View
             strEmitents += _emitent.fullname;
           }
         }
-        AnketaModel.AnketaModel.Anketa.RatingReg.bigfact = strEmitents;
+        anketaViewModel.AnketaModel.Anketa.RatingReg.bigfact = strEmitents;
       }
     }
 
@@ -107,10 +107,10 @@ namespace Valdeto.Anketa.View
     {
       if ((Application.Current.MainWindow as MainWindow).tabMain.DataContext != null)
       {
-        AnketaViewModel AnketaModel = (Application.Current.MainWindow as MainWindow).tabMain.DataContext as AnketaViewModel;
+        AnketaViewModel anketaViewModel = (Application.Current.MainWindow as MainWindow).tabMain.DataContext as AnketaViewModel;
         string strEmitents = "";
         int cnt = 0;
-        foreach (Model.Emitent _emitent in AnketaModel.AnketaModel.Anketa.Emitent)
+        foreach (Model.Emitent _emitent in anketaViewModel.AnketaModel.Anketa.Emitent)
         {
           if (_emitent.isadr == 1)
           {
@@ -122,8 +122,8 @@ namespace Valdeto.Anketa.View
             strEmitents += _emitent.fullname;
           }
         }
-        AnketaModel.AnketaModel.Anketa.RatingReg.adrnum = cnt;
-        AnketaModel.AnketaModel.Anketa.RatingReg.adr = strEmitents;
+        anketaViewModel.AnketaModel.Anketa.RatingReg.adrnum = cnt;
+        anketaViewModel.AnketaModel.Anketa.RatingReg.adr = strEmitents;
       }
     }
 
