@@ -52,14 +52,14 @@ namespace Valdeto.Anketa.View
                 long face = 0;
                 string[] rows;
                 string[] props;
-                string row = anketaViewModel.AnketaModel.Anketa.RatingReg.pif;
+                string text = anketaViewModel.AnketaModel.Anketa.RatingReg.pif;
                 // Empty text leaves pifnum and pifface as they were.
-                if (row.Length > 0)
+                if (text.Length > 0)
                 {
                     // Runs of spaces collapse longest first. The separators between brackets then
                     // become "][", so the split below sees one form.
-                    row = row.Replace("    ", " ").Replace("   ", " ").Replace("  ", " ").Replace("] -", "]-").Replace("- [", "-[").Replace("] [", "][").Replace("]-[", "][").Replace(" " + Environment.NewLine, Environment.NewLine);
-                    rows = row.Split(new string[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
+                    text = text.Replace("    ", " ").Replace("   ", " ").Replace("  ", " ").Replace("] -", "]-").Replace("- [", "-[").Replace("] [", "][").Replace("]-[", "][").Replace(" " + Environment.NewLine, Environment.NewLine);
+                    rows = text.Split(new string[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
                     foreach (string oneRow in rows)
                     {
                         props = oneRow.Split(new string[] { "][" }, StringSplitOptions.RemoveEmptyEntries);
@@ -94,11 +94,11 @@ namespace Valdeto.Anketa.View
                 long face = 0;
                 string[] rows;
                 string[] props;
-                string row = anketaViewModel.AnketaModel.Anketa.RatingReg.oblig;
-                if (row.Length > 0)
+                string text = anketaViewModel.AnketaModel.Anketa.RatingReg.oblig;
+                if (text.Length > 0)
                 {
-                    row = row.Replace("    ", " ").Replace("   ", " ").Replace("  ", " ").Replace("] -", "]-").Replace("- [", "-[").Replace(" " + Environment.NewLine, Environment.NewLine);
-                    rows = row.Split(new string[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
+                    text = text.Replace("    ", " ").Replace("   ", " ").Replace("  ", " ").Replace("] -", "]-").Replace("- [", "-[").Replace(" " + Environment.NewLine, Environment.NewLine);
+                    rows = text.Split(new string[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
                     foreach (string oneRow in rows)
                     {
                         props = oneRow.Split(new string[] { "]-[" }, StringSplitOptions.RemoveEmptyEntries);
