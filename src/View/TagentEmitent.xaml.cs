@@ -184,7 +184,7 @@ namespace Valdeto.Anketa.View
                 if (anketaViewModel.AnketaModel.DataContextTagent.ItemsSource.CurrentItem != null)
                 {
                     int tagent = (anketaViewModel.AnketaModel.DataContextTagent.ItemsSource.CurrentItem as Model.Tagent).id;
-                    Valdeto.Anketa.Model.TagentEmitent teLinkList = null;
+                    Valdeto.Anketa.Model.TagentEmitent link = null;
 
                     bool noCompleted = true;
 
@@ -196,18 +196,18 @@ namespace Valdeto.Anketa.View
                     {
                         noCompleted = false;
 
-                        teLinkList = null;
+                        link = null;
                         foreach (Valdeto.Anketa.Model.TagentEmitent te in anketaViewModel.AnketaModel.Anketa.TagentEmitent)
                         {
                             if (te.trag_id == tagent)
                             {
-                                teLinkList = te;
+                                link = te;
                                 break;
                             }
                         }
-                        if (teLinkList != null)
+                        if (link != null)
                         {
-                            anketaViewModel.AnketaModel.Anketa.TagentEmitent.Remove(teLinkList);
+                            anketaViewModel.AnketaModel.Anketa.TagentEmitent.Remove(link);
                             noCompleted = true;
                         }
                     }
