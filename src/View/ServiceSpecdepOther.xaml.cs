@@ -165,7 +165,7 @@ namespace Valdeto.Anketa.View
       }
       // Fond4 is counted separately but is added into fondnpf when stored, and fondall includes it
       // once. For example, Fond3 with 2 and Fond4 with 3 give fondnpf 5.
-      int fondpif2 = 0;
+      int fondnpf2 = 0;
       lastif = "|";
       strif = string.Empty;
       foreach (Fond _fond in (Application.Current.MainWindow as MainWindow)._Anketa.Fond4)
@@ -173,7 +173,7 @@ namespace Valdeto.Anketa.View
         strif = _fond.deponent.ToLower().Trim();
         if (strif.Length > 3 && !lastif.Contains("|" + strif + "|"))
         {
-          fondpif2++;
+          fondnpf2++;
           lastif += strif + "|";
         }
       }
@@ -191,9 +191,9 @@ namespace Valdeto.Anketa.View
       }
       (Application.Current.MainWindow as MainWindow)._Anketa.Depo.fondif = fondif;
       (Application.Current.MainWindow as MainWindow)._Anketa.Depo.fondpif = fondpif;
-      (Application.Current.MainWindow as MainWindow)._Anketa.Depo.fondnpf = fondnpf + fondpif2;
+      (Application.Current.MainWindow as MainWindow)._Anketa.Depo.fondnpf = fondnpf + fondnpf2;
       (Application.Current.MainWindow as MainWindow)._Anketa.Depo.fondother = fondother;
-      (Application.Current.MainWindow as MainWindow)._Anketa.Depo.fondall = fondif + fondpif + fondnpf + fondpif2 + fondother;
+      (Application.Current.MainWindow as MainWindow)._Anketa.Depo.fondall = fondif + fondpif + fondnpf + fondnpf2 + fondother;
     }
 
     /// <summary>
