@@ -12,7 +12,7 @@ namespace Valdeto.Anketa.View
     using Valdeto.Anketa.ViewModel;
 
     /// <summary>
-    /// Логика взаимодействия для emitent.xaml
+    /// Логика взаимодействия для Emitent.xaml
     /// </summary>
     public partial class Emitent : System.Windows.Controls.UserControl
     {
