@@ -66,15 +66,15 @@ namespace Valdeto.Anketa.View
 
                   // Срок страхования
                   string[] strDate;
-                  string str4 = item.Кол9_ПериодСтрахования;
+                  string period = item.Кол9_ПериодСтрахования;
                   // The two passes turn runs of up to four spaces into a single space.
-                  str4 = str4.Replace("  ", " ").Replace("  ", " ").Trim();
+                  period = period.Replace("  ", " ").Replace("  ", " ").Trim();
 
                   // The period is split on "-", then on a space, then on ":", and the first split
                   // that gives exactly two parts sets both dates. If none does, the dates keep the
                   // values the new Insur starts with. With a spaced hyphen the first split wins,
                   // and the spaces around the parts are trimmed.
-                  strDate = str4.Split(new string[] { "-" }, StringSplitOptions.RemoveEmptyEntries);
+                  strDate = period.Split(new string[] { "-" }, StringSplitOptions.RemoveEmptyEntries);
                   if (strDate.Length == 2)
                   {
                     insur.datestart = strDate[0].Trim().ToDateTime2();
@@ -82,7 +82,7 @@ namespace Valdeto.Anketa.View
                   }
                   else
                   {
-                    strDate = str4.Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries);
+                    strDate = period.Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries);
                     if (strDate.Length == 2)
                     {
                       insur.datestart = strDate[0].ToDateTime2();
@@ -90,7 +90,7 @@ namespace Valdeto.Anketa.View
                     }
                     else
                     {
-                      strDate = str4.Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
+                      strDate = period.Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
                       if (strDate.Length == 2)
                       {
                         insur.datestart = strDate[0].Trim().ToDateTime2();
