@@ -138,7 +138,7 @@ namespace Valdeto.Anketa
             FlowDocument _document = null;
             // 96 / 2.54 is about 37.8 device-independent units, the size of one centimetre at 96
             // per inch; every margin below is a multiple of it.
-            double conv96thTo1200Th = 96 / 2.54;
+            double unitsPerCentimetre = PIXELS_PER_INCH / 2.54;
             try
             {
                 // Create a FlowDocument
@@ -155,9 +155,9 @@ namespace Valdeto.Anketa
                 // then takes that 1 cm back, so the text column matches the area measured by
                 // GetPrintArea.
                 _paginator.PageSize = new Size(
-                    _document.PageWidth + 2 * conv96thTo1200Th,
-                    _document.PageHeight + 2 * conv96thTo1200Th);
-                double _paddingLeftRight = 1 * conv96thTo1200Th;
+                    _document.PageWidth + 2 * unitsPerCentimetre,
+                    _document.PageHeight + 2 * unitsPerCentimetre);
+                double _paddingLeftRight = 1 * unitsPerCentimetre;
                 _document.PagePadding = new Thickness(_paddingLeftRight);
 
                 // Printed output uses 8 pt and the RTF file uses 10 pt; this relies on
@@ -188,8 +188,8 @@ namespace Valdeto.Anketa
         {
             var _dialog = new PrintDialog();
             Size _currentSize = new Size();
-            double conv96thTo1200Th = 96 / 2.54;
-            double _restrictBorder = 1 * conv96thTo1200Th;
+            double unitsPerCentimetre = PIXELS_PER_INCH / 2.54;
+            double _restrictBorder = 1 * unitsPerCentimetre;
             PrintTicket _printTicket = _dialog.PrintTicket;
             // The ticket is switched to landscape before the media size is read, so the branch
             // near the end always swaps width and height.
