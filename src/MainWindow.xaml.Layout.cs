@@ -372,7 +372,7 @@ namespace Valdeto.Anketa
             // input or label under the given tree item and appends each value to _txtRTF. The text
             // is only appended here and never cleared, so repeated runs pile up unless the caller
             // resets it. Collapsed elements are skipped, but Hidden ones are still reported.
-            foreach (DependencyObject _UIElem in UIHelper.GetChildObjects((FrameworkElement)_elem))
+            foreach (DependencyObject _UIElem in UIHelper.GetChildObjects(_elem))
             {
                 TreeViewItem _u = new TreeViewItem();
                 Model.RTF _rtf = new Model.RTF();
@@ -382,7 +382,7 @@ namespace Valdeto.Anketa
                 // plain container and its checked state would be lost.
                 if (_UIElem is TextBlock)
                 {
-                    TextBlock _text = (TextBlock)_UIElem as TextBlock;
+                    TextBlock _text = (TextBlock)_UIElem;
                     if (_text.Visibility != Visibility.Collapsed)
                     {
                         _txtRTF.Text += _text.Text + Environment.NewLine;
@@ -410,7 +410,7 @@ namespace Valdeto.Anketa
                 {
                     // A Run is not a FrameworkElement, so Control is never set here. Runs also
                     // have no Visibility or "noRTF" check, so every Run reached is reported.
-                    Run _run = (Run)_UIElem as Run;
+                    Run _run = (Run)_UIElem;
                     _txtRTF.Text += _run.Text + Environment.NewLine;
                     _u.Header = _run.Text;
                     _rtf.Title = _run.Text;
@@ -422,7 +422,7 @@ namespace Valdeto.Anketa
                 }
                 else if (_UIElem is TextBox)
                 {
-                    TextBox _text = (TextBox)_UIElem as TextBox;
+                    TextBox _text = (TextBox)_UIElem;
                     if (_text.Visibility != Visibility.Collapsed)
                     {
                         _txtRTF.Text += _text.Text + Environment.NewLine;
@@ -439,7 +439,7 @@ namespace Valdeto.Anketa
                 }
                 else if (_UIElem is ComboBox)
                 {
-                    ComboBox _cbx = (ComboBox)_UIElem as ComboBox;
+                    ComboBox _cbx = (ComboBox)_UIElem;
                     if (_cbx.Visibility != Visibility.Collapsed)
                     {
                         _txtRTF.Text += _cbx.Text + Environment.NewLine;
@@ -456,7 +456,7 @@ namespace Valdeto.Anketa
                 }
                 else if (_UIElem is CheckBox)
                 {
-                    CheckBox _chk = (CheckBox)_UIElem as CheckBox;
+                    CheckBox _chk = (CheckBox)_UIElem;
                     if (_chk.Visibility != Visibility.Collapsed)
                     {
                         // An indeterminate (null) IsChecked falls into the "Нет" branch, the same
@@ -506,7 +506,7 @@ namespace Valdeto.Anketa
                 }
                 else if (_UIElem is IntegerUpDown)
                 {
-                    IntegerUpDown _iud = (IntegerUpDown)_UIElem as IntegerUpDown;
+                    IntegerUpDown _iud = (IntegerUpDown)_UIElem;
                     if (_iud.Visibility != Visibility.Collapsed)
                     {
                         _txtRTF.Text += _iud.Text + Environment.NewLine;
@@ -523,7 +523,7 @@ namespace Valdeto.Anketa
                 }
                 else if (_UIElem is DecimalUpDown)
                 {
-                    DecimalUpDown _dud = (DecimalUpDown)_UIElem as DecimalUpDown;
+                    DecimalUpDown _dud = (DecimalUpDown)_UIElem;
                     if (_dud.Visibility != Visibility.Collapsed)
                     {
                         _txtRTF.Text += _dud.Text + Environment.NewLine;
@@ -540,7 +540,7 @@ namespace Valdeto.Anketa
                 }
                 else if (_UIElem is LongUpDown)
                 {
-                    LongUpDown _lud = (LongUpDown)_UIElem as LongUpDown;
+                    LongUpDown _lud = (LongUpDown)_UIElem;
                     if (_lud.Visibility != Visibility.Collapsed)
                     {
                         _txtRTF.Text += _lud.Text + Environment.NewLine;
@@ -557,7 +557,7 @@ namespace Valdeto.Anketa
                 }
                 else if (_UIElem is DateTimePicker)
                 {
-                    DateTimePicker _dtp = (DateTimePicker)_UIElem as DateTimePicker;
+                    DateTimePicker _dtp = (DateTimePicker)_UIElem;
                     if (_dtp.Visibility != Visibility.Collapsed)
                     {
                         _txtRTF.Text += _dtp.Text + Environment.NewLine;
@@ -576,7 +576,7 @@ namespace Valdeto.Anketa
                 {
                     // A grid is reported only by its column count and by its name with "_grid"
                     // removed, so "_gridStaff" gives "Staff". Its rows and cells are not walked.
-                    DataGridControl _dgc = (DataGridControl)_UIElem as DataGridControl;
+                    DataGridControl _dgc = (DataGridControl)_UIElem;
                     _txtRTF.Text += _dgc.Columns.Count.ToString() + Environment.NewLine;
                     _txtRTF.Text += _dgc.Name.Replace("_grid", "") + Environment.NewLine;
                     _u.Header = _dgc.Name;

@@ -28,7 +28,7 @@ namespace Valdeto.Anketa
             {
                 // While a filled tab is shown, the first tree node and the period tab are selected
                 // first, presumably so the grid rebuilds at the new size from a known state.
-                if ((tabMain.SelectedItem != null) && ((TabItem)tabMain.SelectedItem != tabEmpty))
+                if ((tabMain.SelectedItem != null) && (tabMain.SelectedItem != tabEmpty))
                 {
                     if (_treeMain.Items.Count > 0)
                     {
@@ -62,19 +62,19 @@ namespace Valdeto.Anketa
                             switch (_settings.FontSize)
                             {
                                 case 10:
-                                    this.Resources.Add("RowHeightGrid", Convert.ToDouble("18"));
+                                    this.Resources.Add("RowHeightGrid", 18.0);
                                     break;
                                 case 12:
-                                    this.Resources.Add("RowHeightGrid", Convert.ToDouble("20"));
+                                    this.Resources.Add("RowHeightGrid", 20.0);
                                     break;
                                 case 14:
-                                    this.Resources.Add("RowHeightGrid", Convert.ToDouble("23"));
+                                    this.Resources.Add("RowHeightGrid", 23.0);
                                     break;
                                 case 16:
-                                    this.Resources.Add("RowHeightGrid", Convert.ToDouble("26"));
+                                    this.Resources.Add("RowHeightGrid", 26.0);
                                     break;
                                 default:
-                                    this.Resources.Add("RowHeightGrid", Convert.ToDouble("23"));
+                                    this.Resources.Add("RowHeightGrid", 23.0);
                                     break;
                             }
                         }

@@ -86,15 +86,15 @@ public partial class MainWindow : Window, INotifyPropertyChanged
                                     // give "Деятельность по ведению реестров владельцев именных
                                     // ЦБ; Брокерская деятельность". With no flags set, the cell is
                                     // empty.
-                                    String str = ""; if (((System.Enum)lic0.Type).HasFlag(LicenseRCB.Reg)) { str = @"Деятельность по ведению реестров владельцев именных ЦБ"; }
-                                    if (((System.Enum)lic0.Type).HasFlag(LicenseRCB.Depo)) { if (str.Length > 0) { str += "; "; } str += @"Депозитарная деятельность"; }
-                                    if (((System.Enum)lic0.Type).HasFlag(LicenseRCB.Broker)) { if (str.Length > 0) { str += "; "; } str += @"Брокерская деятельность"; }
-                                    if (((System.Enum)lic0.Type).HasFlag(LicenseRCB.Diler)) { if (str.Length > 0) { str += "; "; } str += @"Дилерская деятельность"; }
-                                    if (((System.Enum)lic0.Type).HasFlag(LicenseRCB.Upravl)) { if (str.Length > 0) { str += "; "; } str += @"Деятельность по управлению ЦБ"; }
-                                    if (((System.Enum)lic0.Type).HasFlag(LicenseRCB.Cliring)) { if (str.Length > 0) { str += "; "; } str += @"Клиринговая деятельность"; }
-                                    if (((System.Enum)lic0.Type).HasFlag(LicenseRCB.Specdep)) { if (str.Length > 0) { str += "; "; } str += @"Деятельность в качестве спец. депозитария"; }
-                                    if (((System.Enum)lic0.Type).HasFlag(LicenseRCB.UpravlPif)) { if (str.Length > 0) { str += "; "; } str += @"Деятельность по управлению ИФ и ПИФ"; }
-                                    if (((System.Enum)lic0.Type).HasFlag(LicenseRCB.Credit)) { if (str.Length > 0) { str += "; "; } str += @"Кредитная организация"; }
+                                    String str = ""; if (lic0.Type.HasFlag(LicenseRCB.Reg)) { str = @"Деятельность по ведению реестров владельцев именных ЦБ"; }
+                                    if (lic0.Type.HasFlag(LicenseRCB.Depo)) { if (str.Length > 0) { str += "; "; } str += @"Депозитарная деятельность"; }
+                                    if (lic0.Type.HasFlag(LicenseRCB.Broker)) { if (str.Length > 0) { str += "; "; } str += @"Брокерская деятельность"; }
+                                    if (lic0.Type.HasFlag(LicenseRCB.Diler)) { if (str.Length > 0) { str += "; "; } str += @"Дилерская деятельность"; }
+                                    if (lic0.Type.HasFlag(LicenseRCB.Upravl)) { if (str.Length > 0) { str += "; "; } str += @"Деятельность по управлению ЦБ"; }
+                                    if (lic0.Type.HasFlag(LicenseRCB.Cliring)) { if (str.Length > 0) { str += "; "; } str += @"Клиринговая деятельность"; }
+                                    if (lic0.Type.HasFlag(LicenseRCB.Specdep)) { if (str.Length > 0) { str += "; "; } str += @"Деятельность в качестве спец. депозитария"; }
+                                    if (lic0.Type.HasFlag(LicenseRCB.UpravlPif)) { if (str.Length > 0) { str += "; "; } str += @"Деятельность по управлению ИФ и ПИФ"; }
+                                    if (lic0.Type.HasFlag(LicenseRCB.Credit)) { if (str.Length > 0) { str += "; "; } str += @"Кредитная организация"; }
                                     rw00.Cells.Add(CreateCell(str));
                                     _groupMain.Rows.Add(rw00); }
                                 CreateTableTwoColumn(); break;
