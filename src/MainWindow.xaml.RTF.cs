@@ -109,7 +109,7 @@ public partial class MainWindow : Window, INotifyPropertyChanged
                                 // every later value in the row shifts left. A null value gives
                                 // an empty cell; if reading the value throws, the cell is also
                                 // skipped and the row is still added.
-                                foreach (Colleg col1 in _Anketa.GeneralInfo.Colleg) { TableRow rw10 = new TableRow(); rw10.Cells.Add(CreateCell(_sectionRTF.ToString() + "." + _partitionRTF.ToString() + "." + (++row1_).ToString())); foreach (Column col10 in grid1.Columns) { try { foreach (PropertyDescriptor pd in TypeDescriptor.GetProperties(col1)) { if (pd.DisplayName == col10.FieldName) { rw10.Cells.Add(CreateCell(Convert.ToString(pd.GetValue(col1)))); break; } } } catch (Exception ex) { var z = ex.Message; } } _groupMain.Rows.Add(rw10); } CreateTableTwoColumn(); break;
+                                foreach (Colleg col1 in _Anketa.GeneralInfo.Colleg) { TableRow rw10 = new TableRow(); rw10.Cells.Add(CreateCell(_sectionRTF.ToString() + "." + _partitionRTF.ToString() + "." + (++row1_).ToString())); foreach (Column col10 in grid1.Columns) { try { foreach (PropertyDescriptor pd in TypeDescriptor.GetProperties(col1)) { if (pd.DisplayName == col10.FieldName) { rw10.Cells.Add(CreateCell(Convert.ToString(pd.GetValue(col1)))); break; } } } catch (Exception) { } } _groupMain.Rows.Add(rw10); } CreateTableTwoColumn(); break;
                             case "_gridFilial": CreateParagraph(""); CreateTable(); TableRow rw2 = new TableRow(); rw2.Cells.Add(CreateCell("№"));
                                 rw2.Cells.Add(CreateCell("Наименование филиала"));
                                 rw2.Cells.Add(CreateCell("ФИО руководителя"));
@@ -286,7 +286,7 @@ public partial class MainWindow : Window, INotifyPropertyChanged
                                 {
                                     TableRow rw70 = new TableRow();
                                     rw70.Cells.Add(CreateCell(_sectionRTF.ToString() + "." + _partitionRTF.ToString() + "." + (++row7_).ToString()));
-                                    foreach (Column col70 in grid7.Columns) { try { foreach (PropertyDescriptor pd in TypeDescriptor.GetProperties(res7)) { if (pd.DisplayName == col70.FieldName) { rw70.Cells.Add(CreateCell(Convert.ToString(pd.GetValue(res7)))); break; } } } catch (Exception ex7) { var z7 = ex7.Message; } }
+                                    foreach (Column col70 in grid7.Columns) { try { foreach (PropertyDescriptor pd in TypeDescriptor.GetProperties(res7)) { if (pd.DisplayName == col70.FieldName) { rw70.Cells.Add(CreateCell(Convert.ToString(pd.GetValue(res7)))); break; } } } catch (Exception) { } }
                                     _groupMain.Rows.Add(rw70); }
                                 CreateTableTwoColumn(); break;
                             case "_gridReestrPif": CreateParagraph(""); CreateTable(); DataGridControl grid8 = (rtf.Control as DataGridControl); TableRow rw8 = new TableRow(); rw8.Cells.Add(CreateCell("№"));
@@ -296,7 +296,7 @@ public partial class MainWindow : Window, INotifyPropertyChanged
                                 {
                                     TableRow rw80 = new TableRow();
                                     rw80.Cells.Add(CreateCell(_sectionRTF.ToString() + "." + _partitionRTF.ToString() + "." + (++row8_).ToString()));
-                                    foreach (Column col80 in grid8.Columns) { try { foreach (PropertyDescriptor pd in TypeDescriptor.GetProperties(res8)) { if (pd.DisplayName == col80.FieldName) { rw80.Cells.Add(CreateCell(Convert.ToString(pd.GetValue(res8)))); break; } } } catch (Exception ex8) { var z8 = ex8.Message; } }
+                                    foreach (Column col80 in grid8.Columns) { try { foreach (PropertyDescriptor pd in TypeDescriptor.GetProperties(res8)) { if (pd.DisplayName == col80.FieldName) { rw80.Cells.Add(CreateCell(Convert.ToString(pd.GetValue(res8)))); break; } } } catch (Exception) { } }
                                     _groupMain.Rows.Add(rw80); }
                                 CreateTableTwoColumn(); break;
                             case "_gridReestrIcu": CreateParagraph(""); CreateTable(); DataGridControl grid9 = (rtf.Control as DataGridControl); TableRow rw9 = new TableRow(); rw9.Cells.Add(CreateCell("№"));
@@ -306,7 +306,7 @@ public partial class MainWindow : Window, INotifyPropertyChanged
                                 {
                                     TableRow rw90 = new TableRow();
                                     rw90.Cells.Add(CreateCell(_sectionRTF.ToString() + "." + _partitionRTF.ToString() + "." + (++row9_).ToString()));
-                                    foreach (Column col90 in grid9.Columns) { try { foreach (PropertyDescriptor pd in TypeDescriptor.GetProperties(res9)) { if (pd.DisplayName == col90.FieldName) { rw90.Cells.Add(CreateCell(Convert.ToString(pd.GetValue(res9)))); break; } } } catch (Exception ex9) { var z9 = ex9.Message; } }
+                                    foreach (Column col90 in grid9.Columns) { try { foreach (PropertyDescriptor pd in TypeDescriptor.GetProperties(res9)) { if (pd.DisplayName == col90.FieldName) { rw90.Cells.Add(CreateCell(Convert.ToString(pd.GetValue(res9)))); break; } } } catch (Exception) { } }
                                     _groupMain.Rows.Add(rw90);
                                 }
                                 CreateTableTwoColumn(); break;
@@ -317,7 +317,7 @@ public partial class MainWindow : Window, INotifyPropertyChanged
                                 {
                                     TableRow rw100 = new TableRow();
                                     rw100.Cells.Add(CreateCell(_sectionRTF.ToString() + "." + _partitionRTF.ToString() + "." + (++row10_).ToString()));
-                                    foreach (Column col100 in gridOVn.Columns) { try { foreach (PropertyDescriptor pd in TypeDescriptor.GetProperties(res10)) { if (pd.DisplayName == col100.FieldName) { rw100.Cells.Add(CreateCell(Convert.ToString(pd.GetValue(res10)))); break; } } } catch (Exception ex10) { var z10 = ex10.Message; } }
+                                    foreach (Column col100 in gridOVn.Columns) { try { foreach (PropertyDescriptor pd in TypeDescriptor.GetProperties(res10)) { if (pd.DisplayName == col100.FieldName) { rw100.Cells.Add(CreateCell(Convert.ToString(pd.GetValue(res10)))); break; } } } catch (Exception) { } }
                                     _groupMain.Rows.Add(rw100);
                                 }
                                 CreateTableTwoColumn(); break;
@@ -450,7 +450,7 @@ public partial class MainWindow : Window, INotifyPropertyChanged
                                 {
                                     TableRow rw150 = new TableRow();
                                     rw150.Cells.Add(CreateCell(_sectionRTF.ToString() + "." + _partitionRTF.ToString() + "." + (++row15_).ToString()));
-                                    foreach (Column col150 in gridFr.Columns) { try { foreach (PropertyDescriptor pd in TypeDescriptor.GetProperties(fr)) { if (pd.DisplayName == col150.FieldName) { rw150.Cells.Add(CreateCell(Convert.ToString(pd.GetValue(fr)))); break; } } } catch (Exception ex15) { var z15 = ex15.Message; } }
+                                    foreach (Column col150 in gridFr.Columns) { try { foreach (PropertyDescriptor pd in TypeDescriptor.GetProperties(fr)) { if (pd.DisplayName == col150.FieldName) { rw150.Cells.Add(CreateCell(Convert.ToString(pd.GetValue(fr)))); break; } } } catch (Exception) { } }
                                     _groupMain.Rows.Add(rw150);
                                 }
                                 CreateTableTwoColumn(); break;
@@ -592,7 +592,7 @@ public partial class MainWindow : Window, INotifyPropertyChanged
                                     {
                                         TableRow rw200 = new TableRow();
                                         rw200.Cells.Add(CreateCell(_sectionRTF.ToString() + "." + _partitionRTF.ToString() + "." + (++row20_).ToString()));
-                                        foreach (Column col200 in grid20.Columns) { try { foreach (PropertyDescriptor pd in TypeDescriptor.GetProperties(cb20)) { if (pd.DisplayName == col200.FieldName) { rw200.Cells.Add(CreateCell(Convert.ToString(pd.GetValue(cb20)))); break; } } } catch (Exception ex20) { var z20 = ex20.Message; } }
+                                        foreach (Column col200 in grid20.Columns) { try { foreach (PropertyDescriptor pd in TypeDescriptor.GetProperties(cb20)) { if (pd.DisplayName == col200.FieldName) { rw200.Cells.Add(CreateCell(Convert.ToString(pd.GetValue(cb20)))); break; } } } catch (Exception) { } }
                                         _groupMain.Rows.Add(rw200); }
                                     CreateTableTwoColumn(); break;
                             case "_gridCbService2": CreateParagraph(""); CreateTable(); DataGridControl grid21 = (rtf.Control as DataGridControl); TableRow rw21_ = new TableRow(); rw21_.Cells.Add(CreateCell("№"));
@@ -602,7 +602,7 @@ public partial class MainWindow : Window, INotifyPropertyChanged
                                     {
                                         TableRow rw210 = new TableRow();
                                         rw210.Cells.Add(CreateCell(_sectionRTF.ToString() + "." + _partitionRTF.ToString() + "." + (++row21_).ToString()));
-                                        foreach (Column col210 in grid21.Columns) { try { foreach (PropertyDescriptor pd in TypeDescriptor.GetProperties(cb21)) { if (pd.DisplayName == col210.FieldName) { rw210.Cells.Add(CreateCell(Convert.ToString(pd.GetValue(cb21)))); break; } } } catch (Exception ex21) { var z21 = ex21.Message; } }
+                                        foreach (Column col210 in grid21.Columns) { try { foreach (PropertyDescriptor pd in TypeDescriptor.GetProperties(cb21)) { if (pd.DisplayName == col210.FieldName) { rw210.Cells.Add(CreateCell(Convert.ToString(pd.GetValue(cb21)))); break; } } } catch (Exception) { } }
                                         _groupMain.Rows.Add(rw210); }
                                     CreateTableTwoColumn(); break;
                             case "_gridCbService3": CreateParagraph(""); CreateTable(); DataGridControl grid22 = (rtf.Control as DataGridControl); TableRow rw22_ = new TableRow(); rw22_.Cells.Add(CreateCell("№"));
@@ -612,7 +612,7 @@ public partial class MainWindow : Window, INotifyPropertyChanged
                                     {
                                         TableRow rw220 = new TableRow();
                                         rw220.Cells.Add(CreateCell(_sectionRTF.ToString() + "." + _partitionRTF.ToString() + "." + (++row22_).ToString()));
-                                        foreach (Column col220 in grid22.Columns) { try { foreach (PropertyDescriptor pd in TypeDescriptor.GetProperties(cb22)) { if (pd.DisplayName == col220.FieldName) { rw220.Cells.Add(CreateCell(Convert.ToString(pd.GetValue(cb22)))); break; } } } catch (Exception ex22) { var z22 = ex22.Message; } }
+                                        foreach (Column col220 in grid22.Columns) { try { foreach (PropertyDescriptor pd in TypeDescriptor.GetProperties(cb22)) { if (pd.DisplayName == col220.FieldName) { rw220.Cells.Add(CreateCell(Convert.ToString(pd.GetValue(cb22)))); break; } } } catch (Exception) { } }
                                         _groupMain.Rows.Add(rw220);
                                     }
                                     CreateTableTwoColumn(); break;
@@ -623,7 +623,7 @@ public partial class MainWindow : Window, INotifyPropertyChanged
                                     {
                                         TableRow rw230 = new TableRow();
                                         rw230.Cells.Add(CreateCell(_sectionRTF.ToString() + "." + _partitionRTF.ToString() + "." + (++row23_).ToString()));
-                                        foreach (Column col230 in grid23.Columns) { try { foreach (PropertyDescriptor pd in TypeDescriptor.GetProperties(cb23)) { if (pd.DisplayName == col230.FieldName) { rw230.Cells.Add(CreateCell(Convert.ToString(pd.GetValue(cb23)))); break; } } } catch (Exception ex23) { var z23 = ex23.Message; } }
+                                        foreach (Column col230 in grid23.Columns) { try { foreach (PropertyDescriptor pd in TypeDescriptor.GetProperties(cb23)) { if (pd.DisplayName == col230.FieldName) { rw230.Cells.Add(CreateCell(Convert.ToString(pd.GetValue(cb23)))); break; } } } catch (Exception) { } }
                                         _groupMain.Rows.Add(rw230);
                                     }
                                     CreateTableTwoColumn(); break;
@@ -634,7 +634,7 @@ public partial class MainWindow : Window, INotifyPropertyChanged
                                     {
                                         TableRow rwUCC = new TableRow();
                                         rwUCC.Cells.Add(CreateCell(_sectionRTF.ToString() + "." + _partitionRTF.ToString() + "." + (++row24_).ToString()));
-                                        foreach (Column col200 in gridUC1.Columns) { try { foreach (PropertyDescriptor pd in TypeDescriptor.GetProperties(cbUc)) { if (pd.DisplayName == col200.FieldName) { rwUCC.Cells.Add(CreateCell(Convert.ToString(pd.GetValue(cbUc)))); break; } } } catch (Exception ex24) { var z24 = ex24.Message; } }
+                                        foreach (Column col200 in gridUC1.Columns) { try { foreach (PropertyDescriptor pd in TypeDescriptor.GetProperties(cbUc)) { if (pd.DisplayName == col200.FieldName) { rwUCC.Cells.Add(CreateCell(Convert.ToString(pd.GetValue(cbUc)))); break; } } } catch (Exception) { } }
                                         _groupMain.Rows.Add(rwUCC); }
                                     CreateTableTwoColumn(); break;
                             case "_gridCbUchet2": CreateParagraph(""); CreateTable(); DataGridControl gridUC2 = (rtf.Control as DataGridControl); TableRow rwUC2 = new TableRow(); rwUC2.Cells.Add(CreateCell("№"));
@@ -644,7 +644,7 @@ public partial class MainWindow : Window, INotifyPropertyChanged
                                     {
                                         TableRow rwUCC = new TableRow();
                                         rwUCC.Cells.Add(CreateCell(_sectionRTF.ToString() + "." + _partitionRTF.ToString() + "." + (++row25_).ToString()));
-                                        foreach (Column col210 in gridUC2.Columns) { try { foreach (PropertyDescriptor pd in TypeDescriptor.GetProperties(cbUc)) { if (pd.DisplayName == col210.FieldName) { rwUCC.Cells.Add(CreateCell(Convert.ToString(pd.GetValue(cbUc)))); break; } } } catch (Exception ex25) { var z25 = ex25.Message; } }
+                                        foreach (Column col210 in gridUC2.Columns) { try { foreach (PropertyDescriptor pd in TypeDescriptor.GetProperties(cbUc)) { if (pd.DisplayName == col210.FieldName) { rwUCC.Cells.Add(CreateCell(Convert.ToString(pd.GetValue(cbUc)))); break; } } } catch (Exception) { } }
                                         _groupMain.Rows.Add(rwUCC); }
                                     CreateTableTwoColumn(); break;
                             case "_gridCbUchet3": CreateParagraph(""); CreateTable(); DataGridControl gridUC3 = (rtf.Control as DataGridControl); TableRow rwUC3 = new TableRow(); rwUC3.Cells.Add(CreateCell("№"));
@@ -654,7 +654,7 @@ public partial class MainWindow : Window, INotifyPropertyChanged
                                     {
                                         TableRow rwUCC = new TableRow();
                                         rwUCC.Cells.Add(CreateCell(_sectionRTF.ToString() + "." + _partitionRTF.ToString() + "." + (++row26_).ToString()));
-                                        foreach (Column col220 in gridUC3.Columns) { try { foreach (PropertyDescriptor pd in TypeDescriptor.GetProperties(cbUc)) { if (pd.DisplayName == col220.FieldName) { rwUCC.Cells.Add(CreateCell(Convert.ToString(pd.GetValue(cbUc)))); break; } } } catch (Exception ex26) { var z26 = ex26.Message; } }
+                                        foreach (Column col220 in gridUC3.Columns) { try { foreach (PropertyDescriptor pd in TypeDescriptor.GetProperties(cbUc)) { if (pd.DisplayName == col220.FieldName) { rwUCC.Cells.Add(CreateCell(Convert.ToString(pd.GetValue(cbUc)))); break; } } } catch (Exception) { } }
                                         _groupMain.Rows.Add(rwUCC); } CreateTableTwoColumn(); break;
                             case "_gridFond1": CreateParagraph(""); CreateTable(); DataGridControl gridFF1 = (rtf.Control as DataGridControl); TableRow rwFF1 = new TableRow(); rwFF1.Cells.Add(CreateCell("№"));
                                     for (Int32 i = 0; i < gridFF1.Columns.Count; i++) { rwFF1.Cells.Add(CreateCell(Convert.ToString(gridFF1.Columns[i].Title))); }
@@ -663,7 +663,7 @@ public partial class MainWindow : Window, INotifyPropertyChanged
                                     {
                                         TableRow rwFFF = new TableRow();
                                         rwFFF.Cells.Add(CreateCell(_sectionRTF.ToString() + "." + _partitionRTF.ToString() + "." + (++row27_).ToString()));
-                                        foreach (Column col270 in gridFF1.Columns) { try { foreach (PropertyDescriptor pd in TypeDescriptor.GetProperties(ff27)) { if (pd.DisplayName == col270.FieldName) { rwFFF.Cells.Add(CreateCell(Convert.ToString(pd.GetValue(ff27)))); break; } } } catch (Exception ex27) { var z27 = ex27.Message; } }
+                                        foreach (Column col270 in gridFF1.Columns) { try { foreach (PropertyDescriptor pd in TypeDescriptor.GetProperties(ff27)) { if (pd.DisplayName == col270.FieldName) { rwFFF.Cells.Add(CreateCell(Convert.ToString(pd.GetValue(ff27)))); break; } } } catch (Exception) { } }
                                         _groupMain.Rows.Add(rwFFF); }
                                     CreateTableTwoColumn(); break;
                             case "_gridFond2": CreateParagraph(""); CreateTable(); DataGridControl gridFF2 = (rtf.Control as DataGridControl); TableRow rwFF2 = new TableRow(); rwFF2.Cells.Add(CreateCell("№"));
@@ -673,7 +673,7 @@ public partial class MainWindow : Window, INotifyPropertyChanged
                                     {
                                         TableRow rwFFF = new TableRow();
                                         rwFFF.Cells.Add(CreateCell(_sectionRTF.ToString() + "." + _partitionRTF.ToString() + "." + (++row28_).ToString()));
-                                        foreach (Column col280 in gridFF2.Columns) { try { foreach (PropertyDescriptor pd in TypeDescriptor.GetProperties(ff28)) { if (pd.DisplayName == col280.FieldName) { rwFFF.Cells.Add(CreateCell(Convert.ToString(pd.GetValue(ff28)))); break; } } } catch (Exception ex28) { var z28 = ex28.Message; } }
+                                        foreach (Column col280 in gridFF2.Columns) { try { foreach (PropertyDescriptor pd in TypeDescriptor.GetProperties(ff28)) { if (pd.DisplayName == col280.FieldName) { rwFFF.Cells.Add(CreateCell(Convert.ToString(pd.GetValue(ff28)))); break; } } } catch (Exception) { } }
                                         _groupMain.Rows.Add(rwFFF); }
                                     CreateTableTwoColumn(); break;
                             case "_gridFond3": CreateParagraph(""); CreateTable(); DataGridControl gridFF3 = (rtf.Control as DataGridControl); TableRow rwFF3 = new TableRow(); rwFF3.Cells.Add(CreateCell("№"));
@@ -683,7 +683,7 @@ public partial class MainWindow : Window, INotifyPropertyChanged
                                     {
                                         TableRow rwFFF = new TableRow();
                                         rwFFF.Cells.Add(CreateCell(_sectionRTF.ToString() + "." + _partitionRTF.ToString() + "." + (++row29_).ToString()));
-                                        foreach (Column col290 in gridFF3.Columns) { try { foreach (PropertyDescriptor pd in TypeDescriptor.GetProperties(ff29)) { if (pd.DisplayName == col290.FieldName) { rwFFF.Cells.Add(CreateCell(Convert.ToString(pd.GetValue(ff29)))); break; } } } catch (Exception ex29) { var z29 = ex29.Message; } }
+                                        foreach (Column col290 in gridFF3.Columns) { try { foreach (PropertyDescriptor pd in TypeDescriptor.GetProperties(ff29)) { if (pd.DisplayName == col290.FieldName) { rwFFF.Cells.Add(CreateCell(Convert.ToString(pd.GetValue(ff29)))); break; } } } catch (Exception) { } }
                                         _groupMain.Rows.Add(rwFFF); }
                                     CreateTableTwoColumn(); break;
                             case "_gridFond4": CreateParagraph(""); CreateTable(); DataGridControl gridFF4 = (rtf.Control as DataGridControl); TableRow rwFF4 = new TableRow(); rwFF4.Cells.Add(CreateCell("№"));
@@ -693,7 +693,7 @@ public partial class MainWindow : Window, INotifyPropertyChanged
                                     {
                                         TableRow rwFFF = new TableRow();
                                         rwFFF.Cells.Add(CreateCell(_sectionRTF.ToString() + "." + _partitionRTF.ToString() + "." + (++row30_).ToString()));
-                                        foreach (Column col300 in gridFF4.Columns) { try { foreach (PropertyDescriptor pd in TypeDescriptor.GetProperties(ff30)) { if (pd.DisplayName == col300.FieldName) { rwFFF.Cells.Add(CreateCell(Convert.ToString(pd.GetValue(ff30)))); break; } } } catch (Exception ex30) { var z30 = ex30.Message; } }
+                                        foreach (Column col300 in gridFF4.Columns) { try { foreach (PropertyDescriptor pd in TypeDescriptor.GetProperties(ff30)) { if (pd.DisplayName == col300.FieldName) { rwFFF.Cells.Add(CreateCell(Convert.ToString(pd.GetValue(ff30)))); break; } } } catch (Exception) { } }
                                         _groupMain.Rows.Add(rwFFF);
                                     }
                                     CreateTableTwoColumn(); break;
@@ -704,7 +704,7 @@ public partial class MainWindow : Window, INotifyPropertyChanged
                                     {
                                         TableRow rwFFF = new TableRow();
                                         rwFFF.Cells.Add(CreateCell(_sectionRTF.ToString() + "." + _partitionRTF.ToString() + "." + (++row31_).ToString()));
-                                        foreach (Column col310 in gridFF5.Columns) { try { foreach (PropertyDescriptor pd in TypeDescriptor.GetProperties(ff31)) { if (pd.DisplayName == col310.FieldName) { rwFFF.Cells.Add(CreateCell(Convert.ToString(pd.GetValue(ff31)))); break; } } } catch (Exception ex31) { var z31 = ex31.Message; } }
+                                        foreach (Column col310 in gridFF5.Columns) { try { foreach (PropertyDescriptor pd in TypeDescriptor.GetProperties(ff31)) { if (pd.DisplayName == col310.FieldName) { rwFFF.Cells.Add(CreateCell(Convert.ToString(pd.GetValue(ff31)))); break; } } } catch (Exception) { } }
                                         _groupMain.Rows.Add(rwFFF);
                                     }
                                     CreateTableTwoColumn(); break;
