@@ -19,14 +19,14 @@ namespace Valdeto.Anketa
             InitializeComponent();
         }
 
-        private void button1_Click(object sender, RoutedEventArgs e)
+        private void buttonRegistrator_Click(object sender, RoutedEventArgs e)
         {
             owner._mainTypeRCB = TypeRCB.Registrator;
 
             this.Close();
         }
 
-        private void button2_Click(object sender, RoutedEventArgs e)
+        private void buttonDepozitory_Click(object sender, RoutedEventArgs e)
         {
             owner._mainTypeRCB = TypeRCB.Depozitory;
 
