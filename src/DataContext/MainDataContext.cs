@@ -524,7 +524,7 @@ namespace Valdeto.Anketa.DataContext
                     MainWindow M = (MainWindow)System.Windows.Application.Current.MainWindow;
                     if (M.tabMain.DataContext != null)
                     {
-                        AnketaViewModel Anketa = M.tabMain.DataContext as AnketaViewModel;
+                        AnketaViewModel viewModel = M.tabMain.DataContext as AnketaViewModel;
                         bool delExist = true;
                         if (removedItem is Emitent)
                         {
@@ -538,7 +538,7 @@ namespace Valdeto.Anketa.DataContext
                             {
                                 delExist = false;
                                 removeTagentEmitent = null;
-                                foreach (var item in Anketa.AnketaModel.Anketa.TagentEmitent)
+                                foreach (var item in viewModel.AnketaModel.Anketa.TagentEmitent)
                                 {
                                     if (item.fact_id == (removedItem as Emitent).id)
                                     {
@@ -549,7 +549,7 @@ namespace Valdeto.Anketa.DataContext
                                 }
                                 if (removeTagentEmitent != null)
                                 {
-                                    Anketa.AnketaModel.Anketa.TagentEmitent.Remove(removeTagentEmitent);
+                                    viewModel.AnketaModel.Anketa.TagentEmitent.Remove(removeTagentEmitent);
                                     delExist = true;
                                 }
                             }
@@ -559,7 +559,7 @@ namespace Valdeto.Anketa.DataContext
                             {
                                 delExist = false;
                                 removeNominalEmitent = null;
-                                foreach (var item in Anketa.AnketaModel.Anketa.NominalEmitent)
+                                foreach (var item in viewModel.AnketaModel.Anketa.NominalEmitent)
                                 {
                                     if (item.fact_id == (removedItem as Emitent).id)
                                     {
@@ -570,7 +570,7 @@ namespace Valdeto.Anketa.DataContext
                                 }
                                 if (removeNominalEmitent != null)
                                 {
-                                    Anketa.AnketaModel.Anketa.NominalEmitent.Remove(removeNominalEmitent);
+                                    viewModel.AnketaModel.Anketa.NominalEmitent.Remove(removeNominalEmitent);
                                     delExist = true;
                                 }
                             }
@@ -580,11 +580,11 @@ namespace Valdeto.Anketa.DataContext
                         {
                             // Emitents stay in place when their filial is deleted. Their comp_id
                             // is reset to 0 instead of removing the emitent.
-                            for (int i = 0; i < Anketa.AnketaModel.Anketa.Emitent.Count; i++)
+                            for (int i = 0; i < viewModel.AnketaModel.Anketa.Emitent.Count; i++)
                             {
-                                if (Anketa.AnketaModel.Anketa.Emitent[i].comp_id == (removedItem as Filial).id)
+                                if (viewModel.AnketaModel.Anketa.Emitent[i].comp_id == (removedItem as Filial).id)
                                 {
-                                    Anketa.AnketaModel.Anketa.Emitent[i].comp_id = 0;
+                                    viewModel.AnketaModel.Anketa.Emitent[i].comp_id = 0;
                                 }
                             }
                         }
@@ -597,7 +597,7 @@ namespace Valdeto.Anketa.DataContext
                             {
                                 delExist = false;
                                 removeTagentEmitent = null;
-                                foreach (var item in Anketa.AnketaModel.Anketa.TagentEmitent)
+                                foreach (var item in viewModel.AnketaModel.Anketa.TagentEmitent)
                                 {
                                     // Agent links are matched by trag_id, while emitent links
                                     // above are matched by fact_id.
@@ -610,7 +610,7 @@ namespace Valdeto.Anketa.DataContext
                                 }
                                 if (removeTagentEmitent != null)
                                 {
-                                    Anketa.AnketaModel.Anketa.TagentEmitent.Remove(removeTagentEmitent);
+                                    viewModel.AnketaModel.Anketa.TagentEmitent.Remove(removeTagentEmitent);
                                     delExist = true;
                                 }
                             }
@@ -624,7 +624,7 @@ namespace Valdeto.Anketa.DataContext
                             {
                                 delExist = false;
                                 removeNominalEmitent = null;
-                                foreach (var item in Anketa.AnketaModel.Anketa.NominalEmitent)
+                                foreach (var item in viewModel.AnketaModel.Anketa.NominalEmitent)
                                 {
                                     // Nominee links are matched by nd_id.
                                     if (item.nd_id == (removedItem as Nominal).id)
@@ -636,7 +636,7 @@ namespace Valdeto.Anketa.DataContext
                                 }
                                 if (removeNominalEmitent != null)
                                 {
-                                    Anketa.AnketaModel.Anketa.NominalEmitent.Remove(removeNominalEmitent);
+                                    viewModel.AnketaModel.Anketa.NominalEmitent.Remove(removeNominalEmitent);
                                     delExist = true;
                                 }
                             }
@@ -687,32 +687,32 @@ namespace Valdeto.Anketa.DataContext
                         // ordinary emitents, so the unit-fund and ICU lists leave them.
                         if ((ItemsSource.SourceCollection as IList)[0] is Emitent)
                         {
-                            AnketaViewModel Anketa = (((MainWindow)System.Windows.Application.Current.MainWindow).tabMain.DataContext as AnketaViewModel);
-                            if (ItemsSource.SourceCollection == Anketa.AnketaModel.Anketa.Emitent)
+                            AnketaViewModel viewModel = (((MainWindow)System.Windows.Application.Current.MainWindow).tabMain.DataContext as AnketaViewModel);
+                            if (ItemsSource.SourceCollection == viewModel.AnketaModel.Anketa.Emitent)
                             {
-                                Anketa.AnketaModel.Anketa.TagentEmitent.Clear();
-                                Anketa.AnketaModel.Anketa.NominalEmitent.Clear();
+                                viewModel.AnketaModel.Anketa.TagentEmitent.Clear();
+                                viewModel.AnketaModel.Anketa.NominalEmitent.Clear();
                             }
                         }
                         else
                         if ((ItemsSource.SourceCollection as IList)[0] is Tagent)
                         {
-                            AnketaViewModel Anketa = (((MainWindow)System.Windows.Application.Current.MainWindow).tabMain.DataContext as AnketaViewModel);
-                            Anketa.AnketaModel.Anketa.TagentEmitent.Clear();
+                            AnketaViewModel viewModel = (((MainWindow)System.Windows.Application.Current.MainWindow).tabMain.DataContext as AnketaViewModel);
+                            viewModel.AnketaModel.Anketa.TagentEmitent.Clear();
                         }
                         else
                         if ((ItemsSource.SourceCollection as IList)[0] is Nominal)
                         {
-                            AnketaViewModel Anketa = (((MainWindow)System.Windows.Application.Current.MainWindow).tabMain.DataContext as AnketaViewModel);
-                            Anketa.AnketaModel.Anketa.NominalEmitent.Clear();
+                            AnketaViewModel viewModel = (((MainWindow)System.Windows.Application.Current.MainWindow).tabMain.DataContext as AnketaViewModel);
+                            viewModel.AnketaModel.Anketa.NominalEmitent.Clear();
                         }
                         else
                         if ((ItemsSource.SourceCollection as IList)[0] is Filial)
                         {
-                            AnketaViewModel Anketa = (((MainWindow)System.Windows.Application.Current.MainWindow).tabMain.DataContext as AnketaViewModel);
+                            AnketaViewModel viewModel = (((MainWindow)System.Windows.Application.Current.MainWindow).tabMain.DataContext as AnketaViewModel);
                             foreach (Filial filial in (ItemsSource.SourceCollection as IList))
                             {
-                                foreach (Emitent emitent in Anketa.AnketaModel.Anketa.Emitent)
+                                foreach (Emitent emitent in viewModel.AnketaModel.Anketa.Emitent)
                                 {
                                     if (emitent.comp_id == filial.id) { emitent.comp_id = 0; }
                                 }
