@@ -42,8 +42,8 @@ namespace Valdeto.Anketa
             {
                 if (_ctrl.Value != null)
                 {
-                    var _countSize = this.FindResource("DefaultFontSize");
-                    if (_countSize != null)
+                    var _oldFontSize = this.FindResource("DefaultFontSize");
+                    if (_oldFontSize != null)
                     {
                         // A resource key cannot be added twice, so the old value is removed before
                         // the new one is added; DynamicResource users then pick up the new value.
@@ -53,8 +53,8 @@ namespace Valdeto.Anketa
                         // _fontSize.Value is already known to be non-null because _ctrl is that
                         // control.
                         _settings.FontSize = _fontSize.Value.Value;
-                        var _countHeight = this.FindResource("RowHeightGrid");
-                        if (_countHeight != null)
+                        var _oldRowHeight = this.FindResource("RowHeightGrid");
+                        if (_oldRowHeight != null)
                         {
                             this.Resources.Remove("RowHeightGrid");
                             // Grid row height follows the font size: 10→18, 12→20, 14→23, 16→26.
