@@ -355,7 +355,7 @@ namespace Valdeto.Anketa
         /// <summary>
         /// Проверяем: есть несохраненные данные
         /// </summary>
-        private bool ModifyNoSave()
+        private bool ConfirmDiscardAnketa()
         {
             // Документ еще  не создан
             if (_docMain == codeDoc.None)
@@ -377,7 +377,7 @@ namespace Valdeto.Anketa
             this.labStatus.Content = "";
             MemoryManagement.FlushMemory();
             // Nothing is reset until the user agrees to discard the current questionnaire.
-            if (!ModifyNoSave())
+            if (!ConfirmDiscardAnketa())
             {
                 return;
             }
@@ -425,31 +425,31 @@ namespace Valdeto.Anketa
         {
             // This only appends to _treeMain and never clears it, so every caller empties the tree
             // first.
-            foreach (TreeItemAnketa _items in _tree._listItemAnketa)
+            foreach (TreeItemAnketa _itemAnketa in _tree._listItemAnketa)
             {
                 // Items marked All always appear. Any other item appears when its type is a flag
                 // of the chosen type. Depository and specialised depository also take each other's
                 // items.
-                if ((_items.Type == TypeRCB.All) || _mainTypeRCB.HasFlag(_items.Type) ||
-                    ((_mainTypeRCB == TypeRCB.Specdep) && (_items.Type == TypeRCB.Depozitory)) || ((_mainTypeRCB == TypeRCB.Depozitory) && (_items.Type == TypeRCB.Specdep)))
+                if ((_itemAnketa.Type == TypeRCB.All) || _mainTypeRCB.HasFlag(_itemAnketa.Type) ||
+                    ((_mainTypeRCB == TypeRCB.Specdep) && (_itemAnketa.Type == TypeRCB.Depozitory)) || ((_mainTypeRCB == TypeRCB.Depozitory) && (_itemAnketa.Type == TypeRCB.Specdep)))
                 {
                     TreeViewItem _item = new TreeViewItem();
-                    _item.Name = _items.ID;
-                    _item.Header = _items.Name;
-                    _item.Tag = _items.Type;
+                    _item.Name = _itemAnketa.ID;
+                    _item.Header = _itemAnketa.Name;
+                    _item.Tag = _itemAnketa.Type;
                     _item.IsExpanded = true;
                     // A plain depository shows the specialised-depository items but cannot select
                     // them.
-                    if ((_mainTypeRCB == TypeRCB.Depozitory) && (_items.Type == TypeRCB.Specdep))
+                    if ((_mainTypeRCB == TypeRCB.Depozitory) && (_itemAnketa.Type == TypeRCB.Specdep))
                     {
                         _item.IsEnabled = false;
                     }
                     // A child goes under the node whose Name equals its MainID, so its parent must
                     // come earlier in _listItemAnketa. A child whose parent was not added is
                     // silently dropped.
-                    if (_items.MainID.Length > 0)
+                    if (_itemAnketa.MainID.Length > 0)
                     {
-                        TreeNodeAdd(_item, _items);
+                        TreeNodeAdd(_item, _itemAnketa);
                     }
                     else
                     {
@@ -471,10 +471,10 @@ namespace Valdeto.Anketa
         /// </summary>
         private void TreeNodeAdd(TreeViewItem _item, TreeItemAnketa _itemAnketa)
         {
-            TreeViewItem _itemLeaf = GetNode(_treeMain.Items, _itemAnketa.MainID);
-            if (_itemLeaf != null)
+            TreeViewItem _parent = GetNode(_treeMain.Items, _itemAnketa.MainID);
+            if (_parent != null)
             {
-                _itemLeaf.Items.Add(_item);
+                _parent.Items.Add(_item);
             }
         }
 
@@ -538,7 +538,7 @@ namespace Valdeto.Anketa
         private void menuImportDBF_Click(object sender, RoutedEventArgs e)
         {
             MemoryManagement.FlushMemory();
-            if (!ModifyNoSave())
+            if (!ConfirmDiscardAnketa())
             {
                 return;
             }
@@ -547,7 +547,7 @@ namespace Valdeto.Anketa
 
             string _filesReg = "|colleg|emitent|filials|insur|license|ndlist|nominal|reestr|registr|tagent|talist|";
 
-            string _filesRepo = "|cbuchet1|cbuchet2|cbuchet3|colleg|depo|filials|fond1|fond2|fond3|fond4|fond5|insur|license|service|service1|service2|service3|service4|";
+            string _filesDepo = "|cbuchet1|cbuchet2|cbuchet3|colleg|depo|filials|fond1|fond2|fond3|fond4|fond5|insur|license|service|service1|service2|service3|service4|";
 
             string _currFiles = "";
             // Everything is cleared before the file dialog opens. Cancelling therefore leaves an
@@ -608,7 +608,7 @@ namespace Valdeto.Anketa
                                         {
                                             _mainTypeRCB = TypeRCB.Depozitory;
                                         }
-                                        _currFiles = _filesRepo;
+                                        _currFiles = _filesDepo;
                                     }
                                 }
                             }
@@ -699,7 +699,7 @@ namespace Valdeto.Anketa
         {
             this.labStatus.Content = "";
             MemoryManagement.FlushMemory();
-            if (!ModifyNoSave())
+            if (!ConfirmDiscardAnketa())
             {
                 return;
             }
