@@ -18,9 +18,8 @@ namespace Valdeto.Anketa
             // finds the Help folder in the project root. Outside those folders the path is used as
             // is.
             string fileName = AppDomain.CurrentDomain.BaseDirectory.Replace(@"bin\Debug\", "").Replace(@"bin\Release\", "") + @"Help\ImportExcel.rtf";
-            bool isExist = File.Exists(fileName);
             // When the file is missing, the window opens with an empty box and throws no error.
-            if (isExist)
+            if (File.Exists(fileName))
             {
                 // Opened read-only and closed by the using block even if loading fails.
                 using (FileStream fs = new FileStream(fileName, FileMode.Open, FileAccess.Read))

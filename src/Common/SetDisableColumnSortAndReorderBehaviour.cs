@@ -30,8 +30,7 @@ namespace Valdeto.Anketa.Common
         public static void WireUpLoadedEvent(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
             DataGridControl gridControl = (DataGridControl) d;
-            bool isSorted = (bool) e.NewValue;
-            if (isSorted)
+            if ((bool) e.NewValue)
             {
                 // Deferred to Loaded because the columns may not exist yet when the property is
                 // set.
