@@ -374,7 +374,7 @@ namespace Valdeto.Anketa
             // resets it. Collapsed elements are skipped, but Hidden ones are still reported.
             foreach (DependencyObject _UIElem in UIHelper.GetChildObjects(_elem))
             {
-                TreeViewItem _u = new TreeViewItem();
+                TreeViewItem _node = new TreeViewItem();
                 Model.RTF _rtf = new Model.RTF();
 
                 // The order of these type tests matters. CheckBox is a ContentControl, so it must
@@ -386,24 +386,24 @@ namespace Valdeto.Anketa
                     if (_text.Visibility != Visibility.Collapsed)
                     {
                         _txtRTF.Text += _text.Text + Environment.NewLine;
-                        _u.Header = _text.Text;
+                        _node.Header = _text.Text;
                         _rtf.Title = _text.Text;
                         _rtf.Type = typeof(TextBlock);
                         if (_UIElem is FrameworkElement)
                             _rtf.Control = _UIElem as FrameworkElement;
-                        _u.Tag = _rtf;
+                        _node.Tag = _rtf;
                         if (_UIElem is FrameworkElement)
                         {
                             // A TextBlock's children are walked before the "noRTF" check. A tagged
                             // TextBlock still adds text to _txtRTF through its children, even
                             // though its own node is left out of the tree.
-                            EnumVisual((FrameworkElement)_UIElem, _u);
+                            EnumVisual((FrameworkElement)_UIElem, _node);
                         }
                         // An element tagged "noRTF" still writes its value to _txtRTF above. It is
                         // only kept out of the report tree.
                         if (!(_UIElem is FrameworkElement) || (_UIElem as FrameworkElement).Tag == null
                             || ((_UIElem as FrameworkElement).Tag != null && (_UIElem as FrameworkElement).Tag.ToString() != "noRTF"))
-                            _tvi.Items.Add(_u);
+                            _tvi.Items.Add(_node);
                     }
                 }
                 else if (_UIElem is Run)
@@ -412,13 +412,13 @@ namespace Valdeto.Anketa
                     // have no Visibility or "noRTF" check, so every Run reached is reported.
                     Run _run = (Run)_UIElem;
                     _txtRTF.Text += _run.Text + Environment.NewLine;
-                    _u.Header = _run.Text;
+                    _node.Header = _run.Text;
                     _rtf.Title = _run.Text;
                     _rtf.Type = typeof(Run);
                     if (_UIElem is FrameworkElement)
                         _rtf.Control = _UIElem as FrameworkElement;
-                    _u.Tag = _rtf;
-                    _tvi.Items.Add(_u);
+                    _node.Tag = _rtf;
+                    _tvi.Items.Add(_node);
                 }
                 else if (_UIElem is TextBox)
                 {
@@ -426,15 +426,15 @@ namespace Valdeto.Anketa
                     if (_text.Visibility != Visibility.Collapsed)
                     {
                         _txtRTF.Text += _text.Text + Environment.NewLine;
-                        _u.Header = _text.Text;
+                        _node.Header = _text.Text;
                         _rtf.Value = _text.Text;
                         _rtf.Type = typeof(TextBox);
                         if (_UIElem is FrameworkElement)
                             _rtf.Control = _UIElem as FrameworkElement;
-                        _u.Tag = _rtf;
+                        _node.Tag = _rtf;
                         if (!(_UIElem is FrameworkElement) || (_UIElem as FrameworkElement).Tag == null
                             || ((_UIElem as FrameworkElement).Tag != null && (_UIElem as FrameworkElement).Tag.ToString() != "noRTF"))
-                            _tvi.Items.Add(_u);
+                            _tvi.Items.Add(_node);
                     }
                 }
                 else if (_UIElem is ComboBox)
@@ -443,15 +443,15 @@ namespace Valdeto.Anketa
                     if (_cbx.Visibility != Visibility.Collapsed)
                     {
                         _txtRTF.Text += _cbx.Text + Environment.NewLine;
-                        _u.Header = _cbx.Text;
+                        _node.Header = _cbx.Text;
                         _rtf.Value = _cbx.Text;
                         _rtf.Type = typeof(ComboBox);
                         if (_UIElem is FrameworkElement)
                             _rtf.Control = _UIElem as FrameworkElement;
-                        _u.Tag = _rtf;
+                        _node.Tag = _rtf;
                         if (!(_UIElem is FrameworkElement) || (_UIElem as FrameworkElement).Tag == null
                             || ((_UIElem as FrameworkElement).Tag != null && (_UIElem as FrameworkElement).Tag.ToString() != "noRTF"))
-                            _tvi.Items.Add(_u);
+                            _tvi.Items.Add(_node);
                     }
                 }
                 else if (_UIElem is CheckBox)
@@ -468,14 +468,14 @@ namespace Valdeto.Anketa
                             if (_chk.Content != null && _chk.Content.ToString().Length > 0)
                             {
                                 _txtRTF.Text += _chk.Content.ToString() + ": Да" + Environment.NewLine;
-                                _u.Header = _chk.Content.ToString() + ": Да";
+                                _node.Header = _chk.Content.ToString() + ": Да";
                                 _rtf.Title = _chk.Content.ToString();
                                 _rtf.Value = "Да";
                             }
                             else
                             {
                                 _txtRTF.Text += "Да" + Environment.NewLine;
-                                _u.Header = "Да";
+                                _node.Header = "Да";
                                 _rtf.Value = "Да";
                             }
                         }
@@ -484,24 +484,24 @@ namespace Valdeto.Anketa
                             if (_chk.Content != null && _chk.Content.ToString().Length > 0)
                             {
                                 _txtRTF.Text += _chk.Content.ToString() + ": Нет" + Environment.NewLine;
-                                _u.Header = _chk.Content.ToString() + ": Нет";
+                                _node.Header = _chk.Content.ToString() + ": Нет";
                                 _rtf.Title = _chk.Content.ToString();
                                 _rtf.Value = "Нет";
                             }
                             else
                             {
                                 _txtRTF.Text += "Нет" + Environment.NewLine;
-                                _u.Header = "Нет";
+                                _node.Header = "Нет";
                                 _rtf.Value = "Нет";
                             }
                         }
                         _rtf.Type = typeof(CheckBox);
                         if (_UIElem is FrameworkElement)
                             _rtf.Control = _UIElem as FrameworkElement;
-                        _u.Tag = _rtf;
+                        _node.Tag = _rtf;
                         if (!(_UIElem is FrameworkElement) || (_UIElem as FrameworkElement).Tag == null
                             || ((_UIElem as FrameworkElement).Tag != null && (_UIElem as FrameworkElement).Tag.ToString() != "noRTF"))
-                            _tvi.Items.Add(_u);
+                            _tvi.Items.Add(_node);
                     }
                 }
                 else if (_UIElem is IntegerUpDown)
@@ -510,15 +510,15 @@ namespace Valdeto.Anketa
                     if (_iud.Visibility != Visibility.Collapsed)
                     {
                         _txtRTF.Text += _iud.Text + Environment.NewLine;
-                        _u.Header = _iud.Text;
+                        _node.Header = _iud.Text;
                         _rtf.Value = _iud.Text;
                         _rtf.Type = typeof(IntegerUpDown);
                         if (_UIElem is FrameworkElement)
                             _rtf.Control = _UIElem as FrameworkElement;
-                        _u.Tag = _rtf;
+                        _node.Tag = _rtf;
                         if (!(_UIElem is FrameworkElement) || (_UIElem as FrameworkElement).Tag == null
                             || ((_UIElem as FrameworkElement).Tag != null && (_UIElem as FrameworkElement).Tag.ToString() != "noRTF"))
-                            _tvi.Items.Add(_u);
+                            _tvi.Items.Add(_node);
                     }
                 }
                 else if (_UIElem is DecimalUpDown)
@@ -527,15 +527,15 @@ namespace Valdeto.Anketa
                     if (_dud.Visibility != Visibility.Collapsed)
                     {
                         _txtRTF.Text += _dud.Text + Environment.NewLine;
-                        _u.Header = _dud.Text;
+                        _node.Header = _dud.Text;
                         _rtf.Value = _dud.Text;
                         _rtf.Type = typeof(DecimalUpDown);
                         if (_UIElem is FrameworkElement)
                             _rtf.Control = _UIElem as FrameworkElement;
-                        _u.Tag = _rtf;
+                        _node.Tag = _rtf;
                         if (!(_UIElem is FrameworkElement) || (_UIElem as FrameworkElement).Tag == null
                             || ((_UIElem as FrameworkElement).Tag != null && (_UIElem as FrameworkElement).Tag.ToString() != "noRTF"))
-                            _tvi.Items.Add(_u);
+                            _tvi.Items.Add(_node);
                     }
                 }
                 else if (_UIElem is LongUpDown)
@@ -544,15 +544,15 @@ namespace Valdeto.Anketa
                     if (_lud.Visibility != Visibility.Collapsed)
                     {
                         _txtRTF.Text += _lud.Text + Environment.NewLine;
-                        _u.Header = _lud.Text;
+                        _node.Header = _lud.Text;
                         _rtf.Value = _lud.Text;
                         _rtf.Type = typeof(LongUpDown);
                         if (_UIElem is FrameworkElement)
                             _rtf.Control = _UIElem as FrameworkElement;
-                        _u.Tag = _rtf;
+                        _node.Tag = _rtf;
                         if (!(_UIElem is FrameworkElement) || (_UIElem as FrameworkElement).Tag == null
                             || ((_UIElem as FrameworkElement).Tag != null && (_UIElem as FrameworkElement).Tag.ToString() != "noRTF"))
-                            _tvi.Items.Add(_u);
+                            _tvi.Items.Add(_node);
                     }
                 }
                 else if (_UIElem is DateTimePicker)
@@ -561,15 +561,15 @@ namespace Valdeto.Anketa
                     if (_dtp.Visibility != Visibility.Collapsed)
                     {
                         _txtRTF.Text += _dtp.Text + Environment.NewLine;
-                        _u.Header = _dtp.Text;
+                        _node.Header = _dtp.Text;
                         _rtf.Value = _dtp.Text;
                         _rtf.Type = typeof(DateTimePicker);
                         if (_UIElem is FrameworkElement)
                             _rtf.Control = _UIElem as FrameworkElement;
-                        _u.Tag = _rtf;
+                        _node.Tag = _rtf;
                         if (!(_UIElem is FrameworkElement) || (_UIElem as FrameworkElement).Tag == null
                             || ((_UIElem as FrameworkElement).Tag != null && (_UIElem as FrameworkElement).Tag.ToString() != "noRTF"))
-                            _tvi.Items.Add(_u);
+                            _tvi.Items.Add(_node);
                     }
                 }
                 else if (_UIElem is DataGridControl)
@@ -579,15 +579,15 @@ namespace Valdeto.Anketa
                     DataGridControl _dgc = (DataGridControl)_UIElem;
                     _txtRTF.Text += _dgc.Columns.Count.ToString() + Environment.NewLine;
                     _txtRTF.Text += _dgc.Name.Replace("_grid", "") + Environment.NewLine;
-                    _u.Header = _dgc.Name;
+                    _node.Header = _dgc.Name;
                     _rtf.Title = _dgc.Name;
                     _rtf.Type = typeof(DataGridControl);
                     if (_UIElem is FrameworkElement)
                         _rtf.Control = _UIElem as FrameworkElement;
-                    _u.Tag = _rtf;
+                    _node.Tag = _rtf;
                     if (!(_UIElem is FrameworkElement) || (_UIElem as FrameworkElement).Tag == null
                         || ((_UIElem as FrameworkElement).Tag != null && (_UIElem as FrameworkElement).Tag.ToString() != "noRTF"))
-                        _tvi.Items.Add(_u);
+                        _tvi.Items.Add(_node);
                 }
                 else if (_UIElem is ContentPresenter || _UIElem is Border || _UIElem is StackPanel || _UIElem is Grid
                     || _UIElem is Popup || _UIElem is Rectangle || _UIElem is BulletDecorator || _UIElem is ToolBar
@@ -612,11 +612,11 @@ namespace Valdeto.Anketa
                         // Collapsed containers are not walked. Their node still goes through the
                         // check below, and with no children it is discarded.
                         if (_UIElem is FrameworkElement && (_UIElem as FrameworkElement).Visibility != Visibility.Collapsed)
-                            EnumVisual((FrameworkElement)_UIElem, _u);
+                            EnumVisual((FrameworkElement)_UIElem, _node);
                         // A container node never gets a Header of its own. It is kept only if some
                         // descendant has one, which drops empty layout wrappers from the tree.
-                        if (TestTreeViewItem(_u))
-                            _tvi.Items.Add(_u);
+                        if (TestTreeViewItem(_node))
+                            _tvi.Items.Add(_node);
                     }
                 }
                 else
