@@ -369,16 +369,16 @@ public partial class MainWindow : Window, INotifyPropertyChanged
                                 // written.
                                 foreach (NominalEmitent nom12 in _Anketa.NominalEmitent)
                                 {
-                                    var nom__ = "";
-                                    var emi__ = "";
-                                    foreach (Nominal nn12 in _Anketa.Nominal) { if (nn12.id == nom12.nd_id) { nom__ = nn12.fullname; break; } }
-                                    foreach (Emitent ff12 in _Anketa.Emitent) { if (ff12.id == nom12.fact_id) { emi__ = ff12.fullname; break; } }
-                                    if (nom__.Length > 0 && emi__.Length > 0)
+                                    var nominalName = "";
+                                    var emitentName = "";
+                                    foreach (Nominal nn12 in _Anketa.Nominal) { if (nn12.id == nom12.nd_id) { nominalName = nn12.fullname; break; } }
+                                    foreach (Emitent ff12 in _Anketa.Emitent) { if (ff12.id == nom12.fact_id) { emitentName = ff12.fullname; break; } }
+                                    if (nominalName.Length > 0 && emitentName.Length > 0)
                                     {
                                         TableRow rw120 = new TableRow();
                                         rw120.Cells.Add(CreateCell(_sectionRTF.ToString() + "." + _partitionRTF.ToString() + "." + (++row12_).ToString()));
-                                        rw120.Cells.Add(CreateCell(nom__));
-                                        rw120.Cells.Add(CreateCell(emi__));
+                                        rw120.Cells.Add(CreateCell(nominalName));
+                                        rw120.Cells.Add(CreateCell(emitentName));
                                         // Quantity and market price are printed with ToString and
                                         // no explicit format, so the current culture decides the
                                         // number format.
@@ -425,16 +425,16 @@ public partial class MainWindow : Window, INotifyPropertyChanged
                                 // to non-empty full names.
                                 foreach (TagentEmitent tag14 in _Anketa.TagentEmitent)
                                 {
-                                    var tag__ = "";
-                                    var emi__ = "";
-                                    foreach (Tagent tt14 in _Anketa.Tagent) { if (tt14.id == tag14.trag_id) { tag__ = tt14.fullname; break; } }
-                                    foreach (Emitent emi14 in _Anketa.Emitent) { if (emi14.id == tag14.fact_id) { emi__ = emi14.fullname; break; } }
-                                    if (tag__.Length > 0 && emi__.Length > 0)
+                                    var tagentName = "";
+                                    var emitentName = "";
+                                    foreach (Tagent tt14 in _Anketa.Tagent) { if (tt14.id == tag14.trag_id) { tagentName = tt14.fullname; break; } }
+                                    foreach (Emitent emi14 in _Anketa.Emitent) { if (emi14.id == tag14.fact_id) { emitentName = emi14.fullname; break; } }
+                                    if (tagentName.Length > 0 && emitentName.Length > 0)
                                     {
                                         TableRow rw140 = new TableRow();
                                         rw140.Cells.Add(CreateCell(_sectionRTF.ToString() + "." + _partitionRTF.ToString() + "." + (++row14_).ToString()));
-                                        rw140.Cells.Add(CreateCell(tag__));
-                                        rw140.Cells.Add(CreateCell(emi__));
+                                        rw140.Cells.Add(CreateCell(tagentName));
+                                        rw140.Cells.Add(CreateCell(emitentName));
                                         // Contract and act are each printed as "number от date".
                                         // If a part is empty, the literal " от " still appears.
                                         rw140.Cells.Add(CreateCell(tag14.pactnum + " от " + tag14.pactdate));
@@ -795,13 +795,13 @@ public partial class MainWindow : Window, INotifyPropertyChanged
                                             var p1 = cell as Paragraph;
                                             if (p1.Inlines.Count > 0)
                                             {
-                                                var ee = "";
+                                                var cellText = "";
                                                 // Every inline is read as a Run and joined with
                                                 // spaces, and the cell is then rebuilt as a single
                                                 // paragraph.
-                                                foreach (Run r1 in p1.Inlines) { ee += r1.Text + " "; }
+                                                foreach (Run r1 in p1.Inlines) { cellText += r1.Text + " "; }
                                                 p1 = new Paragraph();
-                                                p1.Inlines.Add(new Run(ee.Trim() + " " + tb));
+                                                p1.Inlines.Add(new Run(cellText.Trim() + " " + tb));
                                                 _cellMain.Blocks.Clear();
                                                 _cellMain.Blocks.Add(p1);
                                             }
