@@ -318,7 +318,7 @@ namespace Valdeto.Anketa
         #endregion
 
         #region Private
-        private void TestTabItem(TreeViewItem _item)
+        private void EnumTabItem(TreeViewItem _item)
         {
             if (_item.IsEnabled)
             {
@@ -357,7 +357,7 @@ namespace Valdeto.Anketa
                 {
                     foreach (TreeViewItem _subItem in _item.Items)
                     {
-                        TestTabItem(_subItem);
+                        EnumTabItem(_subItem);
                     }
                 }
             }
@@ -615,7 +615,7 @@ namespace Valdeto.Anketa
                             EnumVisual((FrameworkElement)_UIElem, _node);
                         // A container node never gets a Header of its own. It is kept only if some
                         // descendant has one, which drops empty layout wrappers from the tree.
-                        if (TestTreeViewItem(_node))
+                        if (HasHeaderInSubtree(_node))
                             _tvi.Items.Add(_node);
                     }
                 }
@@ -628,7 +628,7 @@ namespace Valdeto.Anketa
         /// Returns true if the node, or any node below it, has a non-null Header. An empty-string
         /// Header still counts, so a blank TextBox keeps its parent container.
         /// </summary>
-        private bool TestTreeViewItem(TreeViewItem _tvi)
+        private bool HasHeaderInSubtree(TreeViewItem _tvi)
         {
             if (_tvi.Header != null)
                 return true;
@@ -639,7 +639,7 @@ namespace Valdeto.Anketa
                     // Depth-first search that stops at the first descendant with a header.
                     foreach (TreeViewItem _itvi in _tvi.Items)
                     {
-                        if (TestTreeViewItem(_itvi))
+                        if (HasHeaderInSubtree(_itvi))
                             return true;
                     }
                 }

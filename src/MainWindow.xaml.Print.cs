@@ -250,7 +250,7 @@ namespace Valdeto.Anketa
             {
                 foreach (TreeViewItem item in _treeMain.Items)
                 {
-                    TestTabItem(item);
+                    EnumTabItem(item);
                 }
             }
             else
