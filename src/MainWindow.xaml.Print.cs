@@ -49,7 +49,6 @@ namespace Valdeto.Anketa
                         // the new one is added; DynamicResource users then pick up the new value.
                         this.Resources.Remove("DefaultFontSize");
                         this.Resources.Add("DefaultFontSize", Convert.ToDouble(_ctrl.Value));
-                        var _font = (FontSize[])(this.FindResource("FontSizeDB"));
                         // _fontSize.Value is already known to be non-null because _ctrl is that
                         // control.
                         _settings.FontSize = _fontSize.Value.Value;
